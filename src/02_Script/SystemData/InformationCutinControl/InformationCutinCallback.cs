@@ -1,0 +1,10 @@
+using System;
+using UnityEngine;
+
+
+
+[AttributeUsage(AttributeTargets.Class)]
+public class InformationCutinCallbackAttribute : Attribute
+{
+    
+}

@@ -1,0 +1,4 @@
+namespace DataSet {
+	public class LDScriptEventDataSet : LDDataSetBase<LDScriptEventDataSet, ScriptEventDataSet> 
+    {}
+}

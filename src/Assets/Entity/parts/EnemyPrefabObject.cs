@@ -1,0 +1,8 @@
+using UnityEngine;
+
+
+[CreateAssetMenu(menuName = "MapScene/Create EnemyPrefabObject Instance")]
+public class EnemyPrefabObject : ScriptableObject
+{
+	public GameObject[] datas;
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+
+[CreateAssetMenu(menuName = "MapScene/Create PlayerPrefabObject Instance")]
+public class PlayerPrefabObject : ScriptableObject
+{
+	public RuntimeAnimatorController[] datas;
+}

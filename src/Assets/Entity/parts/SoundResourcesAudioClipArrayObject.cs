@@ -1,0 +1,8 @@
+using UnityEngine;
+
+
+[CreateAssetMenu(menuName = "MapScene/Create ArraySoundResourcesObject Instance")]
+public class SoundResourcesAudioClipArrayObject : ScriptableObject
+{
+	public AudioClip[] audios;
+}

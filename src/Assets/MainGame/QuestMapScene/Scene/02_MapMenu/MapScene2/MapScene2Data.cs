@@ -1,0 +1,19 @@
+using Wizard;
+using DataSet;
+using CoreSystem.SoundManager;
+using MaskTransitions;
+
+namespace MapScene
+{
+    public class MapScene2Data
+    {
+        public MapData mapData;
+        public DivisionData divs;
+
+        public MapScene2Data()
+        {
+            mapData = null;
+            divs = null;
+        }
+    }
+}

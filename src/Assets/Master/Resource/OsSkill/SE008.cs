@@ -1,0 +1,70 @@
+using DataSet;
+using System.Collections.Generic;
+
+namespace SkillConfig
+{
+	/// <summary>
+	/// デバフ: 眠り
+	/// </summary>
+	[System.Serializable]
+	[SkillClassSetup]
+	public class Skill_SE008 : SkillBase
+	{
+		public override void setInfo()
+		{
+			id = "SE008";
+			type = SkillBase.SkillType.Last2;
+			mode = SkillBase.SkillMode.Abnormal;
+			name = "眠り";
+			power = 0;
+			hierarchy = Hierarchy;
+			timing = SkillTiming.ラウンド継続;
+			comment = "100％行動できない。ダメージを受けると解除される。被ダメージが25％増加。（最終乗算枠）ターンエンドを迎えると、スキル待機時間回復が発生しない。【－/0～999】";
+			count = 10;
+			dominion = -1;
+			index = -1;
+		}
+
+		public override void SetCountProc()
+		{
+			SetCount(10);
+		}
+
+		public override List<string> execCalac()
+		{
+			List<string> list = new List<string>();
+			if (this.execActive)
+			{
+				if (this.count <= 0)
+				{
+					return list;
+				}
+				if (this.toParty != null && this.toParty.Count > 0)
+				{
+					for (int i = 0; i < this.toParty.Count; i++)
+					{
+						//使用するテーブル / row / col / ENUM_SETPOWVAL / int[]
+						DataSetDef.SetList2Val(toParty[i].work.CalcSE008, 2, 0, DataSetDef.ENUM_SETPOWVAL.加算, new int[] { power, value });
+					}
+				}
+				else
+				{
+					//対象を取得
+					List<UnitData> list2 = CheckTo();
+					if (list2 != null && list2.Count > 0)
+					{
+						for (int j = 0; j < list2.Count; j++)
+						{
+							DataSetDef.SetList2Val(list2[j].work.CalcSE008, 2, 0, DataSetDef.ENUM_SETPOWVAL.加算, new int[]
+							{
+								this.power,
+								this.value
+							});
+						}
+					}
+				}
+			}
+			return list;
+        }
+	}
+}

@@ -1,0 +1,4 @@
+namespace DataSet {
+    public class LDActiveSkillDataSet : LDDataSetBase<LDActiveSkillDataSet, ActiveSkillDataSet> {
+    }
+}

@@ -1,0 +1,7 @@
+namespace DataSet
+{
+	public class LDEnemyPartyDataSet : LDDataSetBase < LDEnemyPartyDataSet, EnemyPartyDataSet >
+    {
+
+	}
+}

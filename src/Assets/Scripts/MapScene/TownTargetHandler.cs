@@ -1,0 +1,12 @@
+using UnityEngine;
+using DataSet;
+namespace MapScene
+{
+    public class TownTargetHandler : TargetHandler
+    {
+        void Awake()
+        {
+        }
+
+    }
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// ビルボードの向き
+/// </summary>
+public enum RenderBillBoardType
+{
+	Normal,
+	Horizontal,
+	Vertical
+}

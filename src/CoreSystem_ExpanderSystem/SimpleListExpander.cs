@@ -1,0 +1,70 @@
+using System.Collections.Generic;
+using CoreSystem.Effect;
+using CoreSystem.HID;
+using TMPro;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+namespace CoreSystem.Expander
+{
+    [AddComponentMenu("Core/Expander/List/SimpleListExpanderTransition")]
+    [DisallowMultipleComponent]
+    public class SimpleListExpanderTransition : Selectable
+    {
+        public SimpleListExpander.SelectDirect selectDirect;
+        public SimpleListExpander coreSimpleList;
+
+
+
+        private void Update()
+        {
+        }
+
+        public void SetInit(SimpleListExpander c)
+        {
+            transition = Transition.None;
+            Navigation nav; nav = new Navigation { mode = Navigation.Mode.None };
+            navigation = nav;
+            coreSimpleList = c;
+        }
+        //選択されたとき
+        public override void OnSelect(BaseEventData eventData)
+        {
+
+            {
+                var nextObj = coreSimpleList.gameObject;
+                if (selectDirect == SimpleListExpander.SelectDirect.up)
+                {
+					if(coreSimpleList.IsStart)
+					{
+						nextObj = coreSimpleList.NavigationUp != null ? coreSimpleList.NavigationUp : nextObj;
+						return;
+					}
+					else
+					{
+	                    coreSimpleList.SetScroll(1);
+						return;
+					}
+                }
+                if (selectDirect == SimpleListExpander.SelectDirect.down)
+                {
+					if(coreSimpleList.IsEnd)
+					{
+						nextObj = coreSimpleList.NavigationDown != null ? coreSimpleList.NavigationDown : nextObj;
+						return;
+					}
+					else
+					{
+	                    coreSimpleList.SetScroll(-1);
+					}
+                }
+
+
+
+            }
+
+        }
+    }
+}

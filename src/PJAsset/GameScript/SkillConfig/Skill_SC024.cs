@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace SkillConfig
+{
+    [System.Serializable]
+    [SkillClassSetupAttribute]
+    public class Skill_SC024 : SkillBase
+    {
+        public override void setInfo()
+        {
+            id = "SC024";
+            type = SkillType.Active0;
+            mode = SkillMode.Enhance;
+            name = "庇う";
+            power = 0;
+            hierarchy = Hierarchy;
+            timing = SkillTiming.ラウンド継続;
+            comment = "敵からの単体攻撃を確実に自分へ吸い寄せ、被ダメージをスキル性能％軽減。【1～1000/1～99】";
+            count = MAXCOUNT;
+            dominion = -1;
+            index = -1;
+        }
+
+        public override void SetCountProc()
+        {
+            SetCount(value);
+        }
+
+        public override List<string> execCalac()
+        {
+            List<string> vot = new List<string>();
+            if (execActive && count > 0)
+            {
+                if (toParty != null && toParty.Count > 0)
+                {
+                    for (int ii = 0; ii < toParty.Count; ii++)
+                    {
+                        DataSetDef.SetList2Val(toParty[ii].work.CalcSC024, 2, 0, DataSetDef.ENUM_SETPOWVAL.加算, new int[] { power, value });
+                    }
+                }
+                else
+                {
+                    List<DataSet.UnitData> def = CheckTo();
+                    if (def != null && def.Count > 0)
+                    {
+                        for (int ii = 0; ii < def.Count; ii++)
+                        {
+                            DataSetDef.SetList2Val(def[ii].work.CalcSC024, 2, 0, DataSetDef.ENUM_SETPOWVAL.加算, new int[] { power, value });
+                        }
+                    }
+                }
+            }
+
+            return vot;
+        }
+    }
+}//namespace

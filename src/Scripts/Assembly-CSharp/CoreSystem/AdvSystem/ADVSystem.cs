@@ -1,0 +1,13 @@
+namespace CoreSystem.AdvSystem.Events
+{
+	using CDebug;
+	using UnityEngine;
+
+	class AdvEvents
+	{
+		public void OnLoadEvent(AdventureDataModel adm)
+		{
+			CDebug.Logx(CDEnum.ADV, "Call OnLoadEvent");
+		}
+	}
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class DivineImageObject : ScriptableObject {
+  public Sprite[] sprites;
+}

@@ -1,0 +1,47 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+
+namespace SkillConfig {
+	[Serializable]
+	[SkillClassSetup()]
+	public class Skill_C0202: SkillBase{
+		public override void setInfo(){
+			id = "C0202";
+			type = SkillType.Active4;
+			mode = SkillMode.Abnormal;
+			name = "ＭＰ弱体";
+			power = 0;
+			hierarchy = Hierarchy;
+			timing = SkillTiming.計算;
+			comment = "ＭＰの最大値が威力値‰減少する（最大40％）";
+			count = MAXCOUNT;
+			dominion = -1;
+			index = -1;
+		}
+		public override void SetCountProc(){
+			SetCount(value, null, true);
+		}
+		public override List<string> execCalac(){
+			List<string> retStrL = new List<string>();
+			if( execActive && count > 0 ){
+				if (toParty != null && toParty.Count > 0) {
+					for (int i = 0; i < toParty.Count; i++) {
+						DataSetDef.SetList2Val (toParty [i].work.CalcC0202, 2, 0, DataSetDef.ENUM_SETPOWVAL.加算, new int[]{ power, value });
+						toParty [i].work.statusDebuffParty.AddMp (power);
+					}
+				} else {
+					List<DataSet.UnitData> unitList = CheckTo ();
+					if( unitList != null && unitList.Count > 0 ){
+						for( int i = 0; i < unitList.Count; i++ ){
+							DataSetDef.SetList2Val (unitList [i].work.CalcC0202, 2, 0, DataSetDef.ENUM_SETPOWVAL.加算, new int[]{ power, value });
+							unitList[i].work.statusDebuff.AddMp( power );
+						}
+					}
+				}
+			}
+			return retStrL; 
+		}
+	}
+}

@@ -1,0 +1,46 @@
+using System;
+using System.Collections.Generic;
+using DataSet;
+using UnityEngine;
+
+
+namespace SkillConfig {
+	[Serializable]
+	[SkillClassSetup()]
+	public class Skill_C0402: SkillBase{
+		public override void setInfo(){
+			id = "C0402";
+			type = SkillType.Active4;
+			mode = SkillMode.Abnormal;
+			name = "魔法脆弱";
+			power = 0;
+			hierarchy = Hierarchy;
+			timing = SkillTiming.計算;
+			comment = "術式被ダメージを威力値‰増加。（最終乗算枠）";
+			count = MAXCOUNT;
+			dominion = -1;
+			index = -1;
+		}
+		public override void SetCountProc(){
+			SetCount(value, null, true);
+		}
+		public override List<string> execCalac(){
+			List<string> retStrL = new List<string>();
+			if( execActive && count > 0 ){
+				if (toParty != null && toParty.Count > 0) {
+					for (int i = 0; i < toParty.Count; i++) {
+						DataSetDef.SetList2Val (toParty [i].work.CalcC0402, 2, 0, DataSetDef.ENUM_SETPOWVAL.加算, new int[]{ power, value });
+					}
+				} else {
+					List<DataSet.UnitData> unitList = CheckTo ();
+					if( unitList != null && unitList.Count > 0 ){
+						for( int i = 0; i < unitList.Count; i++ ){
+							DataSetDef.SetList2Val( unitList[i].work.CalcC0402, 2, 0, DataSetDef.ENUM_SETPOWVAL.加算, new int[]{ power, value });
+						}
+					}
+				}
+			}
+			return retStrL; 
+		}
+	}
+}

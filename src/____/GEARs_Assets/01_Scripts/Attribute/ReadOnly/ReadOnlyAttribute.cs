@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace BattleSystem.GEARSofDRAGOON3
+{
+    public class ReadOnlyAttribute : PropertyAttribute
+    {
+
+    }
+}
