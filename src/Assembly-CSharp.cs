@@ -689,8 +689,8 @@ public class JunctionSet
         Instance = new JunctionSet();
     }
 }
-[RootManager.RootManagerEvent]
-public class SetBgmClass : RootManager.RootManagerEvent
+[CoreSystem.RootManager.RootManagerEvent]
+public class SetBgmClass : CoreSystem.RootManager.RootManagerEvent
 {
     public SetBgmClass() { }
 

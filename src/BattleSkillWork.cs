@@ -1,9 +1,6 @@
 using System.Runtime.Serialization;
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using cdata = CounterData;
-using declare = Constant.Declare;
-using NCalc;
 namespace DataSet
 {
     public partial class BattleSkillWork : DataSetBase

@@ -1,9 +1,6 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using CoreSystem.Extension;
-using CoreSystem.Sequence;
-using CoreSystem.Sequence.Task;
 
 
 using UnityEngine.Events;

@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using DORVINEX;
-using FUNC.BATTLE;
 using System.Linq;
-using FUNC.SKILL;
-using DataAccess;
 using DataSet;
 
 namespace SkillConfig

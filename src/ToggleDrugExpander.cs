@@ -1,4 +1,3 @@
-using CoreSystem.Control;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;

@@ -1,5 +1,3 @@
-using CoreSystem.Sequence;
-using CoreSystem.Sequence.Task;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;

@@ -1,4 +1,3 @@
-using Advance.CodeDecoder;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,8 +1,6 @@
 using BattleSystem.GEARSofDRAGOON3;
-using CoreSkill;
 using CoreSystem;
 using DG.Tweening;
-using RapidGUI;
 using System;
 using TMPro;
 using UnityEngine;

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using CoreSystem.Effect;
-using CoreSystem.HID;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Events;

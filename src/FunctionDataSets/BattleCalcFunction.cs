@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Constants;
 using DataSet;
 using FunctionDataSets;
 using SkillConfig;
@@ -214,7 +213,7 @@ namespace FunctionDataSets
 				{
 					CalcDamageAtk(unitData.work.com, 0, 0);
 					CalcDamageDef(unitData.work.com, 0, 0);
-					dd.units[0].work.postDamage1[0] += CalcDamage(unitData.work.com, 0, 0, IsCritical: false, sb.power, 0, TheLastArmor: true)[0];
+					dd.units[0].work.postDamage1[0] += CalcDamage(unitData.work.com, 0, 0, false, sb.power, 0, true)[0];
 				}
 				else
 				{
@@ -258,13 +257,13 @@ namespace FunctionDataSets
 						{
 							CalcDamageAtk(unitData.work.com, 0, i);
 							CalcDamageDef(unitData.work.com, 0, i);
-							unitData.work.com.defDataList[0].defData[i].def.units[0].work.preDamage[0] += CalcDamage(unitData.work.com, 0, i, IsCritical: false, sb.power, 0, TheLastArmor: true)[0];
+							unitData.work.com.defDataList[0].defData[i].def.units[0].work.preDamage[0] += CalcDamage(unitData.work.com, 0, i, false, sb.power, 0, true)[0];
 						}
 						else if (!_funcDS.skillsControlF.CheckMuteki2(null, unitData.work.com.defDataList[0].defData[i].def, out infoSkillBase))
 						{
 							CalcDamageAtk(unitData.work.com, 0, i);
 							CalcDamageDef(unitData.work.com, 0, i);
-							unitData.work.com.defDataList[0].defData[i].def.units[0].work.preDamage[0] += CalcDamage(unitData.work.com, 0, i, IsCritical: false, sb.power, 0, TheLastArmor: true)[0];
+							unitData.work.com.defDataList[0].defData[i].def.units[0].work.preDamage[0] += CalcDamage(unitData.work.com, 0, i, false, sb.power, 0, true)[0];
 						}
 						else
 						{
@@ -388,13 +387,13 @@ namespace FunctionDataSets
 				{
 					CalcDamageAtk(unitData.work.com, 0, 0);
 					CalcDamageDef(unitData.work.com, 0, 0);
-					unitData.work.com.defDataList[0].defData[0].damageSuicide[0] += CalcDamage(unitData.work.com, 0, 0, IsCritical: false, skillBase.power, 0, TheLastArmor: false)[0];
+					unitData.work.com.defDataList[0].defData[0].damageSuicide[0] += CalcDamage(unitData.work.com, 0, 0, false, skillBase.power, 0, false)[0];
 				}
 				else if (!_funcDS.skillsControlF.CheckMuteki2(null, unitData.work.com.defDataList[0].defData[0].def, out infoSkillBase))
 				{
 					CalcDamageAtk(unitData.work.com, 0, 0);
 					CalcDamageDef(unitData.work.com, 0, 0);
-					unitData.work.com.defDataList[0].defData[0].damageSuicide[0] += CalcDamage(unitData.work.com, 0, 0, IsCritical: false, skillBase.power, 0, TheLastArmor: false)[0];
+					unitData.work.com.defDataList[0].defData[0].damageSuicide[0] += CalcDamage(unitData.work.com, 0, 0, false, skillBase.power, 0, false)[0];
 				}
 				else
 				{

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System;
 
-using CalcMath;
-using Ex = NCalc.Expression;
 
 
 namespace BattleSystem.GEARSofDRAGOON3
@@ -18,6 +16,7 @@ namespace BattleSystem.GEARSofDRAGOON3
         public int side;            // キャラの意味軸設定数値
         public int relative;        // キャラの相対設定数値
         public int hierarchy;       // キャラの階層設定数値
+        public int absoluteHierarchy;// キャラの真階層設定数値
         public int type;            // 行動番号
         public string category;     // カテゴリIDコード
         public int attack;          // キャラが攻撃する番号

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using System.Linq;
-using UnityEngine.Assertions;
 using System.Runtime.Serialization;
+using DataSet;
 
 namespace SkillConfig
 {
@@ -964,7 +964,7 @@ namespace SkillConfig
         public List<SkillBase> GetSkillCreate(SkillBase.SkillTiming skillTiming)
         {
             //全部
-            if (skillTiming == SkillBase.SkillTiming.Normal)
+            if (skillTiming == SkillBase.SkillTiming.オール)
             {
                 return skill.FindAll(a => a.type == SkillBase.SkillType.Create);
             }

@@ -5,15 +5,11 @@ using uTools;
 using CoreSystem;
 using CoreSystem.Expander;
 using CoreSystem.SoundManager;
-using CoreSystem.Process.D;
-using CoreSystem.AssetBundleSystem;
-using DamageNumbersPro;
 
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using UnityEngine.Playables;
 using UnityEngine.Video;
 namespace ExtraScene
 {

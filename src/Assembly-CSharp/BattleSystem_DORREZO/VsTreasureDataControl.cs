@@ -1,7 +1,6 @@
 using BattleSystem;
 using CoreSystem;
 using CoreSystem.SoundManager;
-using CoreSystem.VoiceLibrary;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 namespace FunctionDataSets
 {
-	public class BattleCalcFunction : FunctionDataSetBase
+	public partial class BattleCalcFunction : FunctionDataSetBase
 	{
 		public int GetAttributePow(DataSet.BattleSkillWork.BTLCommand com, int effIndex, int defIndex)
 		{

@@ -8,7 +8,6 @@ using DataSet;
 using FunctionSets;
 
 using ItemListInfo;
-using ListScene;
 
 namespace ShopScene
 {

@@ -3,6 +3,7 @@ using FunctionSets;
 using ItemListInfo;
 using CoreSystem.Expander;
 using UnitScene;
+using CoreSystem;
 
 namespace ShopScene
 {

@@ -9,7 +9,7 @@ namespace ShopScene
 {
 	public class Shop0Control : ControlBase, IModalStartDelay
 	{
-		[SerializeField, SetComponent("EventCanvas/itemList")]	private ItemListHandler		_itemList;
+		[SerializeField, SetComponent("EventCanvas/itemList")]	private SkillSetListHandler		_itemList;
 		[SerializeField, SetComponent("EventCanvas/itemInfo")]	private ItemInfoHandler		_itemInfo;
 		[SerializeField, SetComponent("EventCanvas/controlpanel")]	private ItemEditHandler		_controlpanel;
 

@@ -6,9 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using FunctionSets;
 using CoreSystem.Expander;
-using ListScene;
 using ItemListInfo;
-using DoW;
 using InventScene;
 
 using DataSet;

@@ -4,8 +4,7 @@ using UnityEngine;
 using CoreSystem;
 using CoreSystem.Expander;
 using FunctionSets;
-using BaseSystem;
-using FunctionSets.StatusJunction;
+using static FunctionSets.StatusJunction;
 using TMPro;
 using DG.Tweening;
 using Unity.Mathematics;
@@ -17,7 +16,7 @@ namespace UnitScene
 	///
 	public class CharaMatrixHandler : CoreMonoBehaviour, IListBlock
 	{
-		[SerializeField] public CharaInfoHandler dataInfo;
+		[SerializeField] public CharaInfo2Handler dataInfo;
 		public StatusJunction.StatusDataList dataList;
 
 		[SerializeField, SetComponent("List")] private ValueGameObjectListControl _blocks;

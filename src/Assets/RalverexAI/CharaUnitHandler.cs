@@ -4,8 +4,7 @@ using UnityEngine;
 using CoreSystem;
 using CoreSystem.Expander;
 using FunctionSets;
-using BaseSystem;
-using FunctionSets.StatusJunction;
+using static FunctionSets.StatusJunction;
 using TMPro;
 using DG.Tweening;
 

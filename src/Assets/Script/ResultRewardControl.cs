@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using MasterMemory;
 using DataSet;
 using CoreSystem;
 using TMPro;

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using MasterMemory;
 using DataSet;
 using CoreSystem;
 using TMPro;
@@ -62,7 +61,7 @@ namespace BattleSystem_DORREZO
         //サウンド再生
         private void PlaySound(int n)
         {
-            SoundManager.SoundManager5.Instance.PlaySound("", "effectaudio/" + DataSetDef.STR_BATTLE_SOUNDS[n]);
+            CoreSystem.SoundManager.SoundManager5.Instance.PlaySound("", "effectaudio/" + DataSetDef.STR_BATTLE_SOUNDS[n]);
         }
 
 

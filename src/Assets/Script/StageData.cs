@@ -30,7 +30,7 @@ namespace BattleSystem_DORREZO
 		public void MusicPlay(AudioClip ac)
 		{
 			Debug.Log("音楽ファイル:" + ac.name);
-			SoundManager.SoundManager5.Instance.PlayBgm(ac,false);
+			CoreSystem.SoundManager.SoundManager5.Instance.PlayBgm(ac,false);
 		}
 		
 		//背景を動かす

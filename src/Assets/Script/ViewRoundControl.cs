@@ -38,7 +38,7 @@ public class ViewRoundControl : MonoBehaviour
 
 		if (se)
 		{
-			SoundManager.SoundManager5.Instance.PlaySound("", "effectaudio/SE0589_metalic.03");
+			CoreSystem.SoundManager.SoundManager5.Instance.PlaySound("", "effectaudio/SE0589_metalic.03");
 			effect.GetComponent<ParticleSystem>().Play();
 		}
 	}

@@ -10,7 +10,7 @@ namespace InventScene {
         private GameObject _panel = null;
 
         [SetComponent("itemList")]
-        public ItemListHandler _itemList = null;
+        public SkillSetListHandler _itemList = null;
 
         [SetComponent("ItemInfo")]
         public ItemInfoHandler _ItemInfo = null;

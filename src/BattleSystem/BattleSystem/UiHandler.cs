@@ -7,6 +7,7 @@ using TMPro;
 using UnityEngine.EventSystems;
 using CoreSystem;
 using CoreSystem.Expander;
+using BattleSystem_DORREZO;
 
 
 namespace BattleSystem.GEARSofDRAGOON3

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using LeTai.TrueShadow;
 
 public class CharAnimation :MonoBehaviour {
     [SerializeField] private MapMove2CameraHandler _moveObject;

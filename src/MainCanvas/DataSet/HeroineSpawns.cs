@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Runtime.Serialization;
-using RandomExtensions;
 
 namespace DataSet
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 
-using CoreSystem.Text;
 using CoreSystem.Expander;
 using CoreSystem;
 using FunctionSets;

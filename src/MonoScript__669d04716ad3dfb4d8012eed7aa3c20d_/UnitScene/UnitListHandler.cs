@@ -2,11 +2,11 @@ using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
 
-using CoreSystem.Text;
 using CoreSystem.Expander;
 
 using FunctionSets;
 using ItemListInfo;
+using CoreSystem;
 
 namespace UnitScene
 {

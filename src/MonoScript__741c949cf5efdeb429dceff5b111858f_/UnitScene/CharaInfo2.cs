@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using CoreSystem.Expander;
 using FunctionSets;
 using CoreSystem;
-using CoreSystem.Text;
 using ItemListInfo;
 using UnityEngine.UI;
 using UnityEngine;

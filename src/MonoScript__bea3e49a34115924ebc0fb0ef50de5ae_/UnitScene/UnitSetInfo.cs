@@ -1,7 +1,6 @@
 using UnityEngine;
 using DG.Tweening;
 
-using CoreSystem.Text;
 using CoreSystem.Expander;
 using CoreSystem;
 using FunctionSets;

@@ -1,8 +1,8 @@
-using CoreSystem.Text;
 using CoreSystem.Expander;
 using FunctionSets;
 using UnityEngine;
 using UnityEngine.UI;
+using CoreSystem;
 
 namespace UnitScene
 {

@@ -1,5 +1,4 @@
 using CoreSystem;
-using CoreSystem.Text;
 using CoreSystem.Expander;
 using ItemListInfo;
 using FunctionSets;

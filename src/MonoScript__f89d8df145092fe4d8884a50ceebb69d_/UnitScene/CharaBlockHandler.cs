@@ -3,7 +3,6 @@ using UnityEngine.UI;
 
 using CoreSystem;
 using CoreSystem.Expander;
-using CoreSystem.Text;
 using FunctionSets;
 
 namespace UnitScene

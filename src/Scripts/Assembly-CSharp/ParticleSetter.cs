@@ -5,7 +5,6 @@ using DG.Tweening;
 using CoreSystem;
 using UnityEngine;
 using UnityEngine.UI;
-using DamageNumbersPro;
 
 namespace BattleSystem.GEARSofDRAGOON3
 {
@@ -158,6 +157,7 @@ namespace BattleSystem.GEARSofDRAGOON3
             Liner,
             Forward,
             wall,
+            direct,
         }
 
         public enum ShakeDirection

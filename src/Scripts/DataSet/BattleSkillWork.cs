@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System;
 using System.Linq;
-using Ingame;
-using static Utility.EnumToString;
-using Ingame.Script;
 
 namespace DataSet
 {

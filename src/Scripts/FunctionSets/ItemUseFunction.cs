@@ -1,14 +1,11 @@
 using UnityEngine;
-using ExLib.Utils;
-using ExAlbum;
-using ExEffect;
 using DataSet;
-using UserDataSet;
-using FunctionDataSet;
+using static UserDataSet;
+using static FunctionDataSet;
 
 namespace FunctionSets
 {
-    public class ItemUseFunction : FunctionSetBase
+    public class ItemUseFunction : FunctionDataSets.FunctionDataSetBase
     {
         private InventScene.InventControl _inventControl;
         public InventScene.InventControl inventControl { set { _inventControl = value; } }

@@ -1,18 +1,14 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using ExLib.Utils;
-using ExAlbum;
-using ExEffect;
-using ExAudio;
 using DataSet;
 
-using UserDataSet;
-using FunctionDataSet;
+using static UserDataSet;
+using static FunctionDataSet;
 
 namespace FunctionSets
 {
-    public class MapVoiceplayFunction : FunctionSetBase
+    public class MapVoiceplayFunction : FunctionDataSets.FunctionDataSetBase
     {
         private Dictionary<string, VoiceData> _data;
 

@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using ExLib.Utils;
 using DataSet;
-using UserDataSet;
-using FunctionDataSet;
+using static UserDataSet;
+using static FunctionDataSet;
 using Newtonsoft.Json;
 
 namespace FunctionSets
@@ -75,7 +74,7 @@ namespace FunctionSets
         }
     }
 
-    public class MissionJunction : FunctionSetBase
+    public class MissionJunction : FunctionDataSets.FunctionDataSetBase
     {
         public MissionJunction()
         {

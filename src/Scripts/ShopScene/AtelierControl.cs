@@ -1,8 +1,8 @@
 using DataSet;
-using FunctionDataSet;
+using static FunctionDataSet;
 using FunctionSets;
-using FunctionSets.ItemsJunction;
-using FunctionSets.StatusJunction;
+using static FunctionSets.ItemsJunction;
+using static FunctionSets.StatusJunction;
 using InventScene;
 using ItemListInfo;
 using System;
@@ -15,8 +15,7 @@ using UnityEngine.UI;
 using CoreSystem;
 using CoreSystem.Expander;
 using UnitScene;
-using UnitSceneDataSet;
-using UserDataSet;
+using static UserDataSet;
 
 namespace ShopScene
 {

@@ -4,18 +4,17 @@ using UnityEngine.SceneManagement;
 using ItemListInfo;
 using CoreSystem;
 using DataSet;
-using FunctionDataSet;
+using static FunctionDataSet;
 using FunctionSets;
-using FunctionSets.ItemsJunction;
-using FunctionSets.StatusJunction;
-using CastleScene;
+using static FunctionSets.ItemsJunction;
+using static FunctionSets.StatusJunction;
 
 namespace ShopScene {
 	public class BuildControl: ControlBase, IModalStartDelay {
 
 
 		[SerializeField, SetComponent("EventCanvas/itemList")]
-		private ItemListHandler _itemList = null;
+		private SkillSetListHandler _itemList = null;
 
 		[SerializeField, SetComponent("EventCanvas/itemInfo")]
 		private ItemInfoHandler _itemInfo = null;

@@ -3,15 +3,14 @@ using UnityEngine;
 using ItemListInfo;
 using CoreSystem;
 using DataSet;
-using FunctionDataSet;
+using static FunctionDataSet;
 using FunctionSets;
 using UnitScene;
-using UnitSceneDataSet;
 
 namespace ShopScene {
 	public class ItemUseControl: ControlBase, IModalStartDelay {
 		[SerializeField, SetComponent("EventCanvas/itemList")]
-		private ItemListHandler _itemList = null;
+		private SkillSetListHandler _itemList = null;
 
 		[SerializeField, SetComponent("EventCanvas/itemInfo")]
 		private ItemInfoHandler _itemInfo = null;

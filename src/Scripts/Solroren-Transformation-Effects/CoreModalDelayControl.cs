@@ -1,6 +1,6 @@
 using UnityEngine;
 
-[DefaultExecutionOrderAttribute(500)]
+[DefaultExecutionOrder(500)]
 public class CoreModalDelayControl : MonoBehaviour {
 	[SerializeField]	private CoreModalControl _CoreModalControl;
 

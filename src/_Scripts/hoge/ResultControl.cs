@@ -9,9 +9,7 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using UnityEngine.Playables;
-using CoreSystem.MainSystem;
-using CoreSystem.BGMManager;
+using CoreSystem;
 
 namespace BattleSystem_DORREZO
 {

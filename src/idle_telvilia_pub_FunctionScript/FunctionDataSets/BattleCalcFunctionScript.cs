@@ -7,7 +7,7 @@ namespace FunctionDataSets
 	/// <summary>
 	/// バトル関係値計算用関数
 	/// </summary>
-	public class BattleCalcFunction : FunctionDataSetBase
+	public partial class BattleCalcFunction : FunctionDataSetBase
 	{
 		//--------------------------------------------------------------
 		// スキル
@@ -411,7 +411,7 @@ namespace FunctionDataSets
 			DataSet.DivisionData def = atk.units[0].work.com.defDataList[effIndex].defData[defIndex].def;
 
 			DataSet.ActiveSkillData asd = atk.units[0].work.com.asd;
-			List<DataSet.Skill> _skills = atk.units[0].work.com.skills.skills;
+			SkillConfig.SkillsControl _skills = atk.units[0].work.com.skills.skills;
 			DataSet.PartyData pd = atk.units[0].work.com.pdatk;
 			DataSet.PartyData pddef = atk.units[0].work.com.pddef;
 			//会心
@@ -474,7 +474,7 @@ namespace FunctionDataSets
 			DataSet.DivisionData def = atk.units[0].work.com.defDataList[effIndex].defData[defIndex].def;
 
 			DataSet.ActiveSkillData asd = atk.units[0].work.com.asd;
-			List<DataSet.Skill> _skills = atk.units[0].work.com.skills.skills;
+			SkillConfig.SkillsControl _skills = atk.units[0].work.com.skills.skills;
 			DataSet.PartyData pd = atk.units[0].work.com.pdatk;
 			DataSet.PartyData pddef = atk.units[0].work.com.pddef;
 
@@ -548,7 +548,7 @@ namespace FunctionDataSets
 			DataSet.DivisionData def = atk.units[0].work.com.defDataList[effIndex].defData[defIndex].def;
 
 			DataSet.ActiveSkillData asd = atk.units[0].work.com.asd;
-			List<DataSet.Skill> _skills = atk.units[0].work.com.skills.skills;
+			SkillConfig.SkillsControl _skills = atk.units[0].work.com.skills.skills;
 			DataSet.PartyData pdatk = atk.units[0].work.com.pdatk;
 			DataSet.PartyData pddef = atk.units[0].work.com.pddef;
 

@@ -1,5 +1,4 @@
 using DataSet;
-using SaveDataDef;
 using SkillConfig;
 using System;
 using System.Collections.Generic;

@@ -309,10 +309,10 @@ namespace FunctionDataSets
         {
             if(ud != null) ud.work.ClearBattleInit();
             SkillConfig.SkillsControl tmpsc = new SkillConfig.SkillsControl();
-            tmpsc.skill = sctrl.skill.FindAll(a => ((int)a.timing & (int)SkillConfig.SkillBase.SkillTiming.開幕時) > 0);
+            tmpsc.skill = sctrl.skill.FindAll(a => ((int)a.timing & (int)SkillConfig.SkillBase.SkillTiming.開幕) > 0);
             for (int cnt = 0; cnt < sctrl.skill.Count; cnt++)
             {
-                if (((int)sctrl.skill[cnt].timing & (int)SkillConfig.SkillBase.SkillTiming.開幕時) > 0)
+                if (((int)sctrl.skill[cnt].timing & (int)SkillConfig.SkillBase.SkillTiming.開幕) > 0)
                     CDebug.Logx(CDEnum.SKILL, "開幕ＯＫ    " + $"[{cnt}]{sctrl.skill[cnt].id}({sctrl.skill[cnt].name})");
                 else
                     CDebug.Logx(CDEnum.SKILL, "開幕ＮＧ    " + $"[{cnt}]{sctrl.skill[cnt].id}({sctrl.skill[cnt].name})");
@@ -324,7 +324,7 @@ namespace FunctionDataSets
         public void ExecCalcBattleContinueSkillCalc(DataSet.PartyData pd, DataSet.UnitData ud)
         {
             SkillConfig.SkillsControl tmpsc = new SkillConfig.SkillsControl();
-            tmpsc.skill = pd.skills.skills.skill.FindAll(a => ((int)a.timing & (int)SkillConfig.SkillBase.SkillTiming.継続時) > 0);
+            tmpsc.skill = pd.skills.skills.skill.FindAll(a => ((int)a.timing & (int)SkillConfig.SkillBase.SkillTiming.継続) > 0);
             List<string> lstcheck = new List<string>();
             if(pd != null)
             {
@@ -338,7 +338,7 @@ namespace FunctionDataSets
                 }
             }
             tmpsc.BattleSkillExecCalc(tmpsc, null, null, null, null);
-            tmpsc.skill = ud.skills.skills.skill.FindAll(a => ((int)a.timing & (int)SkillConfig.SkillBase.SkillTiming.継続時) > 0);
+            tmpsc.skill = ud.skills.skills.skill.FindAll(a => ((int)a.timing & (int)SkillConfig.SkillBase.SkillTiming.継続) > 0);
             lstcheck = new List<string>();
             if(ud != null)
             {
@@ -358,7 +358,7 @@ namespace FunctionDataSets
         public void ExecCalcBattleRoundSkillCalc(SkillConfig.SkillsControl sctrl, DataSet.UnitData ud = null)
         {
             SkillConfig.SkillsControl tmpsc = new SkillConfig.SkillsControl();
-            tmpsc.skill = sctrl.skill.FindAll(a => ((int)a.timing & (int)SkillConfig.SkillBase.SkillTiming.ラウンド開始時) > 0);
+            tmpsc.skill = sctrl.skill.FindAll(a => ((int)a.timing & (int)SkillConfig.SkillBase.SkillTiming.ラウンド) > 0);
             List<string> lstcheck = new List<string>();
             if (ud != null)
             {

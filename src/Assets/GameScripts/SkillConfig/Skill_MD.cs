@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using DataSet;
-using CDebug;
 
 namespace SkillConfig
 {

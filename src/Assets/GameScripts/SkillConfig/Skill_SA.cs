@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using DataSet;
-using CDebug;
 
 namespace SkillConfig
 {
@@ -41,7 +40,7 @@ namespace SkillConfig
         {
             List<string> returnStr = new List<string>() { };
 
-            CDebug.CDebug.Logx(CDEnum.DATASET, "Skill_SA001");
+            CDebug.Logx(CDEnum.DATASET, "Skill_SA001");
             if (execActive)
             {
                 if (count > 0)
@@ -62,33 +61,33 @@ namespace SkillConfig
                         if (toParty != null && toParty.Count > 0)
                         {
                             {
-                                CDebug.CDebug.Logx(CDEnum.DATASET, "toParty" + string.Join(", toParty", toParty.Select((PartyData value, int index) => string.Format("[{0}]{1}", index, value.unique)).ToArray()));
+                                CDebug.Logx(CDEnum.DATASET, "toParty" + string.Join(", toParty", toParty.Select((PartyData value, int index) => string.Format("[{0}]{1}", index, value.unique)).ToArray()));
                                 FunctionDataSet.Instance.battleCalcF.SetAttackTarget(toParty, out toDiv, true);
                             }
                             if (toDiv != null)
                             {
                                 if (toDiv.Count > 0)
                                 {
-                                    CDebug.CDebug.Logx(CDEnum.DATASET, "toDiv" + string.Join(", toDiv", toDiv.Select((DivisionData value, int index) => string.Format("[{0}]{1}", index, value.unique)).ToArray()));
+                                    CDebug.Logx(CDEnum.DATASET, "toDiv" + string.Join(", toDiv", toDiv.Select((DivisionData value, int index) => string.Format("[{0}]{1}", index, value.unique)).ToArray()));
 
                                     atk.work.com.SetDefData(effectIndex, toDiv, null);
                                 }
                                 else
                                 {
-                                    CDebug.CDebug.Logx(CDEnum.DATASET, "toDiv.Count == 0");
+                                    CDebug.Logx(CDEnum.DATASET, "toDiv.Count == 0");
                                 }
                             }
                             else
                             {
-                                CDebug.CDebug.Logx(CDEnum.DATASET, "toDiv.Count == null");
+                                CDebug.Logx(CDEnum.DATASET, "toDiv.Count == null");
                             }
                         }
 
                         atkcnt = useCount;
 
 
-                        CDebug.CDebug.Logx(CDEnum.DATASET, "SA001　通常攻撃　　atkcnt（試行回数）は " + atkcnt);
-                        CDebug.CDebug.Logx(CDEnum.DATASET, "攻撃対象　" + string.Join(", ", atk.work.com.defDataList[effectIndex].defData.Select((value, index) => string.Format("[{0}]{1}", index, value.def.unique)).ToArray()));
+                        CDebug.Logx(CDEnum.DATASET, "SA001　通常攻撃　　atkcnt（試行回数）は " + atkcnt);
+                        CDebug.Logx(CDEnum.DATASET, "攻撃対象　" + string.Join(", ", atk.work.com.defDataList[effectIndex].defData.Select((value, index) => string.Format("[{0}]{1}", index, value.def.unique)).ToArray()));
                     }
                     else
                     {
@@ -97,7 +96,7 @@ namespace SkillConfig
                         {
                             if (atk.work.com.def3[pnt].DEATH)
                             {
-                                CDebug.CDebug.Logx(CDEnum.DATASET, "当初ターゲット  [" + pnt + "]" + atk.work.com.def3[pnt] + "  は死亡中のため除外");
+                                CDebug.Logx(CDEnum.DATASET, "当初ターゲット  [" + pnt + "]" + atk.work.com.def3[pnt] + "  は死亡中のため除外");
                                 atk.work.com.def3.RemoveAt(pnt);
                             }
                             else
@@ -137,20 +136,20 @@ namespace SkillConfig
                             atkcnt = 1;
 
 
-                            CDebug.CDebug.Logx(CDEnum.DATASET, "SA001　無作為攻撃　　atkcnt（試行回数）は " + useCount + " → " + atkcnt);
-                            CDebug.CDebug.Logx(CDEnum.DATASET, "攻撃対象　" + string.Join(", ", atk.work.com.defDataList[effectIndex].defData.Select((value, index) => string.Format("[{0}]{1}", index, value.def.unique)).ToArray()));
+                            CDebug.Logx(CDEnum.DATASET, "SA001　無作為攻撃　　atkcnt（試行回数）は " + useCount + " → " + atkcnt);
+                            CDebug.Logx(CDEnum.DATASET, "攻撃対象　" + string.Join(", ", atk.work.com.defDataList[effectIndex].defData.Select((value, index) => string.Format("[{0}]{1}", index, value.def.unique)).ToArray()));
                         }
                         //全滅の時はだれも殺さない
                         else
                         {
-                            CDebug.CDebug.Logx(CDEnum.DATASET, "ターゲットがいません");
+                            CDebug.Logx(CDEnum.DATASET, "ターゲットがいません");
                         }
                     }
                     atk.work.com.defDataList[effectIndex].InitRecovery();
 
                     //攻撃パーティ
                     PartyData pddef = atk.work.com.pddef;
-                    CDebug.CDebug.Logx(CDEnum.DATASET, "SA001にセットされた試行回数（アクティブスキルの試行回数）  " + useCount);
+                    CDebug.Logx(CDEnum.DATASET, "SA001にセットされた試行回数（アクティブスキルの試行回数）  " + useCount);
 
 
                     //Ｅ０００３　アタッカーのバーサーカー
@@ -174,7 +173,7 @@ namespace SkillConfig
                                 BattleSkillWork.BTLDefData defdat = atk.work.com.defDataList[effectIndex].defData[pnt];
                                 DivisionData def = defdat.def;
 
-                                CDebug.CDebug.Logx(CDEnum.DATASET, "攻撃（" + atk.unique + "）  →  防御（" + def.unique + "）");
+                                CDebug.Logx(CDEnum.DATASET, "攻撃（" + atk.unique + "）  →  防御（" + def.unique + "）");
 
                                 //回数分配列を初期化
                                 if (atkcnt > 1)
@@ -239,7 +238,7 @@ namespace SkillConfig
                                             atk.work.com.divA0000.Add(atk.work.com.defDataList[effectIndex].defData[pnt].def);
                                         }
 
-                                        CDebug.CDebug.Logx(CDEnum.DATASET, "試行回数  " + cnt + "回目　命中");
+                                        CDebug.Logx(CDEnum.DATASET, "試行回数  " + cnt + "回目　命中");
                                         //クリティカル、ブロック、移動、貫通の判定
                                         FunctionDataSet.Instance.battleCalcF.CheckCR(atk.work.com, effectIndex, pnt);
                                         FunctionDataSet.Instance.battleCalcF.CheckBlock(atk.work.com, effectIndex, pnt);
@@ -271,20 +270,20 @@ namespace SkillConfig
 
                                         //ダメージが発生した場合には、自システム内で保有するヒット回数を１上げる、ヒット回数は（aやｄｔにある）スキル発動データに記録される
                                         atk.work.com.hits++;
-                                        CDebug.CDebug.Logx(CDEnum.DATASET, "ヒット + 1");
+                                        CDebug.Logx(CDEnum.DATASET, "ヒット + 1");
                                     }
                                     else
                                     {
                                         //ハズレ時にどのスキルでそうなったのかを記載する場所がない
-                                        CDebug.CDebug.Logx(CDEnum.DATASET, "試行回数  " + cnt + "回目　ハズレ");
+                                        CDebug.Logx(CDEnum.DATASET, "試行回数  " + cnt + "回目　ハズレ");
                                         defdat.damageHP[cnt] = 0;
                                         defdat.checkMiss[cnt] = 1;
                                     }
-                                    CDebug.CDebug.Logx(CDEnum.DATASET, "ダメージ  damageHP[" + cnt + "] = " + atk.work.com.defDataList[effectIndex].defData[pnt].damageHP[cnt]);
-                                    CDebug.CDebug.Logx(CDEnum.DATASET, "    追加ダメージ  val " + string.Join(", ", atk.work.com.defDataList[effectIndex].defData[pnt].damageSub[cnt].val.Select((value, index) => string.Format("[{0}]{1}", index, value)).ToArray()));
-                                    CDebug.CDebug.Logx(CDEnum.DATASET, "ダメージ  damageAdd[" + cnt + "] = " + atk.work.com.defDataList[effectIndex].defData[pnt].damageAdd[cnt]);
-                                    CDebug.CDebug.Logx(CDEnum.DATASET, "    反撃ダメージ  damageCounter[" + cnt + "] = " + atk.work.com.defDataList[effectIndex].defData[pnt].damageCounter[cnt]);
-                                    CDebug.CDebug.Logx(CDEnum.DATASET, "defdat.checkMiss[" + cnt + "](-1：初期値／0：当たり／1：ハズレ) = " + defdat.checkMiss[cnt]);
+                                    CDebug.Logx(CDEnum.DATASET, "ダメージ  damageHP[" + cnt + "] = " + atk.work.com.defDataList[effectIndex].defData[pnt].damageHP[cnt]);
+                                    CDebug.Logx(CDEnum.DATASET, "    追加ダメージ  val " + string.Join(", ", atk.work.com.defDataList[effectIndex].defData[pnt].damageSub[cnt].val.Select((value, index) => string.Format("[{0}]{1}", index, value)).ToArray()));
+                                    CDebug.Logx(CDEnum.DATASET, "ダメージ  damageAdd[" + cnt + "] = " + atk.work.com.defDataList[effectIndex].defData[pnt].damageAdd[cnt]);
+                                    CDebug.Logx(CDEnum.DATASET, "    反撃ダメージ  damageCounter[" + cnt + "] = " + atk.work.com.defDataList[effectIndex].defData[pnt].damageCounter[cnt]);
+                                    CDebug.Logx(CDEnum.DATASET, "defdat.checkMiss[" + cnt + "](-1：初期値／0：当たり／1：ハズレ) = " + defdat.checkMiss[cnt]);
                                     if (skill_flag)
                                     {
                                         atk.work.com.hitMembers += 1;
@@ -321,7 +320,7 @@ namespace SkillConfig
                     }
                     else
                     {
-                        CDebug.CDebug.Logx(CDEnum.DATASET, "SF001あり  固定ダメージ  power = " + power);
+                        CDebug.Logx(CDEnum.DATASET, "SF001あり  固定ダメージ  power = " + power);
                         for (int pnt = 0; pnt < atk.work.com.defDataList[effectIndex].defData.Count; pnt++)
                         {
                             if (atk.work.com.defDataList[effectIndex].defData[pnt].def.index > DataSetDef.NONINDEX)
@@ -329,7 +328,7 @@ namespace SkillConfig
                                 BattleSkillWork.BTLDefData defdat = atk.work.com.defDataList[effectIndex].defData[pnt];
                                 DivisionData def = defdat.def;
 
-                                CDebug.CDebug.Logx(CDEnum.DATASET, "攻撃（" + atk.unique + "）  →  防御（" + def.unique + "）");
+                                CDebug.Logx(CDEnum.DATASET, "攻撃（" + atk.unique + "）  →  防御（" + def.unique + "）");
 
                                 //回数分配列を初期化
                                 if (atkcnt > 1)
@@ -369,12 +368,12 @@ namespace SkillConfig
                                     //ＳＦ等は絶対当たるのでＨＩＴもらいます。
                                     FunctionDataSet.Instance.battleCalcF.AddExecId(defdat, id);
                                     atk.work.com.hits++;
-                                    CDebug.CDebug.Logx(CDEnum.DATASET, "ヒット + 1");
+                                    CDebug.Logx(CDEnum.DATASET, "ヒット + 1");
 
                                     //マジックキュア回数切れの行動
                                     if (defdat.def.hp.now <= defdat.damageHP.Sum())
                                     {
-                                        CDebug.CDebug.Logx(CDEnum.DATASET, "現在のHP(" + defdat.def.hp.now + ")    ダメージ累計(" + defdat.damageHP.Sum() + ")  死亡確定なので試行回数の残りスルー");
+                                        CDebug.Logx(CDEnum.DATASET, "現在のHP(" + defdat.def.hp.now + ")    ダメージ累計(" + defdat.damageHP.Sum() + ")  死亡確定なので試行回数の残りスルー");
                                         break;
                                     }
                                 }
@@ -393,7 +392,7 @@ namespace SkillConfig
 
                     FunctionDataSet.Instance.battleCalcF.ClearWorkB0205(atk.DIVISION);
 
-                    CDebug.CDebug.Logx(CDEnum.DATASET, "今回のヒット回数は " + atk.work.com.hits);
+                    CDebug.Logx(CDEnum.DATASET, "今回のヒット回数は " + atk.work.com.hits);
 
                     //攻撃成功者の保持
                     if (toParty != null && toParty.Count > 0 && atk.work.com.hits > 0)

@@ -3,6 +3,7 @@ using System.Collections;
 using UnityEngine;
 using System.Linq;
 using UnityEngine.UI;
+using CoreSystem;
 
 namespace BattleSystem_DORREZO
 {

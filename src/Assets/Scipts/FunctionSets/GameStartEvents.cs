@@ -5,7 +5,7 @@ using CoreSystem;
 
 namespace FunctionSets
 {
-    public class GameStartEvents : FunctionSetBase
+    public class GameStartEvents : FunctionDataSets.FunctionDataSetBase
     {
         public class GameSettingData
         {

@@ -1,4 +1,3 @@
-using Kayac;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,5 +1,3 @@
-using CoreSystem.AudioSystem;
-using CoreSystem.Option;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,4 @@
 using System;
-using CoreSystem.Module;
-using CoreSystem.VR;
 using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;

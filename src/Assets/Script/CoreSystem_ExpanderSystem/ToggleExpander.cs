@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using CoreSystem.Audio;
-using CoreSystem.Option;
 using UnityEngine;
 using UnityEngine.UI;
 

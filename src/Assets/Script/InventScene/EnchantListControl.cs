@@ -5,7 +5,6 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using CoreSystem;
-using CoreSystem.Draw;
 using CoreSystem.SoundManager;
 using CoreSystem.Expander;
 using TextResource = CoreSystem.TextResource;

@@ -6,7 +6,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 using CoreSystem;
-using CoreSystem.Draw;
 using CoreSystem.SoundManager;
 using CoreSystem.Expander;
 using TextResource = CoreSystem.TextResource;

@@ -2,7 +2,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using UnityEngine.UI;
 using CoreSystem;
-using CoreSystem.Draw;
 using CoreSystem.SoundManager;
 using UnitScene;
 
@@ -13,7 +12,7 @@ namespace InventScene
     {
         [SerializeField, SetComponent("this")] private GameObject _panel;
         [SerializeField, SetComponent("charaList")] private CharaListHandler _charaList;
-        [SerializeField, SetComponent("charaInfo2")] private CharaInfoHandler _charaInfo2;
+        [SerializeField, SetComponent("charaInfo2")] private CharaInfo2Handler _charaInfo2;
         [SerializeField, SetComponent("unitInfo2")] private UnitInfoHandler _unitInfo2;
         private void Start()
         { }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using CoreSystem;
-using CoreSystem.Draw;
 using CoreSystem.SoundManager;
 using FunctionSets;
 using TextResource = CoreSystem.TextResource;
@@ -19,13 +18,13 @@ namespace UnitScene
     {
         [SerializeField, SetComponent("EventCanvas/chara")] private GameObject _chara;
         [SerializeField, SetComponent("EventCanvas/chara/charaMatrix")] private CharaMatrixHandler _charaMatrix;
-        [SerializeField, SetComponent("EventCanvas/chara/charaInfo")] private CharaInfoHandler _charaInfo;
+        [SerializeField, SetComponent("EventCanvas/chara/charaInfo")] private CharaInfo2Handler _charaInfo;
         [SerializeField, SetComponent("EventCanvas/unit")] private GameObject _unit;
         [SerializeField, SetComponent("EventCanvas/unit/unitList")] private UnitListHandler _unitList;
         [SerializeField, SetComponent("EventCanvas/unit/unitInfo")] private UnitInfoHandler _unitInfo;
         [SerializeField, SetComponent("EventCanvas/unit/controlpanel")] private CharaUnitShiftHandler _unitSetList;
         [SerializeField, SetComponent("EventCanvas/item")] private GameObject _item;
-        [SerializeField, SetComponent("EventCanvas/item/itemList")] private ItemListInfo.ItemListHandler _itemList;
+        [SerializeField, SetComponent("EventCanvas/item/itemList")] private ItemListInfo.SkillSetListHandler _itemList;
         [SerializeField, SetComponent("EventCanvas/item/itemInfo")] private ItemListInfo.ItemInfoHandler _itemInfo;
         [SerializeField, SetComponent("EventCanvas/item/controlpanel")] private CharaItemShiftHandler _itemSetInfo;
         [SerializeField, SetComponent("EventCanvas/modebutton")] private Expander.ValueTabControl _tabs;

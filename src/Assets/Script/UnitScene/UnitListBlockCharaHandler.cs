@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using CoreSystem;
 using CoreSystem.Expander;
-using CoreSystem.Draw;
 using CoreSystem.SoundManager;
 
 namespace UnitScene

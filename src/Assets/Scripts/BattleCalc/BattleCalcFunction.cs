@@ -230,7 +230,7 @@ namespace FunctionDataSets {
 							FunctionDataSet.Instance.battleCalcF.CheckCR(atk.work.com, 0, 0);          //致命傷率ダメージ
 							FunctionDataSet.Instance.battleCalcF.CheckBlock(atk.work.com, 0, 0);    //ブロックチェック
 							FunctionDataSet.Instance.battleCalcF.CheckRegistry(atk.work.com, 0, 0); //抵抗チェック
-							FunctionDataSet.Instance.battleCalcF.CalcDamageAtk(atk.work.com, 0, 0, 0);
+							FunctionDataSet.Instance.battleCalcF.CalcDamageAtk(atk.work.com, 0, 0);
 							FunctionDataSet.Instance.battleCalcF.CalcDamageDef(atk.work.com, 0, 0);
 
 							if (pow2[0] > 0) {

@@ -489,7 +489,7 @@ namespace DataSet
         public List<DivisionData> GetDivision(int[] n, DataSetDef.ENUM_DIVISIONDATACONTROL_SIDE side)
         {
             List<DivisionData> divDat = new List<DivisionData>();
-            List<DivisionData> divs = (side == DataSetDef.ENUM_DIVISIONDATACONTROL_SIDE.PLAYER) ? this.player : this.enemy;
+            List<DivisionData> divs = (side == DataSetDef.ENUM_DIVISIONDATACONTROL_SIDE.自軍) ? this.player : this.enemy;
 
             foreach (int ix in n)
             {

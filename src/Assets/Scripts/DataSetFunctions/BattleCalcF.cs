@@ -1,13 +1,11 @@
-using DamageNumbersPro;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using static DataSet;
+using DataSet;
 using static DataSet.BattleSkillWork;
 using static DataSetDef;
-using static SCSM;
-using static SkillConfig;
+using SkillConfig;
 
 //##############################################
 //
@@ -342,7 +340,7 @@ namespace FunctionDataSets
         /// <param name="flgMp"></param>
         /// <param name="flgTurnEnd"></param>
         /// <returns></returns>
-        public int CalcRecovery(BTLCommand com, int effIndex, int defIndex, bool flgMp, bool flgTurnEnd)
+        public int CalcRecovery(BTLCommand com, int effIndex, int defIndex, bool flgMp = false, bool flgTurnEnd = false)
         {
             int retval = 0;
             double skillPow = 0;

@@ -2,7 +2,6 @@ using DataSet;
 using CoreSystem;
 
 using UnityEngine;
-using TM;
 
 namespace FunctionDataSets
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using DataSet;
 
 using UnityEngine;
-using TM;
 
 namespace FunctionDataSets
 {

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using CameraSet;
 using CoreSystem;
 using CoreSystem.Expander;
 using DataSet;

@@ -5,9 +5,7 @@ using UnityEngine.UI;
 using CoreSystem;
 using CoreSystem.Expander;
 using DataSet;
-using CameraSet;
 using CoreSystem.SoundManager;
-using CoreSystem.MessageSystem;
 
 public class DammyJumpHandler : CoreMonoBehaviour
 {

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using CameraSet;
 using CoreSystem;
 using CoreSystem.Expander;
 using CoreSystem.SoundManager;

@@ -11,7 +11,7 @@ namespace UnitScene
     using ItemListInfo;
     using UnitScene;
     using FunctionSets;
-    using FunctionSets.StatusJunction;
+    using static FunctionSets.StatusJunction;
     public class CharaItemuseShiftHandler : CoreMonoBehaviour
     {
         [SerializeField]
@@ -21,7 +21,7 @@ namespace UnitScene
         private ItemInfoHandler _itemInfo;
 
         [SerializeField]
-        private ItemListHandler _itemList;
+        private SkillSetListHandler _itemList;
         [SerializeField]
         private CharaListHandler _charaList;
         [SerializeField]

@@ -6,7 +6,7 @@ using DG.Tweening;
 using CoreSystem;
 using CoreSystem.Expander;
 using System.Linq.Expressions;
-using static FunctionSets;
+using FunctionSets;
 
 public class SceneMapBottomMenuHandler : SceneBottomMenuHandler, IModalStartDelay {
 

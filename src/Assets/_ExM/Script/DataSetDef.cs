@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using TMPro;
-using Unity.Collections;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

@@ -546,7 +546,7 @@ namespace SkillConfig
 		,DataSet.UnitData f, List<DataSet.UnitData> d){
 			SkillBase ans = getClassFindId(s);
 			if(ans!=null)
-				ans.setBase(fd, td, f, d);
+				ans.setBase(fd, td, f, d, -1, -1);
 			return ans;
 		}
 		//--------------------------------------------------------------------------------

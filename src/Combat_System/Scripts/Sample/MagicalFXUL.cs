@@ -1,6 +1,4 @@
-using SimpleJSON;
 using UnityEngine;
-using UnityEngine.Rendering;
 using DG.Tweening;
 
 

@@ -1,7 +1,6 @@
 using CoreSystem;
 using UnityEngine;
 using UnityEngine.UI;
-using TownMain;
 using TMPro;
 using FunctionSets;
 using UnitScene;

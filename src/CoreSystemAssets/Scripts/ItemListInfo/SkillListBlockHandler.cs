@@ -5,7 +5,6 @@ using UnityEngine.UI;
 using TMPro;
 
 using UnitScene;
-using UnityEngine.Playables;
 using FunctionSets;
 using UnityEngine.Events;
 

@@ -3,7 +3,6 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using UnityEngine.Events;
 using CoreSystem;
-using static CoreSystem.Expander.ExpanderHandlerBase;
 using CoreSystem.Expander;
 using FunctionSets;
 

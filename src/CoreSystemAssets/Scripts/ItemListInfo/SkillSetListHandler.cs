@@ -3,7 +3,6 @@ using CoreSystem.Expander;
 using FunctionSets;
 using System.Collections.Generic;
 using System.Linq;
-using TownMain;
 using UnitScene;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,12 +1,8 @@
 using DataSet;
-using GameDataEnums;
-using INGameDataEnums;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static BattleManagerDef;
 using static DataSet.BattleSkillWork;
-using static INGameDataEnums.BatDefTarget;
 
 namespace FunctionDataSets
 {

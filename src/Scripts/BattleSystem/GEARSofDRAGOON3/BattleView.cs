@@ -1,6 +1,5 @@
 using CoreSystem;
 using CoreSystem.SoundManager;
-using DamageNumbersPro;
 using DataSet;
 using DG.Tweening;
 using System;
@@ -9,7 +8,6 @@ using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Events;
-using UnityEngine.Playables;
 using UnityEngine.UI;
 using System.Runtime;
 
@@ -413,7 +411,7 @@ namespace BattleSystem.GEARSofDRAGOON3 {
         var particle = AssetLoad.Load<GameObject>(c.particle);
         if (!particle.IsNull()) {
           particlePlayer.SpriteSetAttack();
-          particlePlayer.PlayParticle(particle, c.num);
+          particlePlayer.PlayParticle(particle, c.num, 1);
         }
       }
       unitSpriteEnemy[c.num].GetComponent<UnitMotionControl>().Spawn();

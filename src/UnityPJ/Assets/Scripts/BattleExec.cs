@@ -1,4 +1,3 @@
-using Cross_corss;
 using CoreSystem;
 using DataSet;
 using FunctionDataSets;
@@ -8,7 +7,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using UserDataSet;
+using static UserDataSet;
 
 namespace BattleSystem
 {
@@ -1080,12 +1079,12 @@ namespace BattleSystem
                         {
                             DataSet.BattleSkillWork.BTLDefData btlDefData;
                             DataSet.DivisionData divisionData;
-                            if (!primaryMembers.IsNull<List<DataSet.DivisionData>>() && primaryMembers.Count > 0 || !secondaryMembers.IsNull<List<DataSet.DivisionData>>() && secondaryMembers.Count > 0)
+                            if (!primaryMembers.IsNull() && primaryMembers.Count > 0 || !secondaryMembers.IsNull() && secondaryMembers.Count > 0)
                             {
                                 List<DataSet.DivisionData> allMembers = new List<DataSet.DivisionData>();
-                                if (!primaryMembers.IsNull<List<DataSet.DivisionData>>() && primaryMembers.Count > 0)
+                                if (!primaryMembers.IsNull() && primaryMembers.Count > 0)
                                     allMembers.AddRange((IEnumerable<DataSet.DivisionData>) primaryMembers);
-                                if (!secondaryMembers.IsNull<List<DataSet.DivisionData>>() && secondaryMembers.Count > 0)
+                                if (!secondaryMembers.IsNull() && secondaryMembers.Count > 0)
                                     allMembers.AddRange((IEnumerable<DataSet.DivisionData>) secondaryMembers);
                                 CDEnum.BTL.Logx("環境＋＋");
                                 divisionData = allMembers[targetIndex];
@@ -1372,7 +1371,7 @@ namespace BattleSystem
                                             if (divisionData.DEATH && btlDefData.execId.IndexOf("D0201") != -1 || btlDefData.execId.IndexOf("D0202") != -1)
                                                 continue;
                                         }
-                                        if (btlDefData.execId.IsNull<List<string>>() || btlDefData.execId.Count == 0 || btlDefData.execId.IndexOf("A0000") != -1 && btlDefData.damageHP[hitIndex] == 0)
+                                        if (btlDefData.execId.IsNull() || btlDefData.execId.Count == 0 || btlDefData.execId.IndexOf("A0000") != -1 && btlDefData.damageHP[hitIndex] == 0)
                                         {
                                             CDEnum.BTL.Logx("＋＋ミス＋＋ 【" + string.Join("/", btlDefData.execId.ConvertAll<string>((Converter<string, string>) (a => a)).ToArray()) + "】");
                                             viewMode = -1;
@@ -1427,7 +1426,7 @@ namespace BattleSystem
                                                             if (!data.atk.units[0].work.com.flgA0000)
                                                             {
                                                                 CDEnum.BTL.Logx("レジスト＆ブロック");
-                                                                if (btlDefData.execId.IsNull<List<string>>() || btlDefData.execId.Count == 0)
+                                                                if (btlDefData.execId.IsNull() || btlDefData.execId.Count == 0)
                                                                 {
                                                                     if (btlDefData.ListRes[hitIndex])
                                                                         defCode.panels.Add("レジスト");
@@ -1439,7 +1438,7 @@ namespace BattleSystem
                                                             else
                                                             {
                                                                 CDEnum.BTL.Logx("ミス判定(" + defCode.category + ")：" + string.Join("/", btlDefData.execId.ConvertAll<string>((Converter<string, string>) (a => a)).ToArray()) + " &&  mainHp=" + mainHp.ToString());
-                                                                if (!btlDefData.execId.IsNull<List<string>>() && btlDefData.execId.Count > 0 || defCode.category == "攻撃" && mainHp == 0)
+                                                                if (!btlDefData.execId.IsNull() && btlDefData.execId.Count > 0 || defCode.category == "攻撃" && mainHp == 0)
                                                                 {
                                                                     CDEnum.BTL.Logx("ミス");
                                                                     defCode.panels.Add("ミス");
@@ -1650,7 +1649,7 @@ namespace BattleSystem
                                                 int result;
                                                 defCode.heal = ((int.TryParse(defCode.heal, out result) ? result : 0) + autoHeal).ToString();
                                             }
-                                            if (!divisionData.work.com.IsNull<DataSet.BattleSkillWork.BTLCommonData>() && !divisionData.work.com.defDataList[0].defData.IsNull<List<DataSet.BattleSkillWork.BTLDefData>>() && !data.atk.units[0].work.com.flgSB002)
+                                            if (!divisionData.work.com.IsNull() && !divisionData.work.com.defDataList[0].defData.IsNull() && !data.atk.units[0].work.com.flgSB002)
                                             {
                                                 int suicide = divisionData.work.com.defDataList[0].defData[0].damageSuicide[0];
                                                 if (divisionData.DEATH && suicide > -1)
@@ -1689,7 +1688,7 @@ namespace BattleSystem
                                                 foreach (string id in btlDefData.execId)
                                                 {
                                                     DataSet.SkillData skillData = data.asd.datas.effect.Find((Predicate<DataSet.SkillData>) (a => a.id == id));
-                                                    if (!skillData.IsNull<DataSet.SkillData>() && this.CheckPanelViewEffectIDDel(id, data.atk.units[0].work.flgDelSkill) > 0 && divisionData.work.switchC0117C0118 == 0)
+                                                    if (!skillData.IsNull() && this.CheckPanelViewEffectIDDel(id, data.atk.units[0].work.flgDelSkill) > 0 && divisionData.work.switchC0117C0118 == 0)
                                                     {
                                                         defCode.panels.Add(skillData.name);
                                                         defCode.panelNumber = panelCounts[divisionData.legion]++;
@@ -2154,7 +2153,7 @@ namespace BattleSystem
                                 counts[local]++;
                                 StatusCode statusCode = new StatusCode();
                                 ActionCode actionCode = ac.Find((Predicate<ActionCode>) (a => a.side == side && a.local == local));
-                                if (!actionCode.IsNull<ActionCode>())
+                                if (!actionCode.IsNull())
                                 {
                                     statusCode.enable = true;
                                     statusCode.hit = actionCode.hit;

@@ -1,5 +1,4 @@
 using System;
-using CoreSystem.BGMManager;
 using CoreSystem.SoundManager;
 
 namespace BattleSystem_DORREZO

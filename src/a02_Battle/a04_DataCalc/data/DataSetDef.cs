@@ -1,6 +1,5 @@
 using System;
 using SkillConfig;
-using UnityEngine.Assertions;
 
 public partial class DataSetDef
 {

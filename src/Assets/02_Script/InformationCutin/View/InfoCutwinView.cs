@@ -88,7 +88,7 @@ public class InfoCutwinView : ViewBase, IInformationCutin
              yield return null;
             _markImage.SetActive(true);
             WaitForSecondsSkip.ResetWaitForSecondsCounter();
-            yield return new WaitForSecondsSkip();
+            yield return new WaitForSecondsSkip(-1);
         }
         _markImage.SetActive(false);
         _CanvasGroup.DOFade(0, 0.2f);

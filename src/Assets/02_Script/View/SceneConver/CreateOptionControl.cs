@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using CoreSystem.Expander;
+using CoreSystem;
 
 public class CreateOptionControl : ControlBase, IModalStartDelay
 {

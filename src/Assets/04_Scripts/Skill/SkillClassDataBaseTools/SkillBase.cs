@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using DataSet;
 using System;
-using DataTable;
-using Unity.Burst.Intrinsics;
 using static SkillConfig.SkillBase;
 
 namespace SkillConfig

@@ -1,10 +1,8 @@
 using CoreSystem;
-using CoreSystem.AssetLoader;
 using CoreSystem.Expander;
 using CoreSystem.SoundManager;
 using DG.Tweening;
 using BattleSystem.GEARSofDRAGOON3;
-using nn6;
 using System.Collections;
 using System.Collections.Generic;
 using System;

@@ -9,7 +9,7 @@ using CoreSystem;
 /// </summary>
 namespace CoreSystem
 {
-	[AttributeUsage(System.AttributeTargets.Method)]
+	[AttributeUsage(System.AttributeTargets.Method | System.AttributeTargets.Field)]
 	public class SetComponentAttribute : System.Attribute
 	{
 		string m_path;
@@ -83,7 +83,7 @@ namespace CoreSystem
 		}
 	}
 
-	[AttributeUsage(System.AttributeTargets.Method)]
+	[AttributeUsage(System.AttributeTargets.Method | System.AttributeTargets.Field)]
 	public class SetAssetAttribute : System.Attribute
 	{
 		public string path { get; private set; }

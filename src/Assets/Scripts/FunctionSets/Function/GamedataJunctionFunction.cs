@@ -49,7 +49,7 @@ namespace FunctionSets{
 		}
 	}
 	
-	public class GameLoopEvents : FunctionSets.FunctionSetBase{
+	public class GameLoopEvents : FunctionDataSets.FunctionDataSetBase{
 		
 		public GameLoopEvents(){}
 
@@ -256,7 +256,7 @@ namespace FunctionSets{
 			DataSet.UnitData ud = FunctionDataSet.Instance.unitDataF.CreateUnitDataEquip(di.id, flgUp, ExtraConstants.MAX_MSTONE_RANGE_DUNGEON);
 
 			FunctionSets.ItemsJunctionFunction iif = new FunctionSets.ItemsJunctionFunction();
-			return iif.GetData(ud);
+			return iif.GetData(ud, 0);
 		}
 		public ItemsData CreateItemData(DataSet.DropItem di, int cnt = 1)
 		{
@@ -267,10 +267,10 @@ namespace FunctionSets{
 			}
 			else
 			{
-				FunctionSets.FunctionDataSet.Instance.itemDataF.AddNumber(di.id, cnt);
+				FunctionDataSet.Instance.itemDataF.AddNumber(di.id, cnt);
 			}
 			FunctionSets.ItemsJunctionFunction iif = new FunctionSets.ItemsJunctionFunction();
-			ItemsData itd = iif.GetData(id);
+			ItemsData itd = iif.GetData(id, 0);
 			itd.number = cnt;
 			return itd;
 		}

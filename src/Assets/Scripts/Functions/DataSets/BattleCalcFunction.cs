@@ -5,15 +5,11 @@ namespace FunctionDataSets
 	using System.Linq;
 	using SkillConfig;
 	using UnityEngine;
-	using UnityEngine.SocialPlatforms.Impl;
-	using UnityEngine.UIElements;
 	using static DataSetDef;
 
 	//論理計算系	
 	public partial class BattleCalcFunction : FunctionDataSetBase
 	{
-		//技処理データのリスト
-		public List<RunActiveSkill> runActiveSkill;
 
 		//ＭＳＫの抽選倍率を計算します。
 		private int CalcMStonePriceRate(DataSet.UnitData ud)

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using CoreSystem;
 using CoreSystem.Expander;
-using CoreSystem.Definition;
 using DataSet;
 
 public class CreateInventControl : ControlBase, IModalStartDelay

@@ -1,11 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
-using CameraSet;
 using CoreSystem;
 using CoreSystem.Expander;
-using CoreSystem.Definition;
 using DataSet;
-using CoreSystem.MessageSystem;
 
 public class InventSceneBottomMenuHandler : CoreMonoBehaviour, IModalStartDelay
 {

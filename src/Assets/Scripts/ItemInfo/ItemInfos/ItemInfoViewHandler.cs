@@ -5,7 +5,7 @@ using CoreSystem;
 using UnityEngine.UI;
 using TMPro;
 using CoreSystem.Expander;
-using UserDataSet;
+using static UserDataSet;
 
 namespace ItemListInfo
 {

@@ -1,7 +1,6 @@
 using FunctionSets;
 using CoreSystem;
 using CoreSystem.Expander;
-using MasterSet;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;

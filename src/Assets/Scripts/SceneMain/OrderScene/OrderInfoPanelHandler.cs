@@ -3,7 +3,6 @@ using CoreSystem;
 using CoreSystem.Expander;
 using UnityEngine;
 using UnityEngine.UI;
-using CoreSystem.AnimationSet;
 
 namespace OrderScene
 {

@@ -1,7 +1,5 @@
-using NCalc;
 using System.Collections.Generic;
 using UnityEngine;
-using static Battle.BattleDef;
 using static DataSetDef;
 
 namespace SkillConfig

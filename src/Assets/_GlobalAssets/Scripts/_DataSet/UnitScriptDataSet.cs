@@ -4,8 +4,6 @@ using System;
 using System.Runtime.Serialization;
 
 using DataSet;
-using CDUTIL;
-using CDENUM;
 
 namespace DataSet {
 	///	<summary>

@@ -4,7 +4,6 @@ using System.Runtime.Serialization;
 using System;
 
 using DataSet;
-using CDENUM;
 
 namespace DataSet {
 	///	<summary>

@@ -1,4 +1,3 @@
-using RPGTimelineHandler;
 using UnityEngine;
 using UnityEngine.Events;
 using NTDijkstra;

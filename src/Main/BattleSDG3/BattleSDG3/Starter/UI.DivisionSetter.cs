@@ -1,8 +1,6 @@
 using CoreSystem;
 using DataSet;
 using DG.Tweening;
-using Gadget;
-using BrataNia.Easter;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -8,8 +8,6 @@ using UnityEngine.UI;
 using DataSet;
 using CoreSystem;
 using System.Collections;
-using Gadget;
-using BrataNia.Easter;
 
 namespace BattleSystem.GEARSofDRAGOON3
 {

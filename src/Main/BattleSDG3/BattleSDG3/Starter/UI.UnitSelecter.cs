@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using CoreSystem;
 using DataSet;
-using Gadget;
-using BrataNia.Easter;
 using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;

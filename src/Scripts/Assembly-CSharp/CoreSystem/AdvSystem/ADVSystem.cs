@@ -1,6 +1,5 @@
 namespace CoreSystem.AdvSystem.Events
 {
-	using CDebug;
 	using UnityEngine;
 
 	class AdvEvents

@@ -1,6 +1,5 @@
 namespace CoreSystem.AdvSystem
 {
-	using CDebug;
 	using System;
 	using System.IO;
 

@@ -3,7 +3,6 @@ using UnityEngine.UI;
 
 using CoreSystem;
 using CoreSystem.Expander;
-using BattleSystem.GEARSofDRAGOON3.Data;
 using BattleSystem.GEARSofDRAGOON3;
 using uTools;
 

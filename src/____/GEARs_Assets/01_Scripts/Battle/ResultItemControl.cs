@@ -8,9 +8,9 @@ using DG.Tweening;
 using CoreSystem;
 using CoreSystem.SoundManager;
 using CoreSystem.Expander;
-using UserDataSet;
+using static UserDataSet;
 using DataSet;
-using ResultCode;
+using static BattleSystem.GEARSofDRAGOON3.ResultCode;
 
 namespace BattleSystem.GEARSofDRAGOON3
 {

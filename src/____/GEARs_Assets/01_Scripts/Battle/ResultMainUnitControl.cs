@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using TMPro;
 using DG.Tweening;
 using CoreSystem.SoundManager;
-using ResultCode;
+using static BattleSystem.GEARSofDRAGOON3.ResultCode;
 
 namespace BattleSystem.GEARSofDRAGOON3
 {

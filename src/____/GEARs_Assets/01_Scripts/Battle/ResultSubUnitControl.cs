@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using CoreSystem.SoundManager;
-using ResultCode;
+using static BattleSystem.GEARSofDRAGOON3.ResultCode;
 
 namespace BattleSystem.GEARSofDRAGOON3
 {

@@ -5,8 +5,9 @@ using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 using DG.Tweening;
-using UserDataSet;
+using static UserDataSet;
 using CoreSystem.SoundManager;
+using CoreSystem;
 
 namespace BattleSystem.GEARSofDRAGOON3
 {

@@ -1,4 +1,3 @@
-using Maze;
 using UnityEngine;
 using DG.Tweening;
 using CoreSystem;

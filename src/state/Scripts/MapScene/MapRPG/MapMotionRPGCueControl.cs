@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UnityEngine.UI;
 using DG.Tweening;
 using CoreSystem;
-using Maze;
 namespace MapScene
 {
 	public class MapMotionRPGCueControl :MotionCueControlBase<MAPRPGMOTIONS> {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using DataSet;
 using UnityEngine;
-using CDebug;
 
 namespace SkillConfig
 {

@@ -1475,7 +1475,7 @@ namespace FunctionDataSets
         /// <summary>
         /// {#OR 装備パッシブ設定用}
         /// </summary>
-        public void SetPassiveToggle(UnitData ud , int toggleIndex)
+        public void SetPassiveToggle(UnitData ud , int toggleIndex = -1)
         {
             ud.SetPassiveToggle(toggleIndex);
         }

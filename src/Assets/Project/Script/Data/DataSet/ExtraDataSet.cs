@@ -3,7 +3,7 @@ using System.Runtime.Serialization;
 using CoreSystem;
 
 namespace DataSet{
-	[DataContract] public class ExtraDataSet{
+	public class ExtraDataSet{
 		public int index;          //Extraデータインデックス
 		public int type;           //ExtraDataType
 		public string ident;       //キーデータ

@@ -6,7 +6,6 @@ using System.Linq;
 using Object = UnityEngine.Object;
 
 using DG.Tweening;
-using DamageNumbersPro;
 using CoreSystem;
 
 namespace BattleSystem.GEARSofDRAGOON3

@@ -1,9 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
-using BattleSystem.SkillConfig;
+using SkillConfig;
 using CoreSystem;
 using CoreSystem.Expander;
-using DamageNumbersPro;
 using DataSet;
 using DG.Tweening;
 using UnityEngine;

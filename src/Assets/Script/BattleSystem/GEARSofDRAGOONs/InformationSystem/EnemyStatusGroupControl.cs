@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using BattleSystem.SkillConfig;
+using SkillConfig;
 using CoreSystem;
 using CoreSystem.Expander;
 using CoreSystem.SoundManager;

@@ -1,4 +1,4 @@
-using BattleSystem.SkillConfig;
+using SkillConfig;
 using CoreSystem;
 using CoreSystem.Expander;
 using DG.Tweening;

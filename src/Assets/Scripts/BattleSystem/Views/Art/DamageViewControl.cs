@@ -5,12 +5,9 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using TMPro;
-using M4u;
 using CoreSystem;
 using CoreSystem.SoundManager;
-using DarkTonic.MasterAudio;
 using DamageNumbersPro;
-using static CoreSystem.STAFs.StaticFunctions;
 
 namespace BattleSystem.GEARSofDRAGOON3 {
 
@@ -33,9 +30,9 @@ namespace BattleSystem.GEARSofDRAGOON3 {
     // パネル
 
     [SerializeField]
-    private Image plate;
+    protected Image plate;
     [SerializeField]
-    private Image attribute;
+    protected Image attribute;
     //
     // 座標
     [SerializeField]

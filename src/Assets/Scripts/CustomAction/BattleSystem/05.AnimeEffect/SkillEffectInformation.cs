@@ -5,7 +5,6 @@ using CoreSystem;
 #pragma warning disable 0618
 
 using UnityEngine;
-using UnityEngine.Assertions;
 using UnityEngine.UI;
 using DataSet;
 using DG.Tweening;

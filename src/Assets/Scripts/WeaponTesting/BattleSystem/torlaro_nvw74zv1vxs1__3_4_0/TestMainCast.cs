@@ -6,9 +6,6 @@ using System.Linq;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using CoreSystem;
-using DamageNumbersPro;
-using LESSystem;
-using ObjectSortExtend;
 using BattleSystem.GEARSofDRAGOON3;
 
 namespace BattleSystem.GEARSofDRAGOON3

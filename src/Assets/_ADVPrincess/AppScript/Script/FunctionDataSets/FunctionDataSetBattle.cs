@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace FunctionDataSets
 {
-	public class BattleCalcFunction : FunctionDataSetBase
+	public partial class BattleCalcFunction : FunctionDataSetBase
 	{
 		public int GetTribeUp(DataSet.DivisionData atk, DataSet.DivisionData def, List<bool> tribeFlg)
 		{

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DataSet;
-using Define;
 using SkillConfig;
 using UnityEngine;
 
@@ -87,7 +86,7 @@ namespace FunctionDataSets
 			return result;
 		}
 
-		public int GetMainTargetDivisionEnemy(string asdid, int myLegion, PartyData pdTarget, int range, bool checkDeath = true)
+		public int GetMainTargetDivisionEnemy(string asdid, int myLegion, PartyData pdTarget, int range = 0, bool checkDeath = true)
 		{
 			List<int> rateBase = ((range != 0) ? ExtraConstants.TARGET_FAR : ExtraConstants.TARGET_NEAR);
 			int target = DataSetDef.NONINDEX;
@@ -150,7 +149,7 @@ namespace FunctionDataSets
 			return target;
 		}
 
-		public int GetMainTargetDivision(int myLegion, PartyData pdTarget, int dominion, int range, int selectTarget = -1, bool checkDeath = true)
+		public int GetMainTargetDivision(int myLegion, PartyData pdTarget, int dominion = 0, int range = 0, int selectTarget = -1, bool checkDeath = true)
 		{
 			int result = DataSetDef.NONINDEX;
 			if (pdTarget != null)
@@ -212,7 +211,7 @@ namespace FunctionDataSets
 					DataSetDef.SetList2Val(dataInt, 4, 0, DataSetDef.ENUM_SETPOWVAL.代入, 0);
 				}
 			}
-			List<int> candidates = Enumerable.ToList(Enumerable.Select(Enumerable.Where(Enumerable.Select(changeKinds, (int v, int i) => new q<int, int>(v, i)), (q<int, int> v) => v.v2 == 2), (q<int, int> v) => v.i2));
+			List<int> candidates = Enumerable.ToList(Enumerable.Select(Enumerable.Where(Enumerable.Select(changeKinds, (int v, int i) => new { v2 = v, i2 = i }), v => v.v2 == 2), v => v.i2));
 			if (candidates.Count > 0)
 			{
 				int maxValue = sc024Values[candidates[0]];
@@ -231,7 +230,7 @@ namespace FunctionDataSets
 			}
 			else
 			{
-				candidates = Enumerable.ToList(Enumerable.Select(Enumerable.Where(Enumerable.Select(changeKinds, (int v, int i) => new q<int, int>(v, i)), (q<int, int> v) => v.v2 == 1), (q<int, int> v) => v.i2));
+				candidates = Enumerable.ToList(Enumerable.Select(Enumerable.Where(Enumerable.Select(changeKinds, (int v, int i) => new { v2 = v, i2 = i }), v => v.v2 == 1), v => v.i2));
 				if (candidates.Count > 0)
 				{
 					for (int l = 0; l < candidates.Count; l++)

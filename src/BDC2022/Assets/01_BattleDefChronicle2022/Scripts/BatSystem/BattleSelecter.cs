@@ -1,7 +1,5 @@
 using CoreSystem;
 using CoreSystem.Expander;
-using CoreSystem.GlobalUI;
-using CoreSystem.Modal;
 using DataSet;
 using System;
 using System.Collections;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using CoreSystem.Expander;
-using DamageNumbersPro;
 using UnityEngine;
 
 namespace BattleSystem.GEARSofDRAGOON3

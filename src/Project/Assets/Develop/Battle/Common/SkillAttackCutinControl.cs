@@ -5,6 +5,7 @@ using DG.Tweening;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
+using BattleSystem_DORREZO;
 
 namespace BattleSystem.GEARSofDRAGOON3 {
     public class SkillAttackCutinControl : MonoBehaviour

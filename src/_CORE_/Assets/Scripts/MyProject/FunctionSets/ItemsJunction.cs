@@ -3,9 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 
-using UnityStandardAssets.ImageEffects;
 
-using CoreDesign;
 
 namespace FunctionSets {
 //--------------------------------------
@@ -247,7 +245,7 @@ public class ItemsData
 	}
 }
 //--------------------------------------
-public class ItemsJunction : FunctionSetBase
+public class ItemsJunction : FunctionDataSets.FunctionDataSetBase
 {
 	//----------------------------------
 	public enum FindType

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using CoreSystem.AdvSystem;
-using CoreSystem.AdvSystem.Node;
-using CoreSystem.UIManager;
 using DataSet;
 using UnityEngine;
 using UnityEngine.Video;

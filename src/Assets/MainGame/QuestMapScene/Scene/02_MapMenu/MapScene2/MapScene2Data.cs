@@ -1,7 +1,5 @@
-using Wizard;
 using DataSet;
 using CoreSystem.SoundManager;
-using MaskTransitions;
 
 namespace MapScene
 {

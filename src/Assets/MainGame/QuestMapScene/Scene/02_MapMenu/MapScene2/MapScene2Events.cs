@@ -1,4 +1,3 @@
-using Wizard;
 using DataSet;
 
 namespace MapScene

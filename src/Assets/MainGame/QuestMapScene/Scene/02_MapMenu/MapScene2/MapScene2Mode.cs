@@ -1,4 +1,3 @@
-using Wizard;
 using UnityEngine;
 using DataSet;
 using UnityEngine.UI;

@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using System.Collections;
 using DG.Tweening;
 using TMPro;
-using Wizard;
 using System;
 using DataSet;
 

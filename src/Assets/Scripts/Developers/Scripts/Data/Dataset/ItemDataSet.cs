@@ -4,7 +4,7 @@ namespace DataSet {
 	public class LDItemDataSet : LDDataSetBase<LDItemDataSet, ItemDataSet> {}
 
 	[DataContract]
-	public class ItemDataSet : DataSetBase {
+	public partial class ItemDataSet : DataSetBase {
 		[DataMember]
 		public int		index;
 		[DataMember]

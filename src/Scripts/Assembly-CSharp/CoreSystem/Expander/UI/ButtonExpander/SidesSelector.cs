@@ -3,7 +3,6 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using TMPro;
-using UnityEngine.Serialization;
 using CoreSystem;
 using CoreSystem.SoundManager;
 

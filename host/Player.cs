@@ -1,0 +1,112 @@
+// What Unity's player does for the game, and no more: it points the data path at the game's data, loads
+// the first scene, runs frames and stands in for the screen, mouse and keyboard with text commands.
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.StandIn;
+
+namespace Host
+{
+	public static class Player
+	{
+		/// Frames run after each command, so that the game answers it.
+		public const int FramesPerCommand = 1;
+
+		/// The repository's root: the folder that holds Program.sln, found upward from here.
+		public static string FindRoot()
+		{
+			foreach (string start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
+			{
+				for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)
+				{
+					if (File.Exists(Path.Combine(d.FullName, "Program.sln"))) return d.FullName;
+				}
+			}
+			throw new DirectoryNotFoundException("Program.sln not found above " + Directory.GetCurrentDirectory());
+		}
+
+		/// Resets the stand-in and starts the game from the given scene (the boot scene by default).
+		public static void Start(string scene = Scenes.Boot)
+		{
+			string root = FindRoot();
+			Engine.Reset();
+			Engine.SetDataPath(Path.Combine(root, "src", "Assets"));
+			Engine.SetPlayerPrefsFile(Path.Combine(Path.GetTempPath(), "game-playerprefs.json"));
+			Engine.Scenes.Clear();
+			Scenes.Register();
+			if (scene != Scenes.Boot) Engine.LoadFirstScene(Scenes.Boot);
+			Engine.LoadFirstScene(scene);
+			Engine.Step();
+		}
+
+		/// Carries out one command line; returns false on quit.
+		public static bool Command(string line, TextWriter output)
+		{
+			string[] parts = line.Trim().Split(new[] { ' ' }, 2);
+			string arg = parts.Length > 1 ? parts[1].Trim() : "";
+			switch (parts[0])
+			{
+				case "": return true;
+				case "quit": return false;
+				case "frames":
+					Engine.Run(int.TryParse(arg, out int n) ? n : 1);
+					return true;
+				case "key":
+					if (!Enum.TryParse(arg, true, out KeyCode key)) { output.WriteLine("unknown key: " + arg); return true; }
+					Engine.PressKey(key);
+					Engine.Run(FramesPerCommand);
+					return true;
+				case "click":
+					GameObject go = Find(arg);
+					if (go == null) { output.WriteLine("no active object at " + arg); return true; }
+					Engine.PressMouse(0);
+					ExecuteEvents.Execute(go, new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left }, ExecuteEvents.pointerClickHandler);
+					Engine.Run(FramesPerCommand);
+					return true;
+				case "show":
+					output.Write(Show());
+					return true;
+				default:
+					output.WriteLine("commands: click PATH | key KEYCODE | frames N | show | quit");
+					return true;
+			}
+		}
+
+		/// The active GameObject at a path such as "Canvas/Menu/Start" (the first segment is a root).
+		public static GameObject Find(string path)
+		{
+			GameObject go = GameObject.Find(path);
+			return go != null && go.activeInHierarchy ? go : null;
+		}
+
+		/// The active objects of the loaded scenes, one a line, with their texts.
+		public static string Show()
+		{
+			var sb = new StringBuilder();
+			foreach (var scene in Engine.Roots().GroupBy(r => r.scene.name))
+			{
+				sb.AppendLine("scene " + scene.Key);
+				foreach (GameObject root in scene) Show(root.transform, root.name, sb);
+			}
+			return sb.ToString();
+		}
+
+		static void Show(Transform t, string path, StringBuilder sb)
+		{
+			if (!t.gameObject.activeSelf || t.gameObject.hideFlags != HideFlags.None) return;
+			string text = string.Join(" | ", t.gameObject.GetComponents<Component>().Select(TextOf).Where(s => !string.IsNullOrEmpty(s)));
+			sb.AppendLine("  " + path + (text.Length > 0 ? "  \"" + text + "\"" : ""));
+			foreach (Transform c in t) Show(c, path + "/" + c.gameObject.name, sb);
+		}
+
+		static string TextOf(Component c)
+		{
+			if (c is UnityEngine.UI.Text t) return t.text;
+			if (c is TMPro.TMP_Text tmp) return tmp.text;
+			return null;
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace CoreSystem
+{
+	/// <summary>
+	/// ヘルプ画面の印。
+	/// </summary>
+	public interface IHelpControl
+	{
+	}
+}

@@ -1,0 +1,102 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine.Events;
+
+namespace CoreSystem
+{
+	/// <summary>
+	/// 演出タグ(キュー)を順に実行する View の基底。
+	/// タグは空白区切りの文字列("register name=... time=...")で、先頭が命令。
+	/// 命令ごとに OnExecCue が呼ばれ、StartCoroutineSynchronized で始めた演出の終了を待って次へ進む。
+	/// "waitunlock" は WaitReleaser が呼ばれるまで待つ。全て終わるとコールバックを呼ぶ。
+	/// 派生クラスは Update で isStandBy を設定して UpdateCall を呼ぶ。
+	/// </summary>
+	public abstract class ViewCueBase : ViewBase
+	{
+		/// 実行してよいか(ダイアログ表示中は false)
+		public	bool	isStandBy = true;
+
+		readonly	List<string>	_cue = new List<string>();
+		int			_index = 0;
+		bool		_isExec = false;
+		bool		_isWait = false;
+		int			_synchronized = 0;
+		UnityAction	_callback = null;
+
+		/// タグの命令を実行する
+		public	abstract	void	OnExecCue(string[] tag);
+
+		//---------------------------------------------------------------------------
+		public	void	ResetCue()
+		{
+			_cue.Clear();
+			_index = 0;
+			_isExec = false;
+			_isWait = false;
+		}
+
+		public	void	AddCue(string tag)
+		{
+			_cue.Add(tag);
+		}
+
+		/// キューの実行を始める。全て終わると callback を呼ぶ
+		public	void	ExecCue(UnityAction callback)
+		{
+			_callback = callback;
+			_index = 0;
+			_isExec = true;
+			CDebug.Logx(CDEnum.CORE, "{0}.ExecCue = {1}", name, _cue.Count);
+		}
+
+		/// "waitunlock" の待機を解除する
+		public	void	WaitReleaser()
+		{
+			_isWait = false;
+		}
+
+		/// 演出を始め、終わるまでキューを止める
+		public	void	StartCoroutineSynchronized(IEnumerator routine)
+		{
+			StartCoroutine(Synchronized(routine));
+		}
+
+		IEnumerator	Synchronized(IEnumerator routine)
+		{
+			_synchronized++;
+			stakCounter++;
+			yield return routine;
+			_synchronized--;
+			stakCounter--;
+		}
+
+		/// 毎フレーム呼ぶ。待ちがなければ次のタグを実行する
+		public	void	UpdateCall()
+		{
+			while (_isExec && isStandBy && !_isWait && _synchronized == 0)
+			{
+				if (_index < _cue.Count)
+				{
+					string[] tag = _cue[_index++].Split(' ');
+					if (tag[0] == "waitunlock")
+					{
+						_isWait = true;
+					}
+					else
+					{
+						OnExecCue(tag);
+					}
+				}
+				else
+				{
+					_isExec = false;
+					CDebug.Logx(CDEnum.CORE, "{0}.ExecCue.End", name);
+					if (_callback != null)
+					{
+						_callback();
+					}
+				}
+			}
+		}
+	}
+}

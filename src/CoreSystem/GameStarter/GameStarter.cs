@@ -1,0 +1,76 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using DataSet;
+
+namespace CoreSystem
+{
+	/// <summary>
+	/// 起動オブジェクト。
+	/// マスターデータ、ロジックのシングルトン、セーブのルートを用意し、シーンの IGameStarterCallback を呼ぶ。
+	/// タイトル以外のシーンから始めた時はダミーデータで始める(dummydataFirst)。
+	/// </summary>
+	[DefaultExecutionOrder(-900)]
+	public class GameStarter : MonoBehaviour
+	{
+		/// ブートシーン以外から始めた(ダミーデータで始めた)
+		public	static	bool	dummydataFirst	= false;
+
+		static	GameStarter	_instance;
+		string	_bootScene;
+
+		void Awake()
+		{
+			if (_instance != null)
+			{
+				Destroy(gameObject);
+				return;
+			}
+			_instance = this;
+			_bootScene = gameObject.scene.name;
+			DontDestroyOnLoad(gameObject);
+			CDebug.Logx(CDEnum.CORE, "GameStarter.Awake");
+			LoadMasterData();
+			FunctionDataSet.Initialize();
+			FunctionSet.Initialize();
+			JunctionSet.Initialize();
+			CDebug.Logx(CDEnum.CORE, "GameStarter.UserDataSet units={0} divisions={1} items={2}",
+				UserDataSet.Save.unitData.player.Count, UserDataSet.Save.divisions.player.Count, UserDataSet.Save.itemData.Count);
+			CallBacks().ForEach(c => c.AwakeCallBack());
+		}
+
+		void Start()
+		{
+			dummydataFirst = SceneManager.GetActiveScene().name != _bootScene;
+			CDebug.Logx(CDEnum.CORE, "GameStarter.Start dummydataFirst = {0}", dummydataFirst);
+			CallBacks().ForEach(c => c.StartCallBack());
+		}
+
+		/// マスターデータを読み込む
+		public	static	void	LoadMasterData()
+		{
+			LDUnitDataSet.ReadDataSet();
+			LDItemDataSet.ReadDataSet();
+			LDEnemyPartyDataSet.ReadDataSet();
+			LDActiveSkillDataSet.ReadDataSet();
+			LDPassiveDataSet.ReadDataSet();
+			LDMStoneDataSet.ReadDataSet();
+			LDRecipeDataSet.ReadDataSet();
+			LDMissionDataSet.ReadDataSet();
+			LDDropDataSet.ReadDataSet();
+			LDScriptEventDataSet.ReadDataSet();
+			LDUnitScriptDataSet.ReadDataSet();
+			CDebug.Logx(CDEnum.CORE, "GameStarter.LoadMasterData units={0} items={1} enemyParties={2} activeSkills={3} passives={4} mstones={5} recipes={6} missions={7} drops={8} scriptEvents={9} unitScripts={10}",
+				LDUnitDataSet.Instance.Count, LDItemDataSet.Instance.Count, LDEnemyPartyDataSet.Instance.Count,
+				LDActiveSkillDataSet.Instance.Count, LDPassiveDataSet.Instance.Count, LDMStoneDataSet.Instance.Count,
+				LDRecipeDataSet.Instance.Count, LDMissionDataSet.Instance.Count, LDDropDataSet.Instance.Count,
+				LDScriptEventDataSet.Instance.Count, LDUnitScriptDataSet.Instance.Count);
+		}
+
+		static	List<IGameStarterCallback>	CallBacks()
+		{
+			return FindObjectsOfType<MonoBehaviour>().OfType<IGameStarterCallback>().ToList();
+		}
+	}
+}

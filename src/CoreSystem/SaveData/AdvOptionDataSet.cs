@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace CoreSystem
+{
+	/// <summary>
+	/// オプション : ADV。
+	/// </summary>
+	[DataContract]
+	public class AdvOptionDataSet
+	{
+	}
+}

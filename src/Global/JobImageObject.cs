@@ -1,0 +1,8 @@
+using UnityEngine;
+
+
+[CreateAssetMenu(menuName = "Example/Create JobImageObject Instance")]
+public class JobImageObject : ScriptableObject
+{
+	public Sprite[] sprites;
+}

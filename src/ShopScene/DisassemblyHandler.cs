@@ -1,0 +1,9 @@
+namespace ShopScene
+{
+	/// <summary>
+	/// アトリエの分解
+	/// </summary>
+	public class DisassemblyHandler : AtelierCostHandler
+	{
+	}
+}

@@ -1,0 +1,24 @@
+// Starts the game as the host does, for the tests: the boot scene on the Unity stand-in, with the
+// stand-in's log captured.
+using System.IO;
+using Host;
+using UnityEngine;
+using UnityEngine.StandIn;
+
+namespace Program.Tests
+{
+	public static class Game
+	{
+		/// The log written since the last Boot.
+		public static StringWriter Log { get; private set; }
+
+		/// Starts the game from the boot scene, as `dotnet run --project host` does, with a new save root.
+		public static void Boot()
+		{
+			Log = new StringWriter();
+			Debug.Output = Log;
+			UserDataSet.Save = null;
+			Player.Start();
+		}
+	}
+}
