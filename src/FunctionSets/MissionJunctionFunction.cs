@@ -11,14 +11,14 @@ namespace FunctionSets
 		}
 
 		//--------------------------------------
-		// ミッション一覧の取得
+		// ミッション一覧の取得(挑戦可能かはミッション条件による)
 		public override MissionsList GetItemDataList()
 		{
 			MissionsList data = new MissionsList();
 
 			foreach( MissionDataSet ms in LDMissionDataSet.Instance )
 			{
-				data.Add( GetData( new MissionsData(), ms ) );
+				data.Add( GetData( new MissionsData(), ms, new CoreSystem.Conditions.MissionConditions().GetConditions( ms ) ) );
 			}
 			for( int i = 0; i < data.Count; i++ )
 			{

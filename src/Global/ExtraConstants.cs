@@ -212,13 +212,13 @@ public static class ExtraConstants
 	public	static	readonly	int		MAX_ITEM_COUNT			= DataSetDef.MAX_ITEMDATASET_MAX;
 
 	/// <summary>ＨＰを回復するアイテムスキル</summary>
-	public	static	readonly	List<string>	ITEM_USESKILL_HP	= new List<string> { "SB001" };
+	public	static	readonly	List<string>	ITEM_USESKILL_HP	= new List<string> { "D0101" };
 	/// <summary>ＭＰを回復するアイテムスキル</summary>
-	public	static	readonly	List<string>	ITEM_USESKILL_MP	= new List<string> { "SB003" };
+	public	static	readonly	List<string>	ITEM_USESKILL_MP	= new List<string> { "D0102" };
 	/// <summary>生存している対象にだけ使えるアイテムスキル</summary>
-	public	static	readonly	List<string>	ITEM_USESKILL		= new List<string> { "SB001", "SB003", "SB004" };
+	public	static	readonly	List<string>	ITEM_USESKILL		= new List<string> { "D0101", "D0102", "D0301" };
 	/// <summary>戦闘不能の対象にも使えるアイテムスキル</summary>
-	public	static	readonly	List<string>	ITEM_CHECKSKILL		= new List<string> { "SB002" };
+	public	static	readonly	List<string>	ITEM_CHECKSKILL		= new List<string> { "D0201", "D0202" };
 
 	/// <summary>所持で耐性を上げるアイテム STR_RESIST 毎に { アイテムID, 上昇値, ... }</summary>
 	public	static	readonly	string[][]	ADDVALUEITEM_RESIST		= DataSetDef.SetInitializeArray(DataSetDef.STR_RESIST.Count, new string[0]);

@@ -135,12 +135,17 @@ public class UserDataSet
 	}
 
 	/// <summary>
-	/// 検索用の辞書を更新する
+	/// 検索用の辞書と、キャラクター毎のスキル一覧を更新する
 	/// </summary>
 	void UpdateDic()
 	{
 		activeSkill.UpdateActiveDic();
 		itemData.UpdateActiveDic();
+		activeSkill.GetActiveSkillDataNew();
+		foreach (UnitData ud in unitData.player)
+		{
+			activeSkill.GetActiveSkillDataInit(ud.unitDatas.id);
+		}
 	}
 
 	/// <summary>

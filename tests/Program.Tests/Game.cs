@@ -12,12 +12,13 @@ namespace Program.Tests
 		/// The log written since the last Boot.
 		public static StringWriter Log { get; private set; }
 
-		/// Starts the game from the boot scene, as `dotnet run --project host` does, with a new save root.
+		/// Starts the game from the boot scene, as `dotnet run --project host` does, with new save roots.
 		public static void Boot()
 		{
 			Log = new StringWriter();
 			Debug.Output = Log;
 			UserDataSet.Save = null;
+			CoreSystem.GameDataSaveSet.SetInstance(null);
 			Player.Start();
 		}
 	}

@@ -61,11 +61,12 @@ namespace CoreSystem
 			LDDropDataSet.ReadDataSet();
 			LDScriptEventDataSet.ReadDataSet();
 			LDUnitScriptDataSet.ReadDataSet();
-			CDebug.Logx(CDEnum.CORE, "GameStarter.LoadMasterData units={0} items={1} enemyParties={2} activeSkills={3} passives={4} mstones={5} recipes={6} missions={7} drops={8} scriptEvents={9} unitScripts={10}",
+			LDTreasureBoxDataSet.ReadDataSet();
+			CDebug.Logx(CDEnum.CORE, "GameStarter.LoadMasterData units={0} items={1} enemyParties={2} activeSkills={3} passives={4} mstones={5} recipes={6} missions={7} drops={8} scriptEvents={9} unitScripts={10} treasureBoxes={11}",
 				LDUnitDataSet.Instance.Count, LDItemDataSet.Instance.Count, LDEnemyPartyDataSet.Instance.Count,
 				LDActiveSkillDataSet.Instance.Count, LDPassiveDataSet.Instance.Count, LDMStoneDataSet.Instance.Count,
 				LDRecipeDataSet.Instance.Count, LDMissionDataSet.Instance.Count, LDDropDataSet.Instance.Count,
-				LDScriptEventDataSet.Instance.Count, LDUnitScriptDataSet.Instance.Count);
+				LDScriptEventDataSet.Instance.Count, LDUnitScriptDataSet.Instance.Count, LDTreasureBoxDataSet.Instance.Count);
 		}
 
 		static	List<IGameStarterCallback>	CallBacks()

@@ -535,7 +535,7 @@ namespace BattleSystem.GEARSofDRAGOON3
 			if (CheckAllDeath()) return true;
 
 			// 制限がある場合の勝利ラウンド過ぎた
-			if (BTL_Enemy.EnemyPartyData.limit != 0 && BTL_Enemy.EnemyPartyData.limit > r) return true;
+			if (BTL_Enemy.EnemyPartyData.limit != 0 && r + 1 >= BTL_Enemy.EnemyPartyData.limit) return true;
 
 			return false;
 		}
