@@ -46,41 +46,29 @@ namespace UnitScene
 			{
 				_level.value1 = status.level.now;
 			}
-			if (_hp != null)
-			{
-				_hp.value1 = status.hp.now;
-				_hp.max1 = status.hp.max;
-			}
-			if (_mp != null)
-			{
-				_mp.value1 = status.mp.now;
-				_mp.max1 = status.mp.max;
-			}
-			if (_pow != null)
-			{
-				_pow.value1 = status.pow.now;
-				_pow.value2 = status.pow.add;
-			}
-			if (_def != null)
-			{
-				_def.value1 = status.def.now;
-				_def.value2 = status.def.add;
-			}
-			if (_spd != null)
-			{
-				_spd.value1 = status.spd.now;
-				_spd.value2 = status.spd.add;
-			}
-			if (_tec != null)
-			{
-				_tec.value1 = status.tec.now;
-				_tec.value2 = status.tec.add;
-			}
-			if (_mnd != null)
-			{
-				_mnd.value1 = status.mnd.now;
-				_mnd.value2 = status.mnd.add;
-			}
+			SetNowMax(_hp, status.hp);
+			SetNowMax(_mp, status.mp);
+			SetNowAdd(_pow, status.pow);
+			SetNowAdd(_def, status.def);
+			SetNowAdd(_spd, status.spd);
+			SetNowAdd(_tec, status.tec);
+			SetNowAdd(_mnd, status.mnd);
+		}
+
+		/// 現在値と最大値
+		static void SetNowMax(ValueControl c, StatusValueData d)
+		{
+			if (c == null) return;
+			c.value1 = d.now;
+			c.max1 = d.max;
+		}
+
+		/// 現在値と加算値
+		static void SetNowAdd(ValueControl c, StatusValueData d)
+		{
+			if (c == null) return;
+			c.value1 = d.now;
+			c.value2 = d.add;
 		}
 	}
 }

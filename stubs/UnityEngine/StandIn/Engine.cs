@@ -44,7 +44,7 @@ namespace UnityEngine.StandIn
 		static int nextSceneHandle = 1;
 		static int buildingScene;
 		static readonly List<GameObject> objects = new List<GameObject>();
-		static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
+		static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();	// in execution order
 		static readonly List<Coroutine> running = new List<Coroutine>();
 		static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
 		static readonly List<Invocation> invokes = new List<Invocation>();
@@ -130,7 +130,7 @@ namespace UnityEngine.StandIn
 		static List<MonoBehaviour> Ordered()
 		{
 			behaviours.RemoveAll(b => b.destroyed);
-			return behaviours.OrderBy(b => Messages.ExecutionOrder(b.GetType())).ToList();
+			return behaviours.ToList();
 		}
 
 		static void StepCoroutines(bool endOfFrame)
@@ -168,7 +168,10 @@ namespace UnityEngine.StandIn
 		internal static void ComponentAdded(Component c)
 		{
 			if (!(c is MonoBehaviour mb)) return;
-			behaviours.Add(mb);
+			// kept in execution order, then in order of creation
+			int order = Messages.ExecutionOrder(mb.GetType());
+			int at = behaviours.FindIndex(b => Messages.ExecutionOrder(b.GetType()) > order);
+			behaviours.Insert(at < 0 ? behaviours.Count : at, mb);
 			if (buildingScene != 0 || Cloner.cloning) return;
 			if (mb.gameObject.activeInHierarchy) Wake(mb);
 		}
