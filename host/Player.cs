@@ -62,6 +62,8 @@ namespace Host
 				case "click":
 					GameObject go = Find(arg);
 					if (go == null) { output.WriteLine("no active object at " + arg); return true; }
+					UnityEngine.UI.GraphicRaycaster canvas = go.transform.GetComponentInParent<UnityEngine.UI.GraphicRaycaster>();
+					if (canvas != null && !canvas.enabled) { output.WriteLine("not taking input now: " + arg); return true; }
 					Engine.PressMouse(0);
 					ExecuteEvents.Execute(go, new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left }, ExecuteEvents.pointerClickHandler);
 					Engine.Run(FramesPerCommand);

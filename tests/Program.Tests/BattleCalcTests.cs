@@ -22,6 +22,7 @@ namespace Program.Tests
 		internal static BattleCalc StartBattle(Action arm, params int[] members)
 		{
 			Game.Boot();
+			Engine.Step();	// the walk's first scene is in: the battle's objects stand there
 			var save = UserDataSet.Save;
 			for (int i = 0; i < members.Length; i++)
 			{

@@ -9,7 +9,9 @@ namespace CoreSystem
 	/// <summary>
 	/// 起動オブジェクト。
 	/// マスターデータ、ロジックのシングルトン、セーブのルートを用意し、シーンの IGameStarterCallback を呼ぶ。
+	/// ブートシーンから始めた時はストーリーグラフ(rootnode)を最初のノードから辿り、
 	/// タイトル以外のシーンから始めた時はダミーデータで始める(dummydataFirst)。
+	/// 読み込まれたシーンの CoreModalControl を開始する。
 	/// </summary>
 	[DefaultExecutionOrder(-900)]
 	public class GameStarter : MonoBehaviour
@@ -30,6 +32,7 @@ namespace CoreSystem
 			_instance = this;
 			_bootScene = gameObject.scene.name;
 			DontDestroyOnLoad(gameObject);
+			SceneManager.sceneLoaded += OnSceneLoaded;
 			CDebug.Logx(CDEnum.CORE, "GameStarter.Awake");
 			LoadMasterData();
 			FunctionDataSet.Initialize();
@@ -45,6 +48,29 @@ namespace CoreSystem
 			dummydataFirst = SceneManager.GetActiveScene().name != _bootScene;
 			CDebug.Logx(CDEnum.CORE, "GameStarter.Start dummydataFirst = {0}", dummydataFirst);
 			CallBacks().ForEach(c => c.StartCallBack());
+			if (!dummydataFirst)
+			{
+				new GameObject("RootManager").AddComponent<CoreSystem.RootManager.RootManager>();
+				CoreSystem.RootManager.RootManager.GoToNode(0, CoreSystem.RootManager.RootManager.rootFile);
+			}
+		}
+
+		void OnDestroy()
+		{
+			if (_instance == this)
+			{
+				SceneManager.sceneLoaded -= OnSceneLoaded;
+			}
+		}
+
+		/// ノードや RestorModalGoScene で読み込まれたシーンのモーダルを開始する(加算読み込みは除く)
+		static	void	OnSceneLoaded(Scene scene, LoadSceneMode mode)
+		{
+			if (mode == LoadSceneMode.Single && CoreModalControl.Instance != null)
+			{
+				CDebug.Logx(CDEnum.CORE, "GameStarter.StartModal {0}", scene.name);
+				CoreModalControl.Instance.StartModal();
+			}
 		}
 
 		/// マスターデータを読み込む

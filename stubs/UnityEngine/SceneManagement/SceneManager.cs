@@ -34,6 +34,10 @@ namespace UnityEngine.SceneManagement
 
 	public static class SceneManager
 	{
+		/// Called when a scene has been loaded, after its objects' Awake and OnEnable.
+		public static event UnityEngine.Events.UnityAction<Scene, LoadSceneMode> sceneLoaded;
+		internal static void OnLoaded(Scene scene, LoadSceneMode mode) { sceneLoaded?.Invoke(scene, mode); }
+
 		public static int sceneCount { get { return Engine.loadedScenes.Count; } }
 		public static Scene GetSceneAt(int index) { return new Scene(Engine.loadedScenes[index].handle); }
 		public static Scene GetActiveScene() { return new Scene(Engine.activeScene); }

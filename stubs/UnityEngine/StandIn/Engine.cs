@@ -36,8 +36,9 @@ namespace UnityEngine.StandIn
 		public static readonly List<Exception> Exceptions = new List<Exception>();
 		/// Set when the game calls Application.Quit.
 		public static bool QuitRequested;
-		/// Called with the name of each scene when it has been loaded.
-		public static event Action<string> SceneLoadedHook;
+		/// Where the scene held a field's object: its path under the component's GameObject and, for an array,
+		/// the count (the path formatted with the index); null where the scene's record doesn't say.
+		public static Func<System.Reflection.FieldInfo, KeyValuePair<string, int>?> ScenePath;
 
 		internal static readonly List<SceneInfo> loadedScenes = new List<SceneInfo>();
 		internal static int activeScene;
@@ -360,7 +361,7 @@ namespace UnityEngine.StandIn
 			{
 				if (!mb.destroyed && mb.gameObject.activeInHierarchy) Wake(mb);
 			}
-			SceneLoadedHook?.Invoke(name);
+			SceneManager.OnLoaded(new Scene(h), mode);
 		}
 	}
 }

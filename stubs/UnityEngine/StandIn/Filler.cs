@@ -1,8 +1,9 @@
 // The stand-in's scene loader fills what a scene file would have held: serializable arrays, lists and
 // classes get empty instances, as Unity's loader gives them, and object references that the host's scene
-// did not set get blank placeholders: a child GameObject named after the field, carrying a component of
-// the field's type, itself filled the same way (a type already being filled further up is left null).
-// Not Unity's code.
+// did not set get blank placeholders: where the scene's record (Engine.ScenePath) names the field's path,
+// at that path under the component's GameObject (an array gets `count` of them, the path formatted with
+// the index), otherwise a child GameObject named after the field; each carries a component of the field's
+// type, itself filled the same way (a type already being filled further up is left null). Not Unity's code.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -29,6 +30,8 @@ namespace UnityEngine.StandIn
 			{
 				Type ft = fi.FieldType;
 				object value = fi.GetValue(target);
+				KeyValuePair<string, int>? at = Engine.ScenePath == null ? null : Engine.ScenePath(fi);
+				if (at != null && PlaceAtPath(target, fi, value, at.Value, owner, filling)) continue;
 				if (value != null && !(value is Object))
 				{
 					if (Serialization.IsPlainClass(ft) && !filling.Contains(ft))
@@ -53,6 +56,56 @@ namespace UnityEngine.StandIn
 					fi.SetValue(target, v);
 				}
 			}
+		}
+
+		/// Fills a field whose path the scene's record names; false where the field isn't an object reference.
+		static bool PlaceAtPath(object target, FieldInfo fi, object value, KeyValuePair<string, int> at, GameObject owner, List<Type> filling)
+		{
+			Type ft = fi.FieldType;
+			if (ft.IsArray && typeof(Object).IsAssignableFrom(ft.GetElementType()) && at.Value > 0)
+			{
+				if (value is Array old && old.Length > 0) return true;
+				Array arr = Array.CreateInstance(ft.GetElementType(), at.Value);
+				for (int i = 0; i < at.Value; i++) arr.SetValue(AtPath(ft.GetElementType(), string.Format(at.Key, i), owner, filling), i);
+				fi.SetValue(target, arr);
+				return true;
+			}
+			if (!typeof(Object).IsAssignableFrom(ft)) return false;
+			if (Object.IsNull(value as Object)) fi.SetValue(target, AtPath(ft, at.Key, owner, filling));
+			return true;
+		}
+
+		/// The object at a path under owner ("this" is owner itself), made where the scene doesn't hold it,
+		/// with a component of type t, added and filled where it isn't there.
+		static Object AtPath(Type t, string path, GameObject owner, List<Type> filling)
+		{
+			Transform at = owner.transform;
+			if (path != "this" && path != "")
+			{
+				foreach (string seg in path.Split('/'))
+				{
+					Transform next = at.Find(seg);
+					if (next == null)
+					{
+						var go = new GameObject(seg);
+						go.transform.SetParentRaw(at);
+						next = go.transform;
+					}
+					at = next;
+				}
+			}
+			if (t == typeof(GameObject)) return at.gameObject;
+			if (!typeof(Component).IsAssignableFrom(t)) return Placeholder(t, path, owner, filling);
+			Component c = at.gameObject.GetComponent(t);
+			if (c != null || t.IsAbstract || filling.Contains(t)) return c;
+			c = at.gameObject.AddComponent(t);
+			if (!(c is Transform))
+			{
+				filling.Add(t);
+				Fill(c, at.gameObject, filling);
+				filling.Remove(t);
+			}
+			return c;
 		}
 
 		static Object Placeholder(Type ft, string fieldName, GameObject owner, List<Type> filling)
