@@ -22,7 +22,7 @@ namespace ShopScene
 		[SerializeField, SetComponent("MainCanvas/SceneBottom2")]	private SceneBottomSystemMenuHandler	_SceneBottomSystemMenuHandler;
 
 		[SerializeField, SetComponent("MainCanvas/backGround")]	private RawImage						_backGround;
-		[SerializeField, SetComponent("MainCanvas/Window/item1")]	private BoxItemHandler		_itemList0;
+		[SerializeField, SetComponent("MainCanvas/Window/item0")]	private BoxItemHandler		_itemList0;
 		[SerializeField, SetComponent("MainCanvas/Window/item1")]	private BoxItemHandler		_itemList1;
 		[SerializeField, SetComponent("EnchantList")]	private EnchantListControl		_EnchantList;
 

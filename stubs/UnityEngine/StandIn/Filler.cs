@@ -13,6 +13,10 @@ namespace UnityEngine.StandIn
 {
 	internal static class Filler
 	{
+		/// The pictures of a picture table asset (a ScriptableObject's Sprite array) that the game lacks: blanks,
+		/// as many as a table's index reaches.
+		const int BlankPictures = 32;
+
 		internal static void FillHierarchy(GameObject root)
 		{
 			foreach (Transform t in root.transform.SelfAndDescendants(true).ToList())
@@ -28,6 +32,7 @@ namespace UnityEngine.StandIn
 		{
 			foreach (FieldInfo fi in Serialization.Fields(target.GetType()))
 			{
+				if (SceneNull.Kept(target, fi)) continue;
 				Type ft = fi.FieldType;
 				object value = fi.GetValue(target);
 				KeyValuePair<string, int>? at = Engine.ScenePath == null ? null : Engine.ScenePath(fi);
@@ -44,7 +49,7 @@ namespace UnityEngine.StandIn
 				}
 				if (value is Object o && !Object.IsNull(o)) continue;
 				if (ft == typeof(string)) fi.SetValue(target, "");
-				else if (ft.IsArray) fi.SetValue(target, Array.CreateInstance(ft.GetElementType(), 0));
+				else if (ft.IsArray) fi.SetValue(target, Array.CreateInstance(ft.GetElementType(), target is ScriptableObject && ft.GetElementType() == typeof(Sprite) ? BlankPictures : 0));
 				else if (Serialization.IsList(ft)) fi.SetValue(target, Activator.CreateInstance(ft));
 				else if (typeof(Object).IsAssignableFrom(ft)) fi.SetValue(target, Placeholder(ft, fi.Name, owner, filling));
 				else if (Serialization.IsPlainClass(ft) && !filling.Contains(ft))

@@ -45,7 +45,7 @@ namespace ItemListInfo
 		private Image[] jobs;
 		[SerializeField][SetComponent("panel/Sockets/Block{0}", 9)]
 		private ItemListBlockHandler[] _sokets;
-		[SerializeField]
+		[SerializeField][SetComponent("panel/dpassive{0}", 2)]
 		private ValueControl[] _dpassive;
 		[SerializeField]
 		private ValueControl _stonetype;

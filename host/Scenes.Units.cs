@@ -1,0 +1,130 @@
+// The unit, stone, inventory, item box, shop, atelier, build and item use scenes: their controls, the
+// handlers they find, the values their scene files held in serialized fields, and the persistent
+// listeners of their buttons.
+using System;
+using System.Reflection;
+using CoreSystem;
+using CoreSystem.Expander;
+using ItemListInfo;
+using UnityEngine;
+using UnityEngine.StandIn;
+
+namespace Host
+{
+	public static partial class Scenes
+	{
+		static partial void RegisterUnits()
+		{
+			Add("UnitScene", () => Canvas<UnitScene.UnitControl>("UnitCanvas"));
+			Add("StoneScene", () => Canvas<UnitScene.StoneControl>("StoneCanvas"));
+			Add("ShopScene", Shop);
+			Add("AtelierScene", () => Canvas<ShopScene.AtelierControl>("AtelierCanvas"));
+			Add("ItemUseScene", () => Canvas<ShopScene.ItemUseControl>("ItemUseCanvas"));
+			Additive("InventScene", () => Canvas<InventScene.InventControl>("InventScene"));
+			Additive("InventBoxScene", () => Canvas<InventScene.InventBoxControl>("InventBoxScene"));
+		}
+
+		/// The shop: the list to buy from (item0) and the party's bag to sell from (item1), the totals, the
+		/// storage and shop mode selectors, and the buy and sell buttons.
+		static void Shop()
+		{
+			ShopScene.ShopControl c = Canvas<ShopScene.ShopControl>("ShopCanvas");
+			InfoHandlerBase buy = Box<ShopScene.ItemInfo3Handler>(c, "MainCanvas/Window/item0", true);
+			InfoHandlerBase sale = Box<ItemInfo2Handler>(c, "MainCanvas/Window/item1");
+			Listen(buy, "_stackingEvent", c.OnViewTotalCost);
+			Listen(sale, "_stackingEvent", c.OnViewTotalCostSale);
+			Set(c, "_payment", new[] { Child<ValueControl>(c.transform, "MainCanvas/Window/payment0"), Child<ValueControl>(c.transform, "MainCanvas/Window/payment1") });
+			Set(c, "_storages", Buttons(c, "MainCanvas/Window/storage{0}", 2, c.OnStorageSelect));
+			Set(c, "_shopmodes", Buttons(c, "MainCanvas/Window/mode{0}", 2, c.OnModeSelect));
+			Set(c, "_count", Count(c, "MainCanvas/Window/count", c.ViewTotalCost));
+			Click(c, "MainCanvas/Window/Buy", 1, c.OnBay);
+			Click(c, "MainCanvas/Window/Sale", 1, c.OnSale);
+			Click(c, "MainCanvas/Window/chara{0}", 5, c.OnSetChara);
+		}
+
+		//---------------------------------------------------------------------------
+
+		/// An item box (BoxItemHandler) at a path: its info panel (a handler of type T) and its list of
+		/// item blocks, each a receiver that stacks its item on the info panel when clicked.
+		static InfoHandlerBase Box<T>(Component c, string path, bool isview = false, int blocks = 10) where T : InfoHandlerBase
+		{
+			BoxItemHandler box = Child<BoxItemHandler>(c.transform, path);
+			T info = Child<T>(box.transform, "itemInfo");
+			Set(box, "_itemInfo", info);
+			BoxItemListHandler list = Child<BoxItemListHandler>(box.transform, "itemList");
+			list.dataInfo = info;
+			Set(box, "_itemList", list);
+			ValueGameObjectListControl blockList = Child<ValueGameObjectListControl>(list.transform, "List");
+			var objects = new GameObject[blocks];
+			for (int i = 0; i < blocks; i++)
+			{
+				ItemListBlockHandler b = Child<ItemListBlockHandler>(blockList.transform, "Block" + i);
+				ExpanderData data = b.gameObject.AddComponent<ExpanderData>();
+				data.index = i;
+				Set(b, "_isview", isview);
+				ItemInfoReceiver r = b.gameObject.AddComponent<ItemInfoReceiver>();
+				Set(r, "_infoHandlerBase", info);
+				Set(r, "_ExpanderData", data);
+				SceneNull.Keep(r, "_IExtraReceiver");
+				objects[i] = b.gameObject;
+			}
+			Set(blockList, "_block", objects);
+			Set(list, "_blocks", blockList);
+			return info;
+		}
+
+		/// A count with its up and down buttons (count 1 to 99), redrawing through the handler.
+		static ValueCountUpDownControl Count(Component c, string path, UnityEngine.Events.UnityAction redraw)
+		{
+			ValueCountUpDownControl count = Child<ValueCountUpDownControl>(c.transform, path);
+			count.count = 1;
+			count.max = 99;
+			var ev = new ValueCountUpDownControlEvent();
+			ev.AddListener(redraw);
+			Set(count, "_OnDrawEvent", ev);
+			Click(count, "Up", 1, count.OnValueUp);
+			Click(count, "Down", 1, count.OnValueDown);
+			return count;
+		}
+
+		/// ButtonExpanders at a path (count of them), each calling the handler; returned for the control's array.
+		static ButtonExpander[] Buttons(Component c, string path, int count, UnityEngine.Events.UnityAction<ButtonEventData> call)
+		{
+			Click(c, path, count, call);
+			var r = new ButtonExpander[count];
+			for (int i = 0; i < count; i++) r[i] = c.transform.Find(string.Format(path, i)).GetComponent<ButtonExpander>();
+			return r;
+		}
+
+		/// An additive scene: loaded beside another, without the "CoreSystem" object.
+		static void Additive(string name, Action build)
+		{
+			Engine.Scenes[name] = build;
+		}
+
+		/// A value that the scene file held in a serialized field of a component (set by the field's name,
+		/// as Unity's loader does).
+		static void Set(object target, string field, object value)
+		{
+			SerializedField(target, field).SetValue(target, value);
+		}
+
+		/// A persistent listener on an info handler's stack event.
+		static void Listen(InfoHandlerBase info, string field, UnityEngine.Events.UnityAction<object> call)
+		{
+			var ev = new InfoHandlerBase.InfoHandlerBaseStackEvent();
+			ev.AddListener(call);
+			Set(info, field, ev);
+		}
+
+		static FieldInfo SerializedField(object target, string field)
+		{
+			for (Type t = target.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo fi = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+				if (fi != null && (fi.IsPublic || fi.IsDefined(typeof(SerializeField)))) return fi;
+			}
+			throw new MissingFieldException(target.GetType().Name, field);
+		}
+	}
+}
