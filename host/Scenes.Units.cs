@@ -4,6 +4,7 @@
 using System;
 using System.Reflection;
 using CoreSystem;
+using DataSet;
 using CoreSystem.Expander;
 using ItemListInfo;
 using UnityEngine;
@@ -18,7 +19,7 @@ namespace Host
 			Add("UnitScene", () => Canvas<UnitScene.UnitControl>("UnitCanvas"));
 			Add("StoneScene", () => Canvas<UnitScene.StoneControl>("StoneCanvas"));
 			Add("ShopScene", Shop);
-			Add("AtelierScene", () => Canvas<ShopScene.AtelierControl>("AtelierCanvas"));
+			Add("AtelierScene", Atelier);
 			Add("ItemUseScene", () => Canvas<ShopScene.ItemUseControl>("ItemUseCanvas"));
 			Additive("InventScene", () => Canvas<InventScene.InventControl>("InventScene"));
 			Additive("InventBoxScene", () => Canvas<InventScene.InventBoxControl>("InventBoxScene"));
@@ -42,11 +43,40 @@ namespace Host
 			Click(c, "MainCanvas/Window/chara{0}", 5, c.OnSetChara);
 		}
 
+		/// The atelier: the bag's equipment to choose (item1, each block's button sets the item), the mode
+		/// buttons, and each mode's handler with its count and its button.
+		static void Atelier()
+		{
+			ShopScene.AtelierControl c = Canvas<ShopScene.AtelierControl>("AtelierCanvas");
+			InfoHandlerBase info = Box<ItemInfo1Handler>(c, "MainCanvas/Window/item1", false, c.gameObject);
+			Set(info.transform.parent.GetComponentInChildren<BoxItemListHandler>(), "_inbox", (int)DataSetDef.ENUM_INBOX.装備中);
+			foreach (ItemListBlockHandler b in info.transform.parent.GetComponentsInChildren<ItemListBlockHandler>(true))
+			{
+				Click(b, "Button", 1, c.OnSetItem);
+			}
+			ButtonExpander[] modes = Buttons(c, "MainCanvas/Window/mode{0}", 6, c.OnStoneItemMode);
+			for (int i = 1; i < modes.Length; i++) modes[i].buttonIndex = i - 1;
+			Set(c, "_ModeButtom", modes);
+			const string panel = "MainCanvas/Window/Panel/";
+			var enchant1 = Child<ShopScene.EnchantHandler>(c.transform, panel + "Enchant1Handler");
+			Set(enchant1, "_count", Count(enchant1, "count", c.OnAddPointSocketUpdate));
+			Click(enchant1, "OnAddPoint", 1, c.OnAddPoint);
+			var enchant2 = Child<ShopScene.EnchantHandler>(c.transform, panel + "Enchant2Handler");
+			Set(enchant2, "_count", Count(enchant2, "count", c.OnAddPointSocketUpdate));
+			Click(enchant2, "OnAddSocket", 1, c.OnAddSocket);
+			Click(c, panel + "DisassemblyHandler/OnDisassembly", 1, c.OnDisassembly);
+			Click(c, panel + "MagicaInstallHandler/OnMagicaInstall", 1, c.OnMagicaInstall);
+			Click(c, panel + "MagicaInstallHandler/OnMagicaUninstall", 1, c.OnMagicaUninstall);
+			Click(c, panel + "Magica Select/OnMagicaSelect", 1, c.OnMagicaSelect);
+			Click(c, "MainCanvas/Window/chara{0}", 5, c.OnSetChara);
+		}
+
 		//---------------------------------------------------------------------------
 
 		/// An item box (BoxItemHandler) at a path: its info panel (a handler of type T) and its list of
-		/// item blocks, each a receiver that stacks its item on the info panel when clicked.
-		static InfoHandlerBase Box<T>(Component c, string path, bool isview = false, int blocks = 10) where T : InfoHandlerBase
+		/// item blocks, each a receiver that stacks its item on the info panel when clicked (asking the
+		/// control, where it is an IExtraReceiver, whether an item is the stacked one).
+		static InfoHandlerBase Box<T>(Component c, string path, bool isview = false, GameObject extra = null, int blocks = 10) where T : InfoHandlerBase
 		{
 			BoxItemHandler box = Child<BoxItemHandler>(c.transform, path);
 			T info = Child<T>(box.transform, "itemInfo");
@@ -65,7 +95,8 @@ namespace Host
 				ItemInfoReceiver r = b.gameObject.AddComponent<ItemInfoReceiver>();
 				Set(r, "_infoHandlerBase", info);
 				Set(r, "_ExpanderData", data);
-				SceneNull.Keep(r, "_IExtraReceiver");
+				if (extra != null) Set(r, "_IExtraReceiver", extra);
+				else SceneNull.Keep(r, "_IExtraReceiver");
 				objects[i] = b.gameObject;
 			}
 			Set(blockList, "_block", objects);

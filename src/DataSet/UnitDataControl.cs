@@ -174,7 +174,22 @@ namespace DataSet
 		{
 			if (ud != null)
 			{
+				int pos = equip.IndexOf(ud);
 				equip.Remove(ud);
+				// 部隊の編成は装備を並びの位置で持つので、後ろの装備の位置を詰める
+				foreach (List<List<List<int>>> dom in UserDataSet.Save.divisions.divsSet)
+				{
+					foreach (List<List<int>> page in dom)
+					{
+						foreach (List<int> dd in page)
+						{
+							for (int i = DataSetDef.DIVISIONDATACONTROL_UNIT + 1; i < dd.Count; i++)
+							{
+								if (dd[i] > pos) dd[i]--;
+							}
+						}
+					}
+				}
 			}
 		}
 

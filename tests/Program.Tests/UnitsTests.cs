@@ -17,7 +17,7 @@ namespace Program.Tests
 		/// A new game, then the scene opened as the town's menu opens it; runs until its control is open.
 		static StringWriter Log;
 
-		static void Open(string scene)
+		static void Open(string scene, Action<UserDataSet> arrange = null)
 		{
 			UnityEngine.Debug.Output = Log = new StringWriter();
 			UserDataSet.Save = null;
@@ -25,6 +25,7 @@ namespace Program.Tests
 			Host.Player.Start("DataScene");
 			FunctionSet.Instance.gamestart.OnGameStart(new FunctionSets.GameStartEvents.GameSettingData { difficulty = 1 });
 			UserDataSet.Save.OnGameStart();
+			arrange?.Invoke(UserDataSet.Save);
 			CoreModalControl.Instance.RestorModalGoScene(scene);
 			Engine.Run(120);
 		}
@@ -45,6 +46,43 @@ namespace Program.Tests
 			Host.Player.Command("click " + path, w);
 			Engine.Run(10);
 			return w.ToString();
+		}
+
+		[Fact]
+		public void AtelierDisassemblesIntoMaterialsAndSpendsThemOnAPointAndASocket()
+		{
+			// the weapon carries three enchant points (a socket takes two)
+			Open("AtelierScene", s => s.unitData.GetEquipId("w4003").enchant = 3);
+			UserDataSet u = UserDataSet.Save;
+			const string window = "AtelierCanvas/MainCanvas/Window/";
+			Assert.Equal("<color=#FFFFFF>装備4501</color>", Text(window + "item1/itemList/List/Block1/panel/name"));
+
+			// the equipped helmet is taken apart (asked first, as it is equipped): its recipe's three ores come back
+			Click(window + "item1/itemList/List/Block1/Button");
+			Click(window + "mode3");
+			Click(window + "Panel/DisassemblyHandler/OnDisassembly");
+			Click("CoreSystem/Dialog/Panel/Yes");
+			Assert.Null(u.unitData.GetEquipId("w4501"));
+			Assert.Equal(3, u.itemData.GetItem("it0013").number);
+			Assert.Equal(400, u.gameData.resource[0]);
+
+			// a point on the weapon: gold, one ore (its recipe's) and an enchant point
+			UnitData weapon = u.unitData.GetEquipId("w4003");
+			Click(window + "item1/itemList/List/Block0/Button");
+			Click(window + "mode1");
+			Click(window + "Panel/Enchant1Handler/OnAddPoint");
+			Assert.Equal(1, weapon.prefix);
+			Assert.Equal(2, weapon.enchant);
+			Assert.Equal(2, u.itemData.GetItem("it0013").number);
+			Assert.Equal(395, u.gameData.resource[0]);
+
+			// a socket: two enchant points and twice the recipe's ores
+			Click(window + "mode2");
+			Click(window + "Panel/Enchant2Handler/OnAddSocket");
+			Assert.Equal(1, weapon.socket);
+			Assert.Equal(0, weapon.enchant);
+			Assert.Equal(0, u.itemData.GetItem("it0013").number);
+			Clean();
 		}
 
 		static void Dump(string label)
@@ -91,15 +129,28 @@ namespace Program.Tests
 		[Fact]
 		public void Probe()
 		{
-			Open("ShopScene");
+			Open("AtelierScene");
 			Dump("open");
-			Console.WriteLine(Host.Player.Show().Split('\n').Where(l => l.Contains("Window/item0/itemList/List/Block0")).Aggregate("", (a, b) => a + b + "\n"));
+			foreach (var d in new ItemsJunctionFunction().GetItemDataListAll()) Console.WriteLine("item " + d.id + " " + d.name + " inbox " + d.inbox + " cat " + d.category + " n " + d.number + " uid " + d.uid);
+			Console.WriteLine(Host.Player.Show().Split('\n').Where(l => l.Contains("item1/itemList/List/Block") && l.Contains("name/m_TextTarget2")).Aggregate("", (a, b) => a + b + "\n"));
 			Console.WriteLine("gold " + UserDataSet.Save.gameData.resource[0]);
-			Console.WriteLine(Click("ShopCanvas/MainCanvas/Window/item0/itemList/List/Block0"));
-			Dump("click block");
-			Console.WriteLine(Click("ShopCanvas/MainCanvas/Window/Buy"));
-			Dump("buy");
-			Console.WriteLine("gold " + UserDataSet.Save.gameData.resource[0] + " " + Log.ToString().Split('\n').Where(l => l.Contains("BuyingCheck")).Aggregate("", (a, b) => a + b));
+			Func<string> st = () => "gold " + UserDataSet.Save.gameData.resource[0] + " it0013 " + UserDataSet.Save.itemData.GetItem("it0013").number + " equip " + string.Join(",", UserDataSet.Save.unitData.equip.Select(u => u.unitDatas.id + ":" + u.prefix + "/" + u.socket + "/" + u.enchant));
+			Console.WriteLine(st());
+			Console.WriteLine(Click("AtelierCanvas/MainCanvas/Window/item1/itemList/List/Block1/Button"));
+			Console.WriteLine(Click("AtelierCanvas/MainCanvas/Window/mode3"));
+			Console.WriteLine(Click("AtelierCanvas/MainCanvas/Window/Panel/DisassemblyHandler/OnDisassembly"));
+			Console.WriteLine(Click("CoreSystem/Dialog/Panel/Yes"));
+			Dump("disassembly");
+			Console.WriteLine(st());
+			Console.WriteLine(Click("AtelierCanvas/MainCanvas/Window/item1/itemList/List/Block0/Button"));
+			Console.WriteLine(Click("AtelierCanvas/MainCanvas/Window/mode1"));
+			Console.WriteLine(Click("AtelierCanvas/MainCanvas/Window/Panel/Enchant1Handler/OnAddPoint"));
+			Dump("point");
+			Console.WriteLine(st());
+			Console.WriteLine(Click("AtelierCanvas/MainCanvas/Window/mode2"));
+			Console.WriteLine(Click("AtelierCanvas/MainCanvas/Window/Panel/Enchant2Handler/OnAddSocket"));
+			Dump("socket");
+			Console.WriteLine(st());
 		}
 	}
 }
