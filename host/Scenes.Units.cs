@@ -58,16 +58,18 @@ namespace Host
 			for (int i = 1; i < modes.Length; i++) modes[i].buttonIndex = i - 1;
 			Set(c, "_ModeButtom", modes);
 			const string panel = "MainCanvas/Window/Panel/";
-			var enchant1 = Child<ShopScene.EnchantHandler>(c.transform, panel + "Enchant1Handler");
+			var enchant1 = Done<ShopScene.EnchantHandler>(c, panel + "Enchant1Handler", c.OnAddPoint);
 			Set(enchant1, "_count", Count(enchant1, "count", c.OnAddPointSocketUpdate));
-			Click(enchant1, "OnAddPoint", 1, c.OnAddPoint);
-			var enchant2 = Child<ShopScene.EnchantHandler>(c.transform, panel + "Enchant2Handler");
+			var enchant2 = Done<ShopScene.EnchantHandler>(c, panel + "Enchant2Handler", c.OnAddSocket);
 			Set(enchant2, "_count", Count(enchant2, "count", c.OnAddPointSocketUpdate));
-			Click(enchant2, "OnAddSocket", 1, c.OnAddSocket);
-			Click(c, panel + "DisassemblyHandler/OnDisassembly", 1, c.OnDisassembly);
-			Click(c, panel + "MagicaInstallHandler/OnMagicaInstall", 1, c.OnMagicaInstall);
-			Click(c, panel + "MagicaInstallHandler/OnMagicaUninstall", 1, c.OnMagicaUninstall);
-			Click(c, panel + "Magica Select/OnMagicaSelect", 1, c.OnMagicaSelect);
+			Done<ShopScene.DisassemblyHandler>(c, panel + "DisassemblyHandler", c.OnDisassembly);
+			var install = Done<ShopScene.MagicaInstallHandler>(c, panel + "MagicaInstallHandler", c.OnMagicaInstall);
+			Click(install, "OnMagicaUninstall", 1, c.OnMagicaUninstall);
+			var select = Done<ShopScene.MagicaSelectHandler>(c, panel + "Magica Select", c.OnMagicaSelect);
+			Set(select, "_count", Count(select, "count", c.OnMagicaSelectUpdate));
+			ValueGameObjectListControl stones = Blocks(select, "List", 10, true);
+			foreach (GameObject b in stones.block) Click(b.GetComponent<ItemListBlockHandler>(), "Button", 1, c.OnSetStoneItem);
+			Set(select, "_blocks", stones);
 			Click(c, "MainCanvas/Window/chara{0}", 5, c.OnSetChara);
 		}
 
@@ -84,22 +86,15 @@ namespace Host
 			BoxItemListHandler list = Child<BoxItemListHandler>(box.transform, "itemList");
 			list.dataInfo = info;
 			Set(box, "_itemList", list);
-			ValueGameObjectListControl blockList = Child<ValueGameObjectListControl>(list.transform, "List");
-			var objects = new GameObject[blocks];
-			for (int i = 0; i < blocks; i++)
+			ValueGameObjectListControl blockList = Blocks(list, "List", blocks, isview);
+			foreach (GameObject o in blockList.block)
 			{
-				ItemListBlockHandler b = Child<ItemListBlockHandler>(blockList.transform, "Block" + i);
-				ExpanderData data = b.gameObject.AddComponent<ExpanderData>();
-				data.index = i;
-				Set(b, "_isview", isview);
-				ItemInfoReceiver r = b.gameObject.AddComponent<ItemInfoReceiver>();
+				ItemInfoReceiver r = o.AddComponent<ItemInfoReceiver>();
 				Set(r, "_infoHandlerBase", info);
-				Set(r, "_ExpanderData", data);
+				Set(r, "_ExpanderData", o.GetComponent<ExpanderData>());
 				if (extra != null) Set(r, "_IExtraReceiver", extra);
 				else SceneNull.Keep(r, "_IExtraReceiver");
-				objects[i] = b.gameObject;
 			}
-			Set(blockList, "_block", objects);
 			Set(list, "_blocks", blockList);
 			return info;
 		}
@@ -116,6 +111,31 @@ namespace Host
 			Click(count, "Up", 1, count.OnValueUp);
 			Click(count, "Down", 1, count.OnValueDown);
 			return count;
+		}
+
+		/// A list of item blocks (ItemListBlockHandler with its ExpanderData, index = its place) at a path.
+		static ValueGameObjectListControl Blocks(Component c, string path, int count, bool isview)
+		{
+			ValueGameObjectListControl list = Child<ValueGameObjectListControl>(c.transform, path);
+			var objects = new GameObject[count];
+			for (int i = 0; i < count; i++)
+			{
+				ItemListBlockHandler b = Child<ItemListBlockHandler>(list.transform, "Block" + i);
+				b.gameObject.AddComponent<ExpanderData>().index = i;
+				Set(b, "_isview", isview);
+				objects[i] = b.gameObject;
+			}
+			Set(list, "_block", objects);
+			return list;
+		}
+
+		/// An atelier mode's handler with its button (_done).
+		static T Done<T>(Component c, string path, UnityEngine.Events.UnityAction<ButtonEventData> call) where T : ShopScene.AtelierCostHandler
+		{
+			T h = Child<T>(c.transform, path);
+			Click(h, "_done", 1, call);
+			Set(h, "_done", h.transform.Find("_done").GetComponent<ButtonExpander>());
+			return h;
 		}
 
 		/// ButtonExpanders at a path (count of them), each calling the handler; returned for the control's array.

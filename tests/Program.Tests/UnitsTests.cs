@@ -60,7 +60,7 @@ namespace Program.Tests
 			// the equipped helmet is taken apart (asked first, as it is equipped): its recipe's three ores come back
 			Click(window + "item1/itemList/List/Block1/Button");
 			Click(window + "mode3");
-			Click(window + "Panel/DisassemblyHandler/OnDisassembly");
+			Click(window + "Panel/DisassemblyHandler/_done");
 			Click("CoreSystem/Dialog/Panel/Yes");
 			Assert.Null(u.unitData.GetEquipId("w4501"));
 			Assert.Equal(3, u.itemData.GetItem("it0013").number);
@@ -70,7 +70,7 @@ namespace Program.Tests
 			UnitData weapon = u.unitData.GetEquipId("w4003");
 			Click(window + "item1/itemList/List/Block0/Button");
 			Click(window + "mode1");
-			Click(window + "Panel/Enchant1Handler/OnAddPoint");
+			Click(window + "Panel/Enchant1Handler/_done");
 			Assert.Equal(1, weapon.prefix);
 			Assert.Equal(2, weapon.enchant);
 			Assert.Equal(2, u.itemData.GetItem("it0013").number);
@@ -78,10 +78,33 @@ namespace Program.Tests
 
 			// a socket: two enchant points and twice the recipe's ores
 			Click(window + "mode2");
-			Click(window + "Panel/Enchant2Handler/OnAddSocket");
+			Click(window + "Panel/Enchant2Handler/_done");
 			Assert.Equal(1, weapon.socket);
 			Assert.Equal(0, weapon.enchant);
 			Assert.Equal(0, u.itemData.GetItem("it0013").number);
+			Clean();
+		}
+
+		[Fact]
+		public void AtelierCraftsAStoneFromItsRecipeConsumingTheMaterials()
+		{
+			// ms0000's recipe: two iron ores, one crystal shard and 100 gold
+			Open("AtelierScene", s => { s.itemData.GetItem("it0013").number = 2; s.itemData.GetItem("it0016").number = 1; });
+			UserDataSet u = UserDataSet.Save;
+			const string select = "AtelierCanvas/MainCanvas/Window/Panel/Magica Select/";
+			Click("AtelierCanvas/MainCanvas/Window/mode5");
+			Assert.Equal("炎の魔石", Text(select + "List/Block0/panel/name"));
+			Click(select + "List/Block0/Button");
+			Click(select + "_done");
+			Assert.Equal(1, u.mstoneData.GetMStoneData("ms0000", 0).number[1]);
+			Assert.Equal(0, u.itemData.GetItem("it0013").number);
+			Assert.Equal(0, u.itemData.GetItem("it0016").number);
+			Assert.Equal(400, u.gameData.resource[0]);
+
+			// without the materials a second one is refused
+			Click(select + "_done");
+			Assert.Equal(1, u.mstoneData.GetMStoneData("ms0000", 0).number[1]);
+			Assert.Equal(400, u.gameData.resource[0]);
 			Clean();
 		}
 
@@ -138,17 +161,17 @@ namespace Program.Tests
 			Console.WriteLine(st());
 			Console.WriteLine(Click("AtelierCanvas/MainCanvas/Window/item1/itemList/List/Block1/Button"));
 			Console.WriteLine(Click("AtelierCanvas/MainCanvas/Window/mode3"));
-			Console.WriteLine(Click("AtelierCanvas/MainCanvas/Window/Panel/DisassemblyHandler/OnDisassembly"));
+			Console.WriteLine(Click("AtelierCanvas/MainCanvas/Window/Panel/DisassemblyHandler/_done"));
 			Console.WriteLine(Click("CoreSystem/Dialog/Panel/Yes"));
 			Dump("disassembly");
 			Console.WriteLine(st());
 			Console.WriteLine(Click("AtelierCanvas/MainCanvas/Window/item1/itemList/List/Block0/Button"));
 			Console.WriteLine(Click("AtelierCanvas/MainCanvas/Window/mode1"));
-			Console.WriteLine(Click("AtelierCanvas/MainCanvas/Window/Panel/Enchant1Handler/OnAddPoint"));
+			Console.WriteLine(Click("AtelierCanvas/MainCanvas/Window/Panel/Enchant1Handler/_done"));
 			Dump("point");
 			Console.WriteLine(st());
 			Console.WriteLine(Click("AtelierCanvas/MainCanvas/Window/mode2"));
-			Console.WriteLine(Click("AtelierCanvas/MainCanvas/Window/Panel/Enchant2Handler/OnAddSocket"));
+			Console.WriteLine(Click("AtelierCanvas/MainCanvas/Window/Panel/Enchant2Handler/_done"));
 			Dump("socket");
 			Console.WriteLine(st());
 		}
