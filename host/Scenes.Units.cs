@@ -21,7 +21,7 @@ namespace Host
 			Add("ShopScene", Shop);
 			Add("AtelierScene", Atelier);
 			Add("ItemUseScene", () => Canvas<ShopScene.ItemUseControl>("ItemUseCanvas"));
-			Additive("InventScene", () => Canvas<InventScene.InventControl>("InventScene"));
+			Additive("InventScene", Invent);
 			Additive("InventBoxScene", () => Canvas<InventScene.InventBoxControl>("InventBoxScene"));
 		}
 
@@ -41,6 +41,74 @@ namespace Host
 			Click(c, "MainCanvas/Window/Buy", 1, c.OnBay);
 			Click(c, "MainCanvas/Window/Sale", 1, c.OnSale);
 			Click(c, "MainCanvas/Window/chara{0}", 5, c.OnSetChara);
+			Click(c, "MainCanvas/SceneBottom2/ToInvent", 1, Child<SceneBottomSystemMenuHandler>(c.transform, "MainCanvas/SceneBottom2").ToInvent);
+		}
+
+		/// The inventory (additive, root "InventScene"): the party's members (each dragged to change places and
+		/// taking a bag item or a skill dropped on it), the bag (its blocks dragged as "bags"), the character
+		/// buttons, the leader, member change, enchantment and skill list buttons.
+		static void Invent()
+		{
+			InventScene.InventControl c = Canvas<InventScene.InventControl>("InventScene");
+			Box<ItemInfo1Handler>(c, "MainCanvas/Window/item1");
+			BoxItemListHandler bag = c.transform.Find("MainCanvas/Window/item1/itemList").GetComponent<BoxItemListHandler>();
+			Set(bag, "_number", Count(bag, "number", () => { }));
+			foreach (ExpanderData d in bag.GetComponentsInChildren<ExpanderData>(true)) Drag(d, "bags");
+			Set(c, "_memberchange", Members(c, "MainCanvas/member", "mc", c.OnDropSet));
+			Set(c, "_memberchangeskill", Members(c, "MainCanvas/memberskill", "mc", c.OnDropSkillUse));
+			InventScene.SkillEditControl skill = Modal<InventScene.SkillEditControl>(c, "SkillEdit");
+			Set(skill, "_InventControl", c);
+			Set(c, "_skillEdit", skill);
+			Set(c, "_enchantList", Modal<InventScene.EnchantListControl>(c, "EnchantList"));
+			Click(c, "MainCanvas/Window/OnNext", 1, c.OnNext);
+			Click(c, "MainCanvas/Window/OnPrev", 1, c.OnPrev);
+			Click(c, "MainCanvas/Window/chara{0}", 5, c.OnSetChara);
+			Click(c, "MainCanvas/Window/OnSetLeader", 1, c.OnSetLeader);
+			Click(c, "MainCanvas/Window/OnMemberChange", 1, c.OnMemberChange);
+			Click(c, "MainCanvas/Window/OnEnchantList", 1, c.OnEnchantList);
+			Click(c, "MainCanvas/Window/OnSkillList", 1, c.OnSkillList);
+		}
+
+		/// A screen opened over another (its own canvas, which the modal control locks and unlocks).
+		static T Modal<T>(Component c, string path) where T : Component
+		{
+			T m = Child<T>(c.transform, path);
+			m.gameObject.AddComponent<UnityEngine.Canvas>();
+			m.gameObject.AddComponent<UnityEngine.UI.GraphicRaycaster>();
+			return m;
+		}
+
+		/// The party's members (MemberChangeHandler): ten blocks, each dragged (id) and taking drops.
+		static InventScene.MemberChangeHandler Members(Component c, string path, string id, UnityEngine.Events.UnityAction<ButtonEventData> drop)
+		{
+			var m = Child<InventScene.MemberChangeHandler>(c.transform, path);
+			var blocks = new UnitScene.CharaSingleHandler[10];
+			for (int i = 0; i < blocks.Length; i++)
+			{
+				blocks[i] = Child<UnitScene.CharaSingleHandler>(m.transform, "Block" + i);
+				ExpanderData d = blocks[i].gameObject.AddComponent<ExpanderData>();
+				d.index = i;
+				Drag(d, id);
+				Drop(d, drop);
+			}
+			Set(m, "_blockList", blocks);
+			return m;
+		}
+
+		/// A block that can be dragged, with its identifier.
+		static void Drag(ExpanderData block, string id)
+		{
+			DrugExpander e = block.gameObject.AddComponent<DrugExpander>();
+			Set(e, "m_id", id);
+		}
+
+		/// A block that takes drops, calling the handler with [0] the block and [1] the dragged one.
+		static void Drop(ExpanderData block, UnityEngine.Events.UnityAction<ButtonEventData> call)
+		{
+			DropReciever r = block.gameObject.AddComponent<DropReciever>();
+			var ev = new ExpanderButtonEvent();
+			ev.AddListener(call);
+			Set(r, "m_OnDrop", ev);
 		}
 
 		/// The atelier: the bag's equipment to choose (item1, each block's button sets the item), the mode

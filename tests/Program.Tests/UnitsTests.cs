@@ -30,6 +30,19 @@ namespace Program.Tests
 			Engine.Run(120);
 		}
 
+		/// A drag from one object onto another, as the pointer does it: begin, drop on the target, end.
+		static void Drag(string from, string to)
+		{
+			GameObject source = Host.Player.Find(from), target = Host.Player.Find(to);
+			Assert.NotNull(source);
+			Assert.NotNull(target);
+			var ev = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+			UnityEngine.EventSystems.ExecuteEvents.Execute(source, ev, UnityEngine.EventSystems.ExecuteEvents.beginDragHandler);
+			UnityEngine.EventSystems.ExecuteEvents.Execute(target, ev, UnityEngine.EventSystems.ExecuteEvents.dropHandler);
+			UnityEngine.EventSystems.ExecuteEvents.Execute(source, ev, UnityEngine.EventSystems.ExecuteEvents.endDragHandler);
+			Engine.Run(10);
+		}
+
 		static void Clean()
 		{
 			Assert.True(Engine.Exceptions.Count == 0, string.Join("\n", Engine.Exceptions.Take(1)));
@@ -108,6 +121,31 @@ namespace Program.Tests
 			Clean();
 		}
 
+		/// The inventory opened from the shop's bottom menu, with one heart stone in the bag.
+		static InventScene.InventControl Invent()
+		{
+			Open("ShopScene", s => s.itemData.GetItem("it0045").number = 1);
+			Click("ShopCanvas/MainCanvas/SceneBottom2/ToInvent");
+			Engine.Run(60);
+			return GameObject.Find("InventScene").GetComponent<InventScene.InventControl>();
+		}
+
+		[Fact]
+		public void InventoryUsesABagItemDroppedOnAMember()
+		{
+			Invent();
+			UserDataSet u = UserDataSet.Save;
+			DivisionData hero = u.partys.player.division[0];
+			hero.hp.now = 1;
+			Assert.Equal("ハートストーン", Text("InventScene/MainCanvas/Window/item1/itemList/List/Block1/panel/name"));
+
+			Drag("InventScene/MainCanvas/Window/item1/itemList/List/Block1", "InventScene/MainCanvas/member/Block0");
+			Assert.Equal(0, u.itemData.GetItem("it0045").number);
+			Assert.True(hero.hp.now > 1);
+			Assert.Null(Host.Player.Find("InventScene/MainCanvas/Window/item1/itemList/List/Block1/panel"));	// the spent stone leaves the bag
+			Clean();
+		}
+
 		static void Dump(string label)
 		{
 			Console.WriteLine("=== " + label + " exceptions " + Engine.Exceptions.Count);
@@ -152,28 +190,12 @@ namespace Program.Tests
 		[Fact]
 		public void Probe()
 		{
-			Open("AtelierScene");
+			Open("ShopScene", s => s.itemData.GetItem("it0045").number = 1);
 			Dump("open");
-			foreach (var d in new ItemsJunctionFunction().GetItemDataListAll()) Console.WriteLine("item " + d.id + " " + d.name + " inbox " + d.inbox + " cat " + d.category + " n " + d.number + " uid " + d.uid);
-			Console.WriteLine(Host.Player.Show().Split('\n').Where(l => l.Contains("item1/itemList/List/Block") && l.Contains("name/m_TextTarget2")).Aggregate("", (a, b) => a + b + "\n"));
-			Console.WriteLine("gold " + UserDataSet.Save.gameData.resource[0]);
-			Func<string> st = () => "gold " + UserDataSet.Save.gameData.resource[0] + " it0013 " + UserDataSet.Save.itemData.GetItem("it0013").number + " equip " + string.Join(",", UserDataSet.Save.unitData.equip.Select(u => u.unitDatas.id + ":" + u.prefix + "/" + u.socket + "/" + u.enchant));
-			Console.WriteLine(st());
-			Console.WriteLine(Click("AtelierCanvas/MainCanvas/Window/item1/itemList/List/Block1/Button"));
-			Console.WriteLine(Click("AtelierCanvas/MainCanvas/Window/mode3"));
-			Console.WriteLine(Click("AtelierCanvas/MainCanvas/Window/Panel/DisassemblyHandler/_done"));
-			Console.WriteLine(Click("CoreSystem/Dialog/Panel/Yes"));
-			Dump("disassembly");
-			Console.WriteLine(st());
-			Console.WriteLine(Click("AtelierCanvas/MainCanvas/Window/item1/itemList/List/Block0/Button"));
-			Console.WriteLine(Click("AtelierCanvas/MainCanvas/Window/mode1"));
-			Console.WriteLine(Click("AtelierCanvas/MainCanvas/Window/Panel/Enchant1Handler/_done"));
-			Dump("point");
-			Console.WriteLine(st());
-			Console.WriteLine(Click("AtelierCanvas/MainCanvas/Window/mode2"));
-			Console.WriteLine(Click("AtelierCanvas/MainCanvas/Window/Panel/Enchant2Handler/_done"));
-			Dump("socket");
-			Console.WriteLine(st());
+			Console.WriteLine(Click("ShopCanvas/MainCanvas/SceneBottom2/ToInvent"));
+			Engine.Run(60);
+			Dump("invent");
+			Console.WriteLine(string.Join("\n", Host.Player.Show().Split('\n').Where(l => l.Contains("\"") && l.Contains("InventScene")).Take(60)));
 		}
 	}
 }
