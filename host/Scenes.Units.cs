@@ -44,7 +44,8 @@ namespace Host
 			Click(c, "MainCanvas/SceneBottom2/ToInvent", 1, Child<SceneBottomSystemMenuHandler>(c.transform, "MainCanvas/SceneBottom2").ToInvent);
 		}
 
-		/// The inventory (additive, root "InventScene"): the party's members (each dragged to change places and
+		/// The inventory (additive, root "InventScene", with the skill edit and enchantment screens opened over
+		/// it as roots of their own): the party's members (each dragged to change places and
 		/// taking a bag item or a skill dropped on it), the bag (its blocks dragged as "bags"), the character
 		/// buttons, the leader, member change, enchantment and skill list buttons.
 		static void Invent()
@@ -56,10 +57,25 @@ namespace Host
 			foreach (ExpanderData d in bag.GetComponentsInChildren<ExpanderData>(true)) Drag(d, "bags");
 			Set(c, "_memberchange", Members(c, "MainCanvas/member", "mc", c.OnDropSet));
 			Set(c, "_memberchangeskill", Members(c, "MainCanvas/memberskill", "mc", c.OnDropSkillUse));
-			InventScene.SkillEditControl skill = Modal<InventScene.SkillEditControl>(c, "SkillEdit");
+			InventScene.SkillEditControl skill = Canvas<InventScene.SkillEditControl>("SkillEdit");
 			Set(skill, "_InventControl", c);
+			for (int i = 0; i < 70; i++)
+			{
+				SkillListBlockHandler b = SkillBlock(skill, "panel/skilllist/Block" + i);
+				b.buttonExpander = Child<ButtonExpander>(b.transform, "buttonExpander");
+				Click(b, "buttonExpander", 1, b.OnLevelUp);
+				b.switchExpander = Child<ButtonExpander>(b.transform, "switchExpander");
+				Click(b, "switchExpander", 1, b.OnSwitch);
+				Listen(b, "_OnLevelUp", skill.OnGetSkillLevelUp);
+				Listen(b, "_OnSwitch", skill.OnGetSkillActive);
+			}
+			for (int i = 0; i < 9; i++) Drop(SkillBlock(skill, "panel/setlist/Block" + i).GetComponent<ExpanderData>(), skill.OnDropSet);
+			Set(skill, "_tabButton", Buttons(skill, "panel/tab{0}", 3, skill.OnTabSet));
+			Click(skill, "panel/OnApply", 1, skill.OnApply);
+			Click(skill, "panel/OnSkillAllReset", 1, skill.OnSkillAllReset);
+			Click(skill, "panel/OnHide", 1, skill.OnHide);
 			Set(c, "_skillEdit", skill);
-			Set(c, "_enchantList", Modal<InventScene.EnchantListControl>(c, "EnchantList"));
+			Set(c, "_enchantList", Canvas<InventScene.EnchantListControl>("EnchantList"));
 			Click(c, "MainCanvas/Window/OnNext", 1, c.OnNext);
 			Click(c, "MainCanvas/Window/OnPrev", 1, c.OnPrev);
 			Click(c, "MainCanvas/Window/chara{0}", 5, c.OnSetChara);
@@ -69,13 +85,22 @@ namespace Host
 			Click(c, "MainCanvas/Window/OnSkillList", 1, c.OnSkillList);
 		}
 
-		/// A screen opened over another (its own canvas, which the modal control locks and unlocks).
-		static T Modal<T>(Component c, string path) where T : Component
+		/// A skill block (its colours by icon type and its "used" pictures).
+		static SkillListBlockHandler SkillBlock(Component c, string path)
 		{
-			T m = Child<T>(c.transform, path);
-			m.gameObject.AddComponent<UnityEngine.Canvas>();
-			m.gameObject.AddComponent<UnityEngine.UI.GraphicRaycaster>();
-			return m;
+			SkillListBlockHandler b = Child<SkillListBlockHandler>(c.transform, path);
+			b.gameObject.AddComponent<ExpanderData>();
+			Set(b, "_color", new[] { Color.white, Color.white, Color.white, Color.yellow });
+			Set(b, "_useds", new Sprite[3]);
+			return b;
+		}
+
+		/// A persistent listener on a button event of a component.
+		static void Listen(Component c, string field, UnityEngine.Events.UnityAction<ButtonEventData> call)
+		{
+			var ev = new ExpanderButtonEvent();
+			ev.AddListener(call);
+			Set(c, field, ev);
 		}
 
 		/// The party's members (MemberChangeHandler): ten blocks, each dragged (id) and taking drops.

@@ -146,6 +146,26 @@ namespace Program.Tests
 			Clean();
 		}
 
+		[Fact]
+		public void SkillEditLevelsASkillUpToItsLimitAndAppliesIt()
+		{
+			Invent();
+			UserDataSet u = UserDataSet.Save;
+			Click("InventScene/MainCanvas/Window/OnSkillList");
+			Engine.Run(30);
+			const string list = "SkillEdit/panel/skilllist/";
+			InventScene.InventControl invent = GameObject.Find("InventScene").GetComponent<InventScene.InventControl>();
+			Assert.Equal(1, invent.datas.skillunitlist.Find(a => a.id == "T0124").level);
+
+			// スキル0124 goes up to level 3: the third click does nothing
+			for (int i = 0; i < 3; i++) Click(list + "Block0/buttonExpander");
+			Click("SkillEdit/panel/OnApply");
+			FunctionSets.StatusData hero = invent.datas;
+			Assert.Equal(3, hero.skillunitlist.Find(a => a.id == "T0124").level);
+			Assert.Equal(3, u.activeSkill.skills.Find(a => a.datas.id == "T0124" && a.datas.character == "c1000").level);
+			Clean();
+		}
+
 		static void Dump(string label)
 		{
 			Console.WriteLine("=== " + label + " exceptions " + Engine.Exceptions.Count);
@@ -190,12 +210,14 @@ namespace Program.Tests
 		[Fact]
 		public void Probe()
 		{
-			Open("ShopScene", s => s.itemData.GetItem("it0045").number = 1);
-			Dump("open");
-			Console.WriteLine(Click("ShopCanvas/MainCanvas/SceneBottom2/ToInvent"));
-			Engine.Run(60);
+			Invent();
 			Dump("invent");
-			Console.WriteLine(string.Join("\n", Host.Player.Show().Split('\n').Where(l => l.Contains("\"") && l.Contains("InventScene")).Take(60)));
+			Console.WriteLine(Click("InventScene/MainCanvas/Window/OnSkillList"));
+			Engine.Run(30);
+			Dump("skills");
+			var sd = GameObject.Find("InventScene").GetComponent<InventScene.InventControl>().datas;
+			Console.WriteLine("skillpoint " + sd.skillpoint + " prof " + sd.proficiency);
+			foreach (var ss in sd.skillunitlist) if (ss != null) Console.WriteLine("skill " + ss.id + " " + ss.name + " pos " + ss.pos[0] + "," + ss.pos[1] + " open " + ss.open + " obt " + ss.obtainable + " lv " + ss.level + "/" + ss.limit + " req " + ss.requestskillpoint + " isactive " + ss.isactive + " active " + ss.active + " icon " + ss.iconType);
 		}
 	}
 }

@@ -10,7 +10,7 @@ using CoreSystem.Expander;
 namespace ItemListInfo {
     public class SkillListBlockInfoHandler : InfoHandlerBase
     {
-        [SerializeField] private SkillListBlockHandler[] _blockReqList;
+        [SerializeField, SetComponent("panel/req{0}", 3)] private SkillListBlockHandler[] _blockReqList;
         [SerializeField] private Image _icon;
         [SerializeField] private Image _header;
         [SerializeField] private TextMeshProUGUI _name;
