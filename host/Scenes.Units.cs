@@ -16,13 +16,38 @@ namespace Host
 	{
 		static partial void RegisterUnits()
 		{
-			Add("UnitScene", () => Canvas<UnitScene.UnitControl>("UnitCanvas"));
+			Add("UnitScene", Unit);
 			Add("StoneScene", () => Canvas<UnitScene.StoneControl>("StoneCanvas"));
 			Add("ShopScene", Shop);
 			Add("AtelierScene", Atelier);
-			Add("ItemUseScene", () => Canvas<ShopScene.ItemUseControl>("ItemUseCanvas"));
+			Add("ItemUseScene", ItemUse);
 			Additive("InventScene", Invent);
 			Additive("InventBoxScene", () => Canvas<InventScene.InventBoxControl>("InventBoxScene"));
+		}
+
+		/// The unit screen: the character matrix showing the chosen character in the character's information
+		/// (its seven attribute values).
+		static void Unit()
+		{
+			UnitScene.UnitControl c = Canvas<UnitScene.UnitControl>("UnitCanvas");
+			UnitScene.CharaInfo2Handler info = Child<UnitScene.CharaInfo2Handler>(c.transform, "EventCanvas/chara/charaInfo");
+			ValueListControl mats = Child<ValueListControl>(info.transform, "_mats");
+			for (int i = 0; i < 7; i++) Child<ValueControl>(mats.transform, "mat" + i);
+			Set(info, "_mats", mats);
+			Child<UnitScene.CharaMatrixHandler>(c.transform, "EventCanvas/chara/charaMatrix").dataInfo = info;
+		}
+
+		/// Item use: the item list, and the five members of the page to use an item on.
+		static void ItemUse()
+		{
+			ShopScene.ItemUseControl c = Canvas<ShopScene.ItemUseControl>("ItemUseCanvas");
+			UnitScene.CharaItemuseShiftHandler shift = Child<UnitScene.CharaItemuseShiftHandler>(c.transform, "EventCanvas/controlpanel");
+			var members = new UnitScene.CharaSingleHandler[5];
+			for (int i = 0; i < members.Length; i++) members[i] = Child<UnitScene.CharaSingleHandler>(shift.transform, "chara" + i);
+			Set(shift, "_chara", members);
+			Set(shift, "_itemInfo", Child<ItemInfoHandler>(c.transform, "EventCanvas/itemInfo"));
+			Set(shift, "_itemList", Child<SkillSetListHandler>(c.transform, "EventCanvas/itemList"));
+			Click(shift, "chara{0}", 5, shift.OnSetEvent);
 		}
 
 		/// The shop: the list to buy from (item0) and the party's bag to sell from (item1), the totals, the

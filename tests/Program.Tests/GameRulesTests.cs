@@ -181,9 +181,8 @@ namespace Program.Tests
 		public void ItemUsedOnAUnitHealsItAndIsSpent()
 		{
 			UserDataSet s = NewGame();
-			Engine.Scenes["ItemUseScreen"] = () => new GameObject("InventControl").AddComponent<InventScene.InventControl>();
-			Engine.LoadFirstScene("ItemUseScreen");
-			FunctionSet.Instance.itemUse.inventControl = GameObject.Find("InventControl").GetComponent<InventScene.InventControl>();
+			Engine.LoadFirstScene("InventScene");
+			FunctionSet.Instance.itemUse.inventControl = GameObject.Find("InventScene").GetComponent<InventScene.InventControl>();
 			DivisionData hero = s.partys.player.division[0];
 			hero.hp.now = 300;
 

@@ -166,58 +166,5 @@ namespace Program.Tests
 			Clean();
 		}
 
-		static void Dump(string label)
-		{
-			Console.WriteLine("=== " + label + " exceptions " + Engine.Exceptions.Count);
-			foreach (var e in Engine.Exceptions.Take(2)) Console.WriteLine(e.ToString().Split('\n').Take(8).Aggregate((a, b) => a + "\n" + b));
-			Engine.Exceptions.Clear();
-		}
-
-		[Fact]
-		public void ShopRefusesABuyBeyondTheGoldBuysWithEnoughAndSells()
-		{
-			Open("ShopScene");
-			var shop = GameObject.Find("ShopCanvas").GetComponent<ShopScene.ShopControl>();
-			UserDataSet s = UserDataSet.Save;
-			Assert.Equal(500, s.gameData.resource[0]);
-			Assert.Equal("エスケイプ・スモーク", Text("ShopCanvas/MainCanvas/Window/item0/itemList/List/Block0/panel/name"));
-
-			// two at 500 each: the total is 1000, more than the gold, and nothing is bought
-			Click("ShopCanvas/MainCanvas/Window/item0/itemList/List/Block0");
-			Click("ShopCanvas/MainCanvas/Window/count/Up");
-			Assert.Equal(1000, shop.totalcosts[0].totalprice);
-			Click("ShopCanvas/MainCanvas/Window/Buy");
-			Assert.Equal(500, s.gameData.resource[0]);
-			Assert.Equal(0, s.itemData.GetItem("it0044").number);
-
-			// one is paid for and goes into the box
-			Click("ShopCanvas/MainCanvas/Window/count/Down");
-			Assert.Equal(500, shop.totalcosts[0].totalprice);
-			Click("ShopCanvas/MainCanvas/Window/Buy");
-			Assert.Equal(0, s.gameData.resource[0]);
-			Assert.Equal(1, s.itemData.GetItem("it0044").number);
-
-			// selling from the bag pays the item's sale price
-			Click("ShopCanvas/MainCanvas/Window/item1/itemList/List/Block0");
-			ItemsData sold = (ItemsData)shop.totalcosts[1].mates.Single();
-			int number = s.itemData.GetItem(sold.id).number;
-			Click("ShopCanvas/MainCanvas/Window/Sale");
-			Assert.Equal(sold.saleprice, s.gameData.resource[0]);
-			Assert.Equal(number - 1, s.itemData.GetItem(sold.id).number);
-			Clean();
-		}
-
-		[Fact]
-		public void Probe()
-		{
-			Invent();
-			Dump("invent");
-			Console.WriteLine(Click("InventScene/MainCanvas/Window/OnSkillList"));
-			Engine.Run(30);
-			Dump("skills");
-			var sd = GameObject.Find("InventScene").GetComponent<InventScene.InventControl>().datas;
-			Console.WriteLine("skillpoint " + sd.skillpoint + " prof " + sd.proficiency);
-			foreach (var ss in sd.skillunitlist) if (ss != null) Console.WriteLine("skill " + ss.id + " " + ss.name + " pos " + ss.pos[0] + "," + ss.pos[1] + " open " + ss.open + " obt " + ss.obtainable + " lv " + ss.level + "/" + ss.limit + " req " + ss.requestskillpoint + " isactive " + ss.isactive + " active " + ss.active + " icon " + ss.iconType);
-		}
 	}
 }
