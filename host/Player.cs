@@ -34,7 +34,11 @@ namespace Host
 			string root = FindRoot();
 			Engine.Reset();
 			Engine.SetDataPath(Path.Combine(root, "src", "Assets"));
-			Engine.SetPlayerPrefsFile(Path.Combine(Path.GetTempPath(), "game-playerprefs.json"));
+			// the player's own folder (saves, options, PlayerPrefs), one a checkout
+			string data = Path.Combine(Path.GetTempPath(), "game" + root.Replace(Path.DirectorySeparatorChar, '-').Replace(':', '-'));
+			Directory.CreateDirectory(data);
+			Engine.SetPersistentDataPath(data);
+			Engine.SetPlayerPrefsFile(Path.Combine(data, "playerprefs.json"));
 			Engine.Scenes.Clear();
 			Scenes.Register();
 			if (scene != Scenes.Boot) Engine.LoadFirstScene(Scenes.Boot);

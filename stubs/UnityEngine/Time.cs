@@ -41,6 +41,7 @@ namespace UnityEngine
 	{
 		public static string dataPath { get; internal set; } = Path.Combine(Directory.GetCurrentDirectory(), "Assets").Replace("\\", "/");
 		public static string streamingAssetsPath { get { return dataPath + "/StreamingAssets"; } }
+		public static string persistentDataPath { get; internal set; } = Path.Combine(Directory.GetCurrentDirectory(), "PersistentData").Replace("\\", "/");
 		public static string temporaryCachePath { get { return Path.Combine(Path.GetTempPath(), companyName, productName).Replace("\\", "/"); } }
 		public static string companyName { get; internal set; } = "DefaultCompany";
 		public static string productName { get; internal set; } = "Game";

@@ -35,6 +35,7 @@ namespace CoreSystem
 			SceneManager.sceneLoaded += OnSceneLoaded;
 			CDebug.Logx(CDEnum.CORE, "GameStarter.Awake");
 			LoadMasterData();
+			OptionSaveSet.LoadData();
 			FunctionDataSet.Initialize();
 			FunctionSet.Initialize();
 			JunctionSet.Initialize();

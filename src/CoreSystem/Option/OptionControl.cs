@@ -3,24 +3,38 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using CoreSystem.Expander;
 
 namespace CoreSystem
 {
 	/// <summary>
 	/// <para>オプション画面。OptionControl.OnShow() で開き、決定で OptionSaveSet に保存して閉じる。取消は捨てて閉じる。</para>
 	/// <para>部品: CoreSystem/Option/Panel/{Title,SystemTab,BattleTab,System/..,Battle/..,Apply,Cancel}</para>
-	/// <para>数値は (名前)/Down,(名前)/Up で増減し (名前)/Value に表示する。</para>
+	/// <para>項目はセレクター: SidesSelector (button0:オフ button1:オン、script は button0..2)、SliderSelector (数値)。</para>
 	/// </summary>
 	[RequireComponent(typeof(GraphicRaycaster))]
 	public class OptionControl : ControlBase
 	{
 		static	bool	_battlePage = false;
 
-		OptionDataSet	_edit;
+		[SerializeField, SetComponent("Panel/System/fullScreen")]	SidesSelector	_fullScreen;
+		[SerializeField, SetComponent("Panel/System/optionDialog")]	SidesSelector	_optionDialog;
+		[SerializeField, SetComponent("Panel/Battle/auto")]			SidesSelector	_auto;
+		[SerializeField, SetComponent("Panel/Battle/click")]		SidesSelector	_click;
+		[SerializeField, SetComponent("Panel/Battle/particle")]		SidesSelector	_particle;
+		[SerializeField, SetComponent("Panel/Battle/viewCutin")]	SidesSelector	_viewCutin;
+		[SerializeField, SetComponent("Panel/Battle/viewPlate")]	SidesSelector	_viewPlate;
+		[SerializeField, SetComponent("Panel/Battle/display")]		SidesSelector	_display;
+		[SerializeField, SetComponent("Panel/Battle/script")]		SidesSelector	_script;
+		[SerializeField, SetComponent("Panel/Battle/waitTime")]		SliderSelector	_waitTime;
+		[SerializeField, SetComponent("Panel/Battle/clickWait")]	SliderSelector	_clickWait;
+		[SerializeField, SetComponent("Panel/Battle/tooltip")]		SliderSelector	_tooltip;
+
 		GameObject		_panel;
 		GameObject		_system;
 		GameObject		_battle;
-		readonly	List<Action>	_draw = new List<Action>();
+		readonly	List<Action<OptionDataSet>>	_draw = new List<Action<OptionDataSet>>();
+		readonly	List<Action<OptionDataSet>>	_apply = new List<Action<OptionDataSet>>();
 
 		public	static	void	OnShow()
 		{
@@ -44,21 +58,21 @@ namespace CoreSystem
 			CoreScreenParts.Text(_panel.transform, "Title").text = TextResource.Get("system_option", "title");
 			CoreScreenParts.Button(_panel.transform, "SystemTab", TextResource.Get("system_option", "system"), () => SetPage(false));
 			CoreScreenParts.Button(_panel.transform, "BattleTab", TextResource.Get("system_option", "battle"), () => SetPage(true));
-
 			_system = CoreScreenParts.Child(_panel.transform, "System");
-			AddToggle(_system.transform, "optionDialog", () => _edit.defaultOption.optionDialog, b => _edit.defaultOption.optionDialog = b);
-
 			_battle = CoreScreenParts.Child(_panel.transform, "Battle");
-			AddToggle(_battle.transform, "auto", () => _edit.battleOption.auto, b => _edit.battleOption.auto = b);
-			AddToggle(_battle.transform, "click", () => _edit.battleOption.click, b => _edit.battleOption.click = b);
-			AddToggle(_battle.transform, "particle", () => _edit.battleOption.particle, b => _edit.battleOption.particle = b);
-			AddToggle(_battle.transform, "viewCutin", () => _edit.battleOption.viewCutin, b => _edit.battleOption.viewCutin = b);
-			AddToggle(_battle.transform, "viewPlate", () => _edit.battleOption.viewPlate, b => _edit.battleOption.viewPlate = b);
-			AddToggle(_battle.transform, "display", () => _edit.battleOption.display, b => _edit.battleOption.display = b);
-			AddValue(_battle.transform, "waitTime", 0f, 2f, 0.25f, () => _edit.battleOption.waitTime, v => _edit.battleOption.waitTime = v);
-			AddValue(_battle.transform, "clickWait", 0f, 2f, 0.25f, () => _edit.battleOption.clickWait, v => _edit.battleOption.clickWait = v);
-			AddValue(_battle.transform, "tooltip", 0f, 2f, 0.25f, () => _edit.battleOption.tooltip, v => _edit.battleOption.tooltip = v);
-			AddValue(_battle.transform, "script", 0f, 2f, 1f, () => _edit.battleOption.script, v => _edit.battleOption.script = (int)v);
+
+			AddSides(_fullScreen, o => o.fullScreen ? 1 : 0, (o, n) => o.fullScreen = n > 0);
+			AddSides(_optionDialog, o => o.defaultOption.optionDialog ? 1 : 0, (o, n) => o.defaultOption.optionDialog = n > 0);
+			AddSides(_auto, o => o.battleOption.auto ? 1 : 0, (o, n) => o.battleOption.auto = n > 0);
+			AddSides(_click, o => o.battleOption.click ? 1 : 0, (o, n) => o.battleOption.click = n > 0);
+			AddSides(_particle, o => o.battleOption.particle ? 1 : 0, (o, n) => o.battleOption.particle = n > 0);
+			AddSides(_viewCutin, o => o.battleOption.viewCutin ? 1 : 0, (o, n) => o.battleOption.viewCutin = n > 0);
+			AddSides(_viewPlate, o => o.battleOption.viewPlate ? 1 : 0, (o, n) => o.battleOption.viewPlate = n > 0);
+			AddSides(_display, o => o.battleOption.display ? 1 : 0, (o, n) => o.battleOption.display = n > 0);
+			AddSides(_script, o => o.battleOption.script, (o, n) => o.battleOption.script = n);
+			AddSlider(_waitTime, o => o.battleOption.waitTime, (o, f) => o.battleOption.waitTime = f);
+			AddSlider(_clickWait, o => o.battleOption.clickWait, (o, f) => o.battleOption.clickWait = f);
+			AddSlider(_tooltip, o => o.battleOption.tooltip, (o, f) => o.battleOption.tooltip = f);
 
 			CoreScreenParts.Button(_panel.transform, "Apply", TextResource.Get("system_option", "apply"), OnApply);
 			CoreScreenParts.Button(_panel.transform, "Cancel", TextResource.Get("system_option", "cancel"), OnCancel);
@@ -66,38 +80,20 @@ namespace CoreSystem
 			IsShow = false;
 		}
 
-		/// オン/オフの項目
-		void	AddToggle(Transform parent, string key, Func<bool> get, Action<bool> set)
+		/// 択一の項目 (ボタン button0.. の番号が値)
+		void	AddSides(SidesSelector sel, Func<OptionDataSet, int> get, Action<OptionDataSet, int> set)
 		{
-			Toggle tg = CoreScreenParts.Toggle(parent, key, TextResource.Get("system_option", key));
-			tg.onValueChanged.AddListener(b =>
-			{
-				if (_edit != null)
-				{
-					set(b);
-				}
-			});
-			_draw.Add(() => tg.isOn = get());
+			CoreScreenParts.Text(sel.transform, "Label").text = TextResource.Get("system_option", sel.name);
+			_draw.Add(o => sel.SetSelect(get(o)));
+			_apply.Add(o => set(o, sel.GetSelect()));
 		}
 
-		/// 数値の項目 (min..max を step ずつ)
-		void	AddValue(Transform parent, string key, float min, float max, float step, Func<float> get, Action<float> set)
+		/// 数値の項目
+		void	AddSlider(SliderSelector sel, Func<OptionDataSet, float> get, Action<OptionDataSet, float> set)
 		{
-			GameObject go = CoreScreenParts.Child(parent, key);
-			CoreScreenParts.Text(go.transform, "Label").text = TextResource.Get("system_option", key);
-			Text value = CoreScreenParts.Text(go.transform, "Value");
-			Action draw = () => value.text = get().ToString("0.##");
-			CoreScreenParts.Button(go.transform, "Down", "-", () =>
-			{
-				set(Mathf.Max(min, get() - step));
-				draw();
-			});
-			CoreScreenParts.Button(go.transform, "Up", "+", () =>
-			{
-				set(Mathf.Min(max, get() + step));
-				draw();
-			});
-			_draw.Add(draw);
+			CoreScreenParts.Text(sel.transform, "Label").text = TextResource.Get("system_option", sel.name);
+			_draw.Add(o => sel.SetSelect(get(o)));
+			_apply.Add(o => set(o, sel.GetSelect()));
 		}
 
 		void	SetPage(bool battle)
@@ -115,11 +111,10 @@ namespace CoreSystem
 				OnUnlockInput();
 				yield break;
 			}
-			// 決定するまでは写しを変える
-			_edit = BinaryLoad.JsonToObject<OptionDataSet>(BinaryLoad.ObjectToJson(OptionSaveSet.Save, false));
-			foreach (Action draw in _draw)
+			// 決定するまではセレクターだけが変わる
+			foreach (Action<OptionDataSet> draw in _draw)
 			{
-				draw();
+				draw(OptionSaveSet.Save);
 			}
 			SetPage(_battlePage);
 			_panel.SetActive(true);
@@ -132,7 +127,6 @@ namespace CoreSystem
 			IsShow = false;
 			OnlockInput();
 			_panel.SetActive(false);
-			_edit = null;
 			yield break;
 		}
 
@@ -149,12 +143,17 @@ namespace CoreSystem
 		/// 決定 : 保存して閉じる
 		public	void	OnApply()
 		{
-			if (!IsShow || _edit == null)
+			if (!IsShow)
 			{
 				return;
 			}
-			OptionSaveSet.SetData(_edit);
-			CDebug.Logx(CDEnum.CORE, "OptionControl.OnApply {0}", _edit.battleOption);
+			OptionDataSet edit = BinaryLoad.JsonToObject<OptionDataSet>(BinaryLoad.ObjectToJson(OptionSaveSet.Save, false));
+			foreach (Action<OptionDataSet> apply in _apply)
+			{
+				apply(edit);
+			}
+			OptionSaveSet.SetData(edit);
+			CDebug.Logx(CDEnum.CORE, "OptionControl.OnApply optionDialog={0} {1}", edit.defaultOption.optionDialog, edit.battleOption);
 			Close();
 		}
 

@@ -315,6 +315,7 @@ namespace CoreSystem.RootManager
 				return;
 			}
 			int res = (int)_starters[_current.sceneType].Invoke(_root, null);
+			GameDatas.isLoaded = false;	// 読み込んで再開したノードのイベントとスターターが済んだ
 			if (res == 1)
 			{
 				NextNode("next");

@@ -16,18 +16,26 @@ namespace CoreSystem
 			{
 				if (_save == null)
 				{
-					string path = BinaryLoad.GetSavePath(FILE);
-					if (BinaryLoad.CheckData(path))
-					{
-						_save = BinaryLoad.ReadToJsonSave<OptionDataSet>(path);
-					}
-					if (_save == null)
-					{
-						_save = new OptionDataSet();
-					}
+					LoadData();
 				}
 				return _save;
 			}
+		}
+
+		/// 保存したオプションを読み込む(なければ初期値)。起動時に GameStarter が呼ぶ
+		public	static	void	LoadData()
+		{
+			string path = BinaryLoad.GetSavePath(FILE);
+			_save = null;
+			if (BinaryLoad.CheckData(path))
+			{
+				_save = BinaryLoad.ReadToJsonSave<OptionDataSet>(path);
+			}
+			if (_save == null)
+			{
+				_save = new OptionDataSet();
+			}
+			CDebug.Logx(CDEnum.CORE, "OptionSaveSet.LoadData optionDialog = {0}", _save.defaultOption.optionDialog);
 		}
 
 		/// オプションを置き換えて保存する

@@ -8,7 +8,7 @@ namespace CoreSystem
 	/// <para>セーブ/ロード画面とクイックセーブ、一時保存(Stor/Restor)。</para>
 	/// <para>SaveLoadMode.OnShow(SaveLoadControl.ModeType.Save) で開き、枠を選ぶと書き込むか読み込んで閉じる。</para>
 	/// <para>読み込むと保存したノード(ノードがなければシーン)から再開する。</para>
-	/// <para>部品: CoreSystem/SaveLoad/Panel/{Title,Slot1..Slot10,Close}</para>
+	/// <para>部品: CoreSystem/SaveLoad/Panel/{Title,Slot1..Slot10,PagePrev,PageNext,Close}</para>
 	/// </summary>
 	[RequireComponent(typeof(GraphicRaycaster))]
 	public class SaveLoadMode : ControlBase
@@ -16,6 +16,7 @@ namespace CoreSystem
 		const	int		QUICK_SLOT = 0;		// クイックセーブの枠
 		const	int		STOR_SLOT = 120;	// 一時保存の枠
 		const	int		SLOT_COUNT = 10;	// 画面の枠の数
+		const	int		PAGE_COUNT = 11;	// ページの数 (枠 1..110、自動セーブ 99..110 を含む)
 
 		static	SaveLoadControl.ModeType	_mode = SaveLoadControl.ModeType.Save;
 
@@ -79,6 +80,8 @@ namespace CoreSystem
 				Button bt = CoreScreenParts.Button(_panel.transform, "Slot" + n, "", () => OnSlot(n));
 				_slotText[i] = bt.transform.Find("Text").GetComponent<Text>();
 			}
+			CoreScreenParts.Button(_panel.transform, "PagePrev", "<", () => OnPage(-1));
+			CoreScreenParts.Button(_panel.transform, "PageNext", ">", () => OnPage(1));
 			CoreScreenParts.Button(_panel.transform, "Close", TextResource.Get("system_saveload", "close"), OnCloseButton);
 			_panel.SetActive(false);
 			IsShow = false;
@@ -177,6 +180,18 @@ namespace CoreSystem
 					LoadGame(slot);
 				}
 			}
+		}
+
+		/// ページを替える (オプションの currentUserPage に残す)
+		public	void	OnPage(int d)
+		{
+			if (!IsShow)
+			{
+				return;
+			}
+			OptionSaveSet.Save.currentUserPage = Mathf.Clamp(OptionSaveSet.Save.currentUserPage + d, 0, PAGE_COUNT - 1);
+			OptionSaveSet.SaveData();
+			UpdateDraw();
 		}
 
 		public	void	OnCloseButton()

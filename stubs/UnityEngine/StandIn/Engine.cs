@@ -55,6 +55,8 @@ namespace UnityEngine.StandIn
 
 		/// Points Application.dataPath at the game's data folder (Resources sits beside it).
 		public static void SetDataPath(string dataPath) { Application.dataPath = dataPath.Replace("\\", "/"); }
+		/// Points Application.persistentDataPath (the player's own writable folder) at a folder.
+		public static void SetPersistentDataPath(string path) { Application.persistentDataPath = path.Replace("\\", "/"); }
 		public static void SetPlayerPrefsFile(string path) { PlayerPrefs.FilePath = path; PlayerPrefs.Reload(); }
 
 		/// Forgets every object, scene, coroutine and the simulated time: a fresh start of the player.

@@ -71,8 +71,7 @@ namespace CoreSystem
 		static public string GetSavePath(string fn)
 		{
 			string p = "";
-			p = Environment.GetFolderPath(
-					Environment.SpecialFolder.CommonDocuments) + "/" + Application.companyName + "/"+ Application.productName + "/SaveDatas";
+			p = Application.persistentDataPath + "/" + Application.companyName + "/"+ Application.productName + "/SaveDatas";
 			if (PlayerPrefsMode)
 			{
 				p = PlayerPrefsToken + fn;
