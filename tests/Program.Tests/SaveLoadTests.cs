@@ -54,10 +54,10 @@ namespace Program.Tests
 		}
 
 		/// The story goes on, as a scene ends its node.
-		static void GoOn(string label = "next")
+		static void GoOn()
 		{
 			string node = Node();
-			CoreModalControl.Instance.RestorModalGoNode(label);
+			CoreModalControl.Instance.RestorModalGoNode("next");
 			Assert.True(Engine.RunUntil(() => Node() != node, 600));
 			Engine.Run(30);
 		}
