@@ -113,8 +113,17 @@ namespace CoreSystem.AdvSystem
 			_ui.OnWindowHide();
 		}
 
-		/// 画面のクリック : 文字送りを終える / 次のカットへ
+		/// キー・ホイール (CoreModalControl) : マウスのクリックはウィンドウとボタンが受ける
 		public override void OnClick()
+		{
+			if (!Input.GetMouseButtonDown(0) && !Input.GetMouseButtonDown(1))
+			{
+				OnClick(null);
+			}
+		}
+
+		/// ウィンドウのクリック : 文字送りを終える / 次のカットへ
+		public void OnClick(ButtonEventData e)
 		{
 			if (!IsShow)
 			{
@@ -287,11 +296,6 @@ namespace CoreSystem.AdvSystem
 
 		//---------------------------------------------------------------------------
 		#region システムボタン (SystemButtonHandler)
-
-		public void OnClick(ButtonEventData e)
-		{
-			OnClick();
-		}
 
 		public void OnSaveShow(ButtonEventData e)
 		{

@@ -1,0 +1,60 @@
+// The ADV scene: AdvViews, where the story's scenarios are played (AdventureControl and the UI, message
+// window, stage sprites, choices, log and system buttons that it and its hooks find).
+using System.Reflection;
+using CoreSystem.AdvSystem;
+using TMPro;
+using UnityEngine;
+
+namespace Host
+{
+	public static partial class Scenes
+	{
+		static partial void RegisterAdv()
+		{
+			Add("AdvViews", AdvViews);
+		}
+
+		/// AdvViews: "AdvCanvas" holds AdventureControl and AdventureUiControl; under it the message window
+		/// (a click on it goes on), the stage's sprites (Stage/Sprite{0..9}, Stage/BgSprite{0..5}), the choices
+		/// (Select/select{0..3}), the log and "SystemButton" with SystemButtonHandler and its buttons.
+		static void AdvViews()
+		{
+			AdventureControl c = Canvas<AdventureControl>("AdvCanvas");
+			AdventureUiControl ui = c.gameObject.AddComponent<AdventureUiControl>();
+			HoldAdv(c, "_ui", ui);
+			Child<CanvasGroup>(c.transform, "MessageWindow");
+			Sprite(Child<WindowHandler>(c.transform, "MessageWindow").transform, "FaceCamera/FaceSprite");
+			for (int i = 0; i < 10; i++) Sprite(c.transform, "Stage/Sprite" + i);
+			for (int i = 0; i < 6; i++) Sprite(c.transform, "Stage/BgSprite" + i);
+			for (int i = 0; i < 4; i++) Child<TextMeshProUGUI>(c.transform, "Select/select" + i + "/Text");
+
+			SystemButtonHandler sb = Child<SystemButtonHandler>(c.transform, "SystemButton");
+			HoldAdv(sb, "_control", c);
+			HoldAdv(sb, "_ui", ui);
+			Click(c, "MessageWindow", 1, sb.OnClick);
+			Click(sb, "OnWindowHide", 1, sb.OnWindowHide);
+			Click(sb, "OnSaveShow", 1, sb.OnSaveShow);
+			Click(sb, "OnLoadShow", 1, sb.OnLoadShow);
+			Click(sb, "OnQuickSave", 1, sb.OnQuickSave);
+			Click(sb, "OnQuickLoad", 1, sb.OnQuickLoad);
+			Click(sb, "OnOptionShow", 1, sb.OnOptionShow);
+			Click(sb, "OnLogShow", 1, sb.OnLogShow);
+			Click(sb, "OnLogShowSelect", 1, sb.OnLogShowSelect);
+			Click(sb, "OnHelpManuScene", 1, sb.OnHelpManuScene);
+		}
+
+		/// A sprite of the stage (MoveHandler draws it on its SpriteRenderer, SpriteFxHandler sets its effects).
+		static void Sprite(Transform parent, string path)
+		{
+			Child<SpriteRenderer>(parent, path);
+			Child<MoveHandler>(parent, path);
+			Child<SpriteFxHandler>(parent, path);
+		}
+
+		/// Sets a serialized reference between the scene's components, as the scene file held it.
+		static void HoldAdv(Component target, string field, Object value)
+		{
+			target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
+		}
+	}
+}
