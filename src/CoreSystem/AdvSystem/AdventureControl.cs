@@ -64,7 +64,11 @@ namespace CoreSystem.AdvSystem
 			_model.Load(cd.filename);
 			if (!string.IsNullOrEmpty(cd.jumplabel))
 			{
-				cd.indexNum		= _model.cutdata.labels[cd.jumplabel];
+				// ファイルに無いラベルは先頭から
+				if (!_model.cutdata.labels.TryGetValue(cd.jumplabel, out cd.indexNum))
+				{
+					CDebug.SysError("AdventureControl : {0} has no label {1}", cd.filename, cd.jumplabel);
+				}
 				cd.jumplabel	= "";
 			}
 			else if (cd.isLoaded && cd.indexNum > 0)
