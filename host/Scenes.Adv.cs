@@ -14,11 +14,13 @@ namespace Host
 			Add("AdvViews", AdvViews);
 		}
 
-		/// AdvViews: "AdvCanvas" holds AdventureControl and AdventureUiControl; under it the message window
+		/// AdvViews: "PlayerSettingXml" gives the scenario played when the scene is started by itself (the
+		/// editor's start, with dummy data); "AdvCanvas" holds AdventureControl and AdventureUiControl; under it the message window
 		/// (a click on it goes on), the stage's sprites (Stage/Sprite{0..9}, Stage/BgSprite{0..5}), the choices
 		/// (Select/select{0..3}), the log and "SystemButton" with SystemButtonHandler and its buttons.
 		static void AdvViews()
 		{
+			HoldAdv(new GameObject("PlayerSettingXml").AddComponent<PlayerSettingXml>(), "m_filename", "s0000");
 			AdventureControl c = Canvas<AdventureControl>("AdvCanvas");
 			AdventureUiControl ui = c.gameObject.AddComponent<AdventureUiControl>();
 			HoldAdv(c, "_ui", ui);
@@ -52,7 +54,7 @@ namespace Host
 		}
 
 		/// Sets a serialized reference between the scene's components, as the scene file held it.
-		static void HoldAdv(Component target, string field, Object value)
+		static void HoldAdv(Component target, string field, object value)
 		{
 			target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
 		}

@@ -204,5 +204,25 @@ namespace Program.Tests
 			Assert.Equal("長い旅路の果てに、一行は塔のふもとへ辿り着いた。", Line().Item2);
 			Assert.Empty(Engine.Exceptions);
 		}
+
+		[Fact]
+		public void StartedByItselfTheScenePlaysItsSettingsScenarioKeysGoOnAndItStopsAtTheEnd()
+		{
+			UserDataSet.Save = null;
+			GameDataSaveSet.SetInstance(null);
+			Player.Start("AdvViews");	// as the editor starts a scene: dummy data, PlayerSettingXml names s0000
+			WaitFor("ここが塔のふもとの町か……。");
+			Player.Command("key S", TextWriter.Null);	// any key goes on, as a click on the window
+			Engine.Run(40);
+			Assert.Equal("長い旅路の果てに、一行は塔のふもとへ辿り着いた。", Line().Item2);
+			ReadTo("この先、どう進むべきだろう。");
+			Click(Window);
+			Click("AdvCanvas/Select/select0");
+			Player.Command("click " + Window, TextWriter.Null);	// the end: no node to go on to
+			Engine.Run(100);
+			Assert.False(Player.Find("AdvCanvas").GetComponent<GraphicRaycaster>().enabled);
+			Assert.Equal("AdvViews", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+			Assert.Empty(Engine.Exceptions);
+		}
 	}
 }

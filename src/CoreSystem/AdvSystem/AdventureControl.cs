@@ -283,7 +283,11 @@ namespace CoreSystem.AdvSystem
 			controlData.SetSceneLog("S_" + controlData.filename + ";saveTagControl;");
 			SystemDataSet.Save.advDataControl.SetSceneLog("S_" + controlData.filename);
 			OnlockInput();
-			CoreModalControl.Instance.RestorModalGoNode("next");
+			// シーンから始めた時 (ダミーデータ) はノードが無いのでここで止まる
+			if (!GameStarter.dummydataFirst)
+			{
+				CoreModalControl.Instance.RestorModalGoNode("next");
+			}
 		}
 
 		void ShowLog()
