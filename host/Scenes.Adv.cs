@@ -14,10 +14,11 @@ namespace Host
 			Add("AdvViews", AdvViews);
 		}
 
-		/// AdvViews: "PlayerSettingXml" gives the scenario played when the scene is started by itself (the
-		/// editor's start, with dummy data); "AdvCanvas" holds AdventureControl and AdventureUiControl; under it the message window
-		/// (a click on it goes on), the stage's sprites (Stage/Sprite{0..9}, Stage/BgSprite{0..5}), the choices
-		/// (Select/select{0..3}), the log and "SystemButton" with SystemButtonHandler and its buttons.
+		/// AdvViews: "PlayerSettingXml" names the scenario played when the scene is started by itself (the
+		/// editor's start, with dummy data); "AdvCanvas" holds AdventureControl and AdventureUiControl, and
+		/// under it the message window (a click on it goes on), the stage's sprites (Stage/Sprite{0..9},
+		/// Stage/BgSprite{0..5}), the choices (Select/select{0..3}), the log and "SystemButton" with
+		/// SystemButtonHandler and its buttons.
 		static void AdvViews()
 		{
 			HoldAdv(new GameObject("PlayerSettingXml").AddComponent<PlayerSettingXml>(), "m_filename", "s0000");
