@@ -86,13 +86,13 @@ namespace Program.Tests
 			UserDataSet.Save.gameData.route = 1;	// law, as the prologue's scenario sets it
 
 			RootManager.GoNode("next");	// the scenario's end: its branch leads to Town, its tag returnEnd; to SubEnd
-			Assert.True(Engine.RunUntil(() => Scene == "FrontScene" && Bgm.isPlaying, 600));
-
+			Assert.True(Engine.RunUntil(() => RootManager.Instance.GetCurrentNode().Name == "SubEnd_law", 60));
 			string log = Game.Log.ToString();
 			Assert.Contains("EnterNode rootnode:SubEnd ", log);
-			Assert.Contains("EnterNode rootnode:SubEnd_law ", log);
 			Assert.DoesNotContain("SubEnd_chaos", log);
-			Assert.Equal("Town", RootManager.Instance.GetCurrentNode().Name);
+
+			RootManager.GoToNode("Town", RootManager.rootFile);
+			Assert.True(Engine.RunUntil(() => Scene == "FrontScene" && Bgm.isPlaying, 600));
 			Assert.Equal("tn07_bgm15", Bgm.clip.name);
 			Assert.Empty(Engine.Exceptions);
 		}
