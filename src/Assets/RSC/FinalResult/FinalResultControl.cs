@@ -60,7 +60,7 @@ namespace BattleSystem_DORREZO
 
         private DataSet.GameData gamedata{ get{ return UserDataSet.Save.gameData; } }
 
-        private bool test;
+        [SerializeField] private bool test;
         /// <summary>
         /// 初期化関数(Start())。
         /// </summary>
@@ -72,6 +72,7 @@ namespace BattleSystem_DORREZO
             tags = new List<string>();
             vsDataPanels = new List<GameObject>();
             treasureDataPanels = new List<GameObject>();
+            if (test) CreateFinalResultTagTest();
             StartCoroutine(MainStart());
         }
 
@@ -299,6 +300,7 @@ namespace BattleSystem_DORREZO
 
         private void GoNode()
         {
+            CoreModalControl.Instance.RestorModalGoNode("next");
         }
         /// <summary>
         /// 更新関数(Update())。
@@ -340,6 +342,7 @@ namespace BattleSystem_DORREZO
         }
         public void Close()
         {
+            GoNode();
         }
         /// <summary>
         /// 非表示動作のメソッド周り
