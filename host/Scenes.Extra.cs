@@ -1,5 +1,5 @@
 // The extra part's scenes: the gallery (ExtraScene), the mission result (MissionResultScene), the debug tools
-// (the title's node-jump panel, the function test scene).
+// (the title's node-jump panel, the function test scene), and the boot's dummy data for a start from another scene.
 using System.Reflection;
 using BattleSystem_DORREZO;
 using CoreSystem.Expander;
@@ -19,6 +19,12 @@ namespace Host
 			Add("MissionResultScene", MissionResult);
 			Add("TitleScene", () => { Title(); DammyJump(); });
 			Add("FunctionTestScene", () => Canvas<FunctionTestSceneControl>("FunctionTestCanvas"));
+			System.Action boot = Engine.Scenes[Boot];
+			Engine.Scenes[Boot] = () =>
+			{
+				boot();
+				Held(GameObject.Find("GameStarter").GetComponent<CoreSystem.GameStarter>(), "_dummydata", ScriptableObject.CreateInstance<mapdummydata>());
+			};
 		}
 
 		/// A serialized field that the scene file held, set on the component it belongs to.

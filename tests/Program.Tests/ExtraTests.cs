@@ -165,5 +165,22 @@ namespace Program.Tests
 			Assert.Equal("勝利スキップ=" + !was, win.Title);
 			debug.EventCall(win);
 		}
+
+		[Fact]
+		public void StartFromTheTownFillsTheSaveWithTheDummyData()
+		{
+			UserDataSet.Save = null;
+			GameDataSaveSet.SetInstance(null);
+			RootManager.isStart = false;
+			Player.Start("FrontScene");
+
+			Assert.True(GameStarter.dummydataFirst);
+			Assert.True(RootManager.isStart);
+			Assert.Equal(400, UserDataSet.Save.gameData.resource[0]);
+			Assert.Equal(123, UserDataSet.Save.mstoneData.GetMStoneData("ms0028").number[0]);
+			Assert.Equal(10, UserDataSet.Save.mstoneData.GetMStoneData("ms0000").number[0]);
+			Assert.Equal("FrontScene", SceneManagerName());
+			Assert.Empty(Engine.Exceptions);
+		}
 	}
 }

@@ -19,6 +19,9 @@ namespace CoreSystem
 		/// ブートシーン以外から始めた(ダミーデータで始めた)
 		public	static	bool	dummydataFirst	= false;
 
+		/// タイトル以外のシーンから始めた時のダミーデータ
+		[SerializeField]	DummyDataSetBase	_dummydata;
+
 		static	GameStarter	_instance;
 		string	_bootScene;
 
@@ -48,6 +51,10 @@ namespace CoreSystem
 			dummydataFirst = SceneManager.GetActiveScene().name != _bootScene;
 			CDebug.Logx(CDEnum.CORE, "GameStarter.Start dummydataFirst = {0}", dummydataFirst);
 			CallBacks().ForEach(c => c.StartCallBack());
+			if (dummydataFirst && _dummydata != null)
+			{
+				_dummydata.StartCallBack();
+			}
 			if (!dummydataFirst)
 			{
 				new GameObject("RootManager").AddComponent<CoreSystem.RootManager.RootManager>();
