@@ -1,5 +1,5 @@
 // The extra part's scenes: the gallery (ExtraScene), the mission result (MissionResultScene), the debug tools
-// (the title's node-jump panel, the function test scene), and the boot's dummy data for a start from another scene.
+// (the title's node-jump panel, the function test scene, the option screen's prototype), and the boot's dummy data for a start from another scene.
 using System.Reflection;
 using BattleSystem_DORREZO;
 using CoreSystem.Expander;
@@ -19,6 +19,7 @@ namespace Host
 			Add("MissionResultScene", MissionResult);
 			Add("TitleScene", () => { Title(); DammyJump(); });
 			Add("FunctionTestScene", () => Canvas<FunctionTestSceneControl>("FunctionTestCanvas"));
+			Add("CreateOptionScene", CreateOption);
 			System.Action boot = Engine.Scenes[Boot];
 			Engine.Scenes[Boot] = () =>
 			{
@@ -86,6 +87,15 @@ namespace Host
 			}
 			d.gameObject.SetActive(false);
 			Click(canvas.GetComponent<GameSettingControl>(), "DammyJumpButton", d.OnShowPanel);
+		}
+
+		/// The option screen's prototype: its two buttons open the option screen (OptionControl), the second
+		/// on its battle page.
+		static void CreateOption()
+		{
+			CreateOptionControl c = Canvas<CreateOptionControl>("CreateOptionCanvas");
+			Click(c, "Test1", 1, c.Test1);
+			Click(c, "Test2", 1, c.Test2);
 		}
 
 		/// The mission result: FinalResultControl with its view, the close button that goes on in the walk,

@@ -32,6 +32,14 @@ namespace Program.Tests
 
 		static string Node() { return RootManager.Instance.GetCurrentNode().Name; }
 
+		/// Starts from a scene, as the host's argument does, with new save roots.
+		static void StartAt(string scene)
+		{
+			UserDataSet.Save = null;
+			GameDataSaveSet.SetInstance(null);
+			Player.Start(scene);
+		}
+
 		/// Boots, walks to the title and opens its tool panel.
 		static void ToolPanel()
 		{
@@ -170,10 +178,8 @@ namespace Program.Tests
 		[Fact]
 		public void StartFromTheTownFillsTheSaveWithTheDummyData()
 		{
-			UserDataSet.Save = null;
-			GameDataSaveSet.SetInstance(null);
 			RootManager.isStart = false;
-			Player.Start("FrontScene");
+			StartAt("FrontScene");
 
 			Assert.True(GameStarter.dummydataFirst);
 			Assert.True(RootManager.isStart);
@@ -181,6 +187,32 @@ namespace Program.Tests
 			Assert.Equal(123, UserDataSet.Save.mstoneData.GetMStoneData("ms0028").number[0]);
 			Assert.Equal(10, UserDataSet.Save.mstoneData.GetMStoneData("ms0000").number[0]);
 			Assert.Equal("FrontScene", SceneManagerName());
+			Assert.Empty(Engine.Exceptions);
+		}
+
+		[Fact]
+		public void FunctionTestSceneRunsThePartyStatusAndMissionFunctionsOnTheSave()
+		{
+			StartAt("FunctionTestScene");
+			Assert.True(Engine.RunUntil(() => Player.Find("FunctionTestCanvas").GetComponent<FunctionTestSceneControl>().IsShow, 100));
+			Assert.Same(UserDataSet.Save.divisions.player[0], UserDataSet.Save.partys.player.division[0]);
+			Assert.Empty(Engine.Exceptions);
+		}
+
+		[Fact]
+		public void OptionPrototypeOpensTheOptionScreenOnTheAskedPage()
+		{
+			StartAt("CreateOptionScene");
+			WaitFor("CreateOptionCanvas/Test2");
+			Click("CreateOptionCanvas/Test2");
+			WaitFor("CoreSystem/Option/Panel/Cancel");
+			Assert.True(Active("CoreSystem/Option/Panel/Battle"));
+			Assert.False(Active("CoreSystem/Option/Panel/System"));
+			Click("CoreSystem/Option/Panel/Cancel");
+			WaitFor("CreateOptionCanvas/Test1");
+			Click("CreateOptionCanvas/Test1");
+			WaitFor("CoreSystem/Option/Panel/Cancel");
+			Assert.True(Active("CoreSystem/Option/Panel/System"));
 			Assert.Empty(Engine.Exceptions);
 		}
 
