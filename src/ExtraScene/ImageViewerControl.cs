@@ -42,7 +42,7 @@ namespace ExtraScene
 			{
 				IsShow = true;
 				_index = 0;
-				ViewImage();
+				yield return ViewImage();
 				_panel.SetActive(true);
 				OnUnlockInputFirst();
 			}
@@ -65,10 +65,11 @@ namespace ExtraScene
 			OnHide(null);
 		}
 
-		private void ViewImage()
+		private IEnumerator ViewImage()
 		{
 			if (_index < _files.Length)
 			{
+				yield return AssetLoad.AssetBundleMount("mainimage/" + _files[_index]);
 				_image.sprite = AssetLoad.LoadToUnMount<Sprite>("mainimage/" + _files[_index]);
 			}
 		}
@@ -81,7 +82,7 @@ namespace ExtraScene
 			_index++;
 			if (_index < _files.Length)
 			{
-				ViewImage();
+				StartCoroutine(ViewImage());
 			}
 			else
 			{
