@@ -133,11 +133,14 @@ namespace Program.Tests
 		}
 
 		[Fact]
-		public void MissionResultShowsWhatItsTagsGiveAndGoesOnToTown()
+		public void MissionClearSavesThenTheResultShowsWhatItsTagsGiveAndGoesOnToTown()
 		{
+			SystemDataSet.Save.advDataControl.sceneLog.Clear();
+			SystemDataSet.Save.advDataControl.imageLog.Clear();
 			ToolPanel();
 			Click("SettingCanvas/DammyJump/Block4");
 			Assert.True(Engine.RunUntil(() => Game.Log.ToString().Contains("ExecCue.End"), 600));
+			Assert.Contains("GameDatas.SaveUserDatasCall(109)", Game.Log.ToString());
 			string log = Game.Log.ToString();
 			string[] pay = Regex.Matches(log, @"finalPayment\|.*\|payment=([\d/]+)\]").Last().Groups[1].Value.Split('/');
 			for (int i = 0; i < 6; i++)
