@@ -17,15 +17,17 @@ namespace Host
 		{
 			Add("ExtraScene", Extra);
 			Add("MissionResultScene", MissionResult);
-			Add("TitleScene", () => { Title(); DammyJump(); });
 			Add("FunctionTestScene", () => Canvas<FunctionTestSceneControl>("FunctionTestCanvas"));
 			Add("CreateOptionScene", CreateOption);
-			System.Action boot = Engine.Scenes[Boot];
-			Engine.Scenes[Boot] = () =>
-			{
-				boot();
-				Held(GameObject.Find("GameStarter").GetComponent<CoreSystem.GameStarter>(), "_dummydata", ScriptableObject.CreateInstance<mapdummydata>());
-			};
+			Beside("TitleScene", DammyJump);
+			Beside(Boot, () => Held(GameObject.Find("GameStarter").GetComponent<CoreSystem.GameStarter>(), "_dummydata", ScriptableObject.CreateInstance<mapdummydata>()));
+		}
+
+		/// More that a scene registered before held, built after its own.
+		static void Beside(string scene, System.Action more)
+		{
+			System.Action build = Engine.Scenes[scene];
+			Engine.Scenes[scene] = () => { build(); more(); };
 		}
 
 		/// A serialized field that the scene file held, set on the component it belongs to.
