@@ -69,6 +69,7 @@ namespace Program.Tests
 			Assert.False(Active(Item + "0/_lock"));
 			Assert.True(Active(Item + "1/_lock"));
 			Assert.False(Active(Item + "2"));
+			Assert.Equal(50, GameObject.Find("ExtraCanvas/H/panel/Par").GetComponent<CoreSystem.Expander.ValueControl>().value1);
 
 			// a locked scene doesn't replay; once seen, the list opens it when it's shown again
 			Click(Item + "1/Play");
