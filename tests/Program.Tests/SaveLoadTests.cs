@@ -131,7 +131,7 @@ namespace Program.Tests
 
 			// leaving the loaded node ends the load: the mission clear's auto-save writes slot 109
 			CoreModalControl.Instance.RestorModalGoToNodeName("MissionClear", RootManager.rootFile);
-			Assert.True(Engine.RunUntil(() => Node() == "Town", 600));
+			Assert.True(Engine.RunUntil(() => Node() == "MissionResult", 600));
 			Assert.True(File.Exists(BinaryLoad.GetSaveUserPath(109)));
 
 			Engine.Run(30);
