@@ -18,7 +18,7 @@ namespace UnityEngine.EventSystems
 		public Vector2 position { get; set; }
 		public Vector2 scrollDelta { get; set; }
 		public bool dragging { get; set; }
-		public int clickCount { get; set; }
+		public int clickCount { get; set; } = 1;
 	}
 
 	public struct RaycastResult

@@ -35,7 +35,7 @@ namespace OrderScene
         // Start is called before the first frame update
         void Start()
         {
-
+            _parent = GetComponentInParent<IListBlock>();
         }
 
         // Update is called once per frame

@@ -1,0 +1,132 @@
+using System.IO;
+using CoreSystem;
+using FrontScene;
+using UnityEngine.SceneManagement;
+using UnityEngine.StandIn;
+using Xunit;
+
+namespace Program.Tests
+{
+	public class TownTests
+	{
+		const string Board = "OrderCanvas/MainCanvas/";
+
+		/// A new game from the title (at a difficulty; above 2 by a player who has cleared the game) and the
+		/// walk to its Town node: the prologue's ADV scene ends as AdventureControl ends it; the next one
+		/// (whose end is the ADV part's) jumps to the Town node.
+		static void NewGameToTown(int difficulty = 1)
+		{
+			Game.Boot();
+			Assert.True(Engine.RunUntil(() => Host.Player.Find("SettingCanvas/Setting/GameStart/Start") != null, 2000));
+			SystemDataSet.Save.Flg["sysClearTrue"] = difficulty > 2;
+			Click("SettingCanvas/Setting/modeChoice/mode0");
+			Click("SettingCanvas/Setting/difficulty/diff" + difficulty);
+			Click("SettingCanvas/Setting/GameStart/Start");
+			Click("CoreSystem/Dialog/Panel/Yes");
+			Assert.True(Engine.RunUntil(() => Scene() == "AdvViews", 2000));
+			Engine.Run(120);
+			CoreModalControl.Instance.RestorModalGoNode("next");
+			Assert.True(Engine.RunUntil(() => Node() == "s0001_1", 2000));
+			Engine.Run(120);
+			CoreModalControl.Instance.RestorModalGoToNodeName("Town", CoreSystem.RootManager.RootManager.rootFile);
+			Load("FrontScene");
+		}
+
+		static string Scene() { return SceneManager.GetActiveScene().name; }
+
+		static string Node() { return CoreSystem.RootManager.RootManager.Instance.GetCurrentNode().Name; }
+
+		static string Quest() { return UserDataSet.Save.gameData.quest; }
+
+		static void Load(string scene)
+		{
+			Assert.True(Engine.RunUntil(() => Scene() == scene, 2000), Scene());
+			Engine.Run(120);
+		}
+
+		static void Click(string path)
+		{
+			Engine.Run(30);
+			var w = new StringWriter();
+			Host.Player.Command("click " + path, w);
+			Assert.Equal("", w.ToString());
+			Engine.Run(30);
+		}
+
+		/// On the board: the first quest selected, its berserk raised twice and lowered once, and taken.
+		static void TakeFirstQuest()
+		{
+			Click("FrontCanvas/ToOrder");
+			Load("OrderScene");
+			Click(Board + "orderInfo/panel/Apley");
+			Assert.Equal("", Quest());
+			Click(Board + "orderList/List/block0");
+			Click(Board + "berserk/OnBerserkUp");
+			Click(Board + "berserk/OnBerserkUp");
+			Click(Board + "berserk/OnBerserkDown");
+			Click(Board + "orderInfo/panel/Apley");
+		}
+
+		[Fact]
+		public void OrderBoardTakesTheSelectedQuestThenTheTownLeadsToItsNode()
+		{
+			NewGameToTown(4);
+			Assert.Contains("FrontCanvas/_synopsisText  \"序章\"", Host.Player.Show());
+			Assert.Equal("", Quest());
+
+			TakeFirstQuest();
+			Assert.Equal("q0101", Quest());
+			Assert.Equal(1, UserDataSet.Save.gameData.difficulty2);
+			Assert.Equal(101, UserDataSet.Save.mapData.headData.id);
+			// not a "quest" connection: back to the town, which shows the quest
+			Load("FrontScene");
+			Assert.Contains("森の魔物を討伐する", Host.Player.Show());
+
+			Click("FrontCanvas/dungeon");
+			Assert.True(Engine.RunUntil(() => Node() == "s0101", 2000), Node());
+			Assert.Empty(Engine.Exceptions);
+		}
+
+		[Fact]
+		public void WithoutBerserkTheQuestTakesNoneAndNoKeepsTheTakenQuest()
+		{
+			NewGameToTown();
+			TakeFirstQuest();
+			Assert.Equal(0, UserDataSet.Save.gameData.difficulty2);
+			Load("FrontScene");
+
+			Click("FrontCanvas/OnUserRestor");
+			Click("CoreSystem/Dialog/Panel/No");
+			Assert.Equal("q0101", Quest());
+			Click("FrontCanvas/OnUserRestor");
+			Click("CoreSystem/Dialog/Panel/Yes");
+			Assert.Equal("", Quest());
+			Assert.Null(Host.Player.Find("FrontCanvas/orderInfo"));
+			Assert.Empty(Engine.Exceptions);
+		}
+
+		[Fact]
+		public void EachTownMenuEntryLoadsItsScene()
+		{
+			NewGameToTown();
+			string[,] entries =
+			{
+				{ "FrontCanvas/ToShop", "ShopScene" }, { "FrontCanvas/ToSurvive", "SurviveScene" },
+				{ "FrontCanvas/ToAtelier", "AtelierScene" }, { "FrontCanvas/ToRest", "RestScene" },
+				{ "FrontCanvas/SceneBottomCanvas/menu/order", "OrderScene" },
+				{ "FrontCanvas/SceneBottomCanvas/menu/map", "MapScene2" },
+				{ "FrontCanvas/SceneBottomMenu2/menu/unit", "UnitScene" },
+				{ "FrontCanvas/SceneBottomMenu2/menu/stone", "StoneScene" },
+				{ "FrontCanvas/SceneBottomMenu2/menu/data", "DataScene" },
+				{ "FrontCanvas/SceneBottomMenu2/menu/itemuse", "ItemUseScene" },
+			};
+			for (int i = 0; i < entries.GetLength(0); i++)
+			{
+				Click(entries[i, 0]);
+				Load(entries[i, 1]);
+				FrontControl.ReturnHome();
+				Load("FrontScene");
+			}
+		}
+	}
+}
