@@ -51,7 +51,7 @@ namespace Host
 			Click(menu2, "menu/stone", 1, menu2.ToStone);
 			Click(menu2, "menu/data", 1, menu2.ToData);
 			Click(menu2, "panel/info/helpbutton", 1, menu2.OnHelpManuScene);
-			SystemEntries(menu2, menu2.OnSaveShow, menu2.OnLoadShow, menu2.OnQuickSave, menu2.OnQuickLoad, menu2.OnOptionShow);
+			SystemEntries(menu2, "system/", menu2.OnSaveShow, menu2.OnLoadShow, menu2.OnQuickSave, menu2.OnQuickLoad, menu2.OnOptionShow);
 			Buttons(menu2, "system/", menu2.OnUserStor, menu2.OnUserRestor);
 			Buttons(menu2, "", menu2.ToInvent);
 
@@ -72,11 +72,11 @@ namespace Host
 			}
 		}
 
-		/// The system entries at their paths: save, load, quick save, quick load and option.
-		static void SystemEntries(Component h, params UnityAction<ButtonEventData>[] calls)
+		/// The system entries at their paths in a folder: save, load, quick save, quick load (and option).
+		static void SystemEntries(Component h, string folder, params UnityAction<ButtonEventData>[] calls)
 		{
 			string[] paths = { "Save", "Load", "Qsave", "Qload", "Config" };
-			for (int i = 0; i < paths.Length; i++) Click(h, "system/" + paths[i], 1, calls[i]);
+			for (int i = 0; i < calls.Length; i++) Click(h, folder + paths[i], 1, calls[i]);
 		}
 
 		/// Buttons under a folder of a control, each under its handler's own name.
@@ -89,7 +89,7 @@ namespace Host
 		static SceneBottomSystemMenuHandler SystemMenu(Transform parent, string path)
 		{
 			SceneBottomSystemMenuHandler s = Child<SceneBottomSystemMenuHandler>(parent, path);
-			SystemEntries(s, s.OnSaveShow, s.OnLoadShow, s.OnQuickSave, s.OnQuickLoad, s.OnOptionShow);
+			SystemEntries(s, "system/", s.OnSaveShow, s.OnLoadShow, s.OnQuickSave, s.OnQuickLoad, s.OnOptionShow);
 			Buttons(s, "system/", s.OnHelpManuScene, s.OnUserStor, s.OnUserRestor);
 			Buttons(s, "", s.ToFront, s.ToInvent);
 			return s;
@@ -111,26 +111,22 @@ namespace Host
 
 			OrderListHandler list = Child<OrderListHandler>(c.transform, "MainCanvas/orderList");
 			list.dataInfo = info;
-			var blocks = new List<GameObject>();
-			for (int i = 0; i < 5; i++)
+			Blocks<OrderListBlockHandler>(list, i => (b, be) =>
 			{
-				OrderListBlockHandler b = Child<OrderListBlockHandler>(list.transform, "List/block" + i);
-				Ref(b, "_cates", OrderImages());
 				Receiver<OrderInfoReceiver>(b, info);
-				ButtonExpander be = Block(b, i, b.OnSelect);
+				be.AddClick(b.OnSelect);
 				var dc = new ExpanderButtonEvent();
 				dc.AddListener(b.OnDoubleClick);
 				Ref(be, "m_OnDoubleClick", dc);
-				blocks.Add(b.gameObject);
-			}
-			Ref(Child<ValueGameObjectListControl>(list.transform, "List"), "_block", blocks.ToArray());
+			});
 			Tabs(list, "Tab", 2, list.OnTab);
 			Click(list, "PageUp", list.OnPageUp);
 			Click(list, "PageDown", list.OnPageDown);
 		}
 
-		/// MissionScene: MissionControl; the event list (EventCanvas/eventlist/plate_list) of blocks selecting
-		/// into the mission info (EventCanvas/infomission); the heroine list's switch (LoveCanvas).
+		/// MissionScene: MissionControl; the event list (EventCanvas/eventlist/plate_list) of blocks, each
+		/// setting its mission (its place in the list) into the info (EventCanvas/infomission); the start
+		/// button, the heroine list's switch (LoveCanvas) and the strategy menu (BottomCanvas).
 		static void Mission()
 		{
 			MissionControl c = Canvas<MissionControl>("MissionCanvas");
@@ -138,27 +134,66 @@ namespace Host
 			Ref(info, "_cates", new Sprite[4]);
 			MissionListHandler list = Child<MissionListHandler>(c.transform, "EventCanvas/eventlist/plate_list");
 			list.dataInfo = info;
-			var blocks = new List<GameObject>();
-			for (int i = 0; i < 5; i++)
+			Blocks<MissionListBlockHandler>(list, i => (b, be) =>
 			{
-				MissionListBlockHandler b = Child<MissionListBlockHandler>(list.transform, "List/block" + i);
-				Ref(b, "_cates", OrderImages());
-				b.gameObject.AddComponent<SimpleListBaseExpanderReciever>();
-				Block(b, i, c.OnSelectSet);
-				blocks.Add(b.gameObject);
-			}
-			Ref(Child<ValueGameObjectListControl>(list.transform, "List"), "_block", blocks.ToArray());
+				b.gameObject.AddComponent<SimpleListBaseExpanderReciever>().listIndex = i;
+				be.AddClick(c.OnSelectSet);
+			});
 			Click(c, "EventCanvas/info/platetop/Button", 1, c.OnDone);
 			Click(c, "EventCanvas/OnSelectView", 1, c.OnSelectView);
 			Click(c, "LoveCanvas/lovers/bottom/Button{0}", 2, c.OnLoverSwicth);
+			SlgMenu(c.transform, "BottomCanvas");
 		}
 
-		/// InfomationScene: InfomationControl, its ranking blocks and the list of cleared missions.
+		/// InfomationScene: InfomationControl, its ranking blocks, the list of cleared missions and the menu.
 		static void Infomation()
 		{
-			InfomationControl c = Canvas<InfomationControl>("InfomationCanvas");
+			InfomationControl c = Canvas<InfomationControl>("Infomation");
+			JobImageObject jobs = ScriptableObject.CreateInstance<JobImageObject>();
+			jobs.sprites = new Sprite[4];
+			for (int i = 0; i < 10; i++)
+			{
+				Ref(Child<InfomationRankingHandler>(c.transform, "InfomationCanvas/ranking/attack/block" + i), "_jobs", jobs);
+				Ref(Child<InfomationRankingHandler>(c.transform, "InfomationCanvas/ranking/strike/block" + i), "_jobs", jobs);
+			}
 			SimpleListBaseExpander list = Child<SimpleListBaseExpander>(c.transform, "InfomationCanvas/missionclear/List");
 			for (int i = 0; i < 5; i++) Child<InfomationClearHandler>(list.transform, "block" + i);
+			SlgMenu(c.transform, "BottomCanvas");
+		}
+
+		/// The strategy map's bottom menu (BottomMenuHandler) with its buttons at their paths.
+		static void SlgMenu(Transform parent, string path)
+		{
+			BottomMenuHandler m = Child<BottomMenuHandler>(parent, path);
+			Click(m, "menu/Command", 1, m.ToCommand);
+			Click(m, "menu/Opration", 1, m.ToOperation);
+			Click(m, "menu/Division", 1, m.ToDivision);
+			Click(m, "menu/Equipment", 1, m.ToEquipment);
+			Click(m, "menu/Employment", 1, m.ToEmployment);
+			Click(m, "menu/Infomation", 1, m.ToInfomation);
+			Click(m, "menu/Win", 1, m.OnWin);
+			Click(m, "menu/Turn", 1, m.OnTurn);
+			Click(m, "menu/Help", 1, m.OnHelpManuScene);
+			Click(m, "menu/System", 1, m.OnOptionShow);
+			SystemEntries(m, "menu/", m.OnSaveShow, m.OnLoadShow, m.OnQuickSave, m.OnQuickLoad);
+		}
+
+		/// The list's blocks (List/block0..4), each with its category icons and its own ButtonExpander (its
+		/// buttonIndex = its place), set up by setup(place); the list's ValueGameObjectListControl holds them.
+		static void Blocks<T>(Component list, System.Func<int, System.Action<T, ButtonExpander>> setup) where T : Component
+		{
+			var blocks = new List<GameObject>();
+			for (int i = 0; i < 5; i++)
+			{
+				T b = Child<T>(list.transform, "List/block" + i);
+				Ref(b, "_cates", OrderImages());
+				ButtonExpander be = b.gameObject.AddComponent<ButtonExpander>();
+				be.ResetControlComponents();
+				be.buttonIndex = i;
+				setup(i)(b, be);
+				blocks.Add(b.gameObject);
+			}
+			Ref(Child<ValueGameObjectListControl>(list.transform, "List"), "_block", blocks.ToArray());
 		}
 
 		//---------------------------------------------------------------------------
@@ -226,16 +261,6 @@ namespace Host
 			var ev = new ValueTabControl.OnTabEvent();
 			ev.AddListener(call);
 			Ref(tab, "_OnTab", ev);
-		}
-
-		/// A list block's own ButtonExpander (its buttonIndex = its place), calling a handler.
-		static ButtonExpander Block(Component block, int index, UnityEngine.Events.UnityAction<ButtonEventData> call)
-		{
-			ButtonExpander be = block.gameObject.AddComponent<ButtonExpander>();
-			be.ResetControlComponents();
-			be.buttonIndex = index;
-			be.AddClick(call);
-			return be;
 		}
 
 		/// A ButtonExpander at a path under a control, calling a handler; for a field that names no path.

@@ -26,7 +26,7 @@ namespace Program.Tests
 			Assert.True(Engine.RunUntil(() => Scene() == "AdvViews", 2000));
 			Engine.Run(120);
 			CoreModalControl.Instance.RestorModalGoNode("next");
-			Assert.True(Engine.RunUntil(() => Node() == "s0001_1", 2000));
+			ReachNode("s0001_1");
 			Engine.Run(120);
 			CoreModalControl.Instance.RestorModalGoToNodeName("Town", CoreSystem.RootManager.RootManager.rootFile);
 			Load("FrontScene");
@@ -53,7 +53,13 @@ namespace Program.Tests
 			Engine.Run(30);
 		}
 
-		/// On the board: the first quest selected, its berserk raised twice and lowered once, and taken.
+		static void ReachNode(string node)
+		{
+			Assert.True(Engine.RunUntil(() => Node() == node, 2000), Node());
+		}
+
+		/// On the board: the first quest selected, its berserk raised twice and lowered once, and taken; not a
+		/// "quest" connection, so back to the town.
 		static void TakeFirstQuest()
 		{
 			Click("FrontCanvas/ToOrder");
@@ -65,6 +71,7 @@ namespace Program.Tests
 			Click(Board + "berserk/OnBerserkUp");
 			Click(Board + "berserk/OnBerserkDown");
 			Click(Board + "orderInfo/panel/Apley");
+			Load("FrontScene");
 		}
 
 		[Fact]
@@ -78,12 +85,10 @@ namespace Program.Tests
 			Assert.Equal("q0101", Quest());
 			Assert.Equal(1, UserDataSet.Save.gameData.difficulty2);
 			Assert.Equal(101, UserDataSet.Save.mapData.headData.id);
-			// not a "quest" connection: back to the town, which shows the quest
-			Load("FrontScene");
 			Assert.Contains("森の魔物を討伐する", Host.Player.Show());
 
 			Click("FrontCanvas/dungeon");
-			Assert.True(Engine.RunUntil(() => Node() == "s0101", 2000), Node());
+			ReachNode("s0101");
 			Assert.Empty(Engine.Exceptions);
 		}
 
@@ -93,7 +98,6 @@ namespace Program.Tests
 			NewGameToTown();
 			TakeFirstQuest();
 			Assert.Equal(0, UserDataSet.Save.gameData.difficulty2);
-			Load("FrontScene");
 
 			Click("FrontCanvas/OnUserRestor");
 			Click("CoreSystem/Dialog/Panel/No");
@@ -127,6 +131,52 @@ namespace Program.Tests
 				FrontControl.ReturnHome();
 				Load("FrontScene");
 			}
+		}
+
+		[Fact]
+		public void MissionScreenListsOnlyOpenMissionsAndSetsTheChosenOne()
+		{
+			NewGameToTown();
+			CoreModalControl.Instance.RestorModalGoNode("mission");
+			Load("MissionScene");
+			const string list = "MissionCanvas/EventCanvas/eventlist/plate_list/List/";
+			Assert.Contains(list + "block0/Panel/name  \"はじまりの森\"", Host.Player.Show());
+			Assert.Null(Host.Player.Find(list + "block1/Panel"));
+			Click("MissionCanvas/EventCanvas/info/platetop/Button");
+			Assert.Equal("", Quest());
+
+			Click("MissionCanvas/LoveCanvas/lovers/bottom/Button1");
+			Assert.NotNull(Host.Player.Find("MissionCanvas/LoveCanvas/lovers/List"));
+			Assert.Null(Host.Player.Find("MissionCanvas/LoveCanvas/lovers/storyImage"));
+			Click(list + "block0");
+			Click("MissionCanvas/EventCanvas/info/platetop/Button");
+			Assert.Equal("q0101", Quest());
+			ReachNode("s0101");
+			Assert.Empty(Engine.Exceptions);
+		}
+
+		[Fact]
+		public void AClearedMissionReachesTheRecords()
+		{
+			NewGameToTown();
+			TakeFirstQuest();
+			Click("FrontCanvas/dungeon");
+			ReachNode("s0101");
+			// the scenario ends as AdventureControl ends it; its map and battle (other parts') are won
+			GameDataSaveSet.Instance.advDataControlUser.SetSceneLog("S_s0101;saveTagControl;");
+			CoreModalControl.Instance.RestorModalGoToNodeName("MissionClear", CoreSystem.RootManager.RootManager.rootFile);
+			Load("FrontScene");
+			Assert.True(GameDatas.Instance.CheckUserDatas(109));
+
+			CoreModalControl.Instance.RestorModalGoNode("mission");
+			Load("MissionScene");
+			Click("MissionCanvas/BottomCanvas/menu/Infomation");
+			Load("InfomationScene");
+			const string records = "Infomation/InfomationCanvas/";
+			Assert.NotNull(Host.Player.Find(records + "missionclear/List/block0/panel"));
+			Assert.Null(Host.Player.Find(records + "missionclear/List/block1/panel"));
+			Assert.NotNull(Host.Player.Find(records + "ranking/attack/block0/panel"));
+			Assert.Empty(Engine.Exceptions);
 		}
 	}
 }

@@ -85,6 +85,8 @@ namespace MissionScene
                 LoverView();
                 _bottomMenu.UpdateData();
                 _lists.GetItemsDataPage();
+                _missionLists.Clear();
+                _missionLists.AddRange(_lists.dataList);
                 _info.ViewClear();
                 OnSwicthDraw();
 
@@ -131,14 +133,14 @@ namespace MissionScene
         {
             var index = e.selectTarget.GetComponent<SimpleListBaseExpanderReciever>().listIndex;
 
-            _info.SetData((MissionDataSet)_missionLists[index]);
+            _info.SetData((MissionsData)_missionLists[index]);
         }
 
         public void OnSelectView(ButtonEventData e)
         {
             if (selectMission != -1)
             {
-                _info.SetData((MissionDataSet)_missionLists[selectMission]);
+                _info.SetData((MissionsData)_missionLists[selectMission]);
             }
             else
             {
@@ -151,7 +153,7 @@ namespace MissionScene
         {
             selectMission = e.selectTarget.GetComponent<SimpleListBaseExpanderReciever>().listIndex;
 
-            _info.SetData((MissionDataSet) _missionLists[selectMission]);
+            _info.SetData((MissionsData) _missionLists[selectMission]);
 
             _startbutton.SetInteractable(true, true);
 
@@ -159,6 +161,7 @@ namespace MissionScene
 
         public void OnDone(ButtonEventData e)
         {
+            SetMission();
         }
 
         public void OnTest(ButtonEventData e)
@@ -200,6 +203,13 @@ namespace MissionScene
 
         public void SetMission()
         {
+            if (selectMission != -1)
+            {
+                var md = (MissionsData)_missionLists[selectMission];
+                new FunctionSets.MissionJunctionFunction().SetMission(md.ident);
+                CoreModalControl.Instance.SetLock(false);
+                CoreModalControl.Instance.RestorModalGoNode(md.ident);
+            }
         }
 
         private void LoverView()

@@ -71,6 +71,7 @@ namespace MissionScene {
         public void GetItemsData() {
             _missionJunction = _missionJunction ?? new MissionJunctionFunction();
             dataList = _missionJunction.GetItemDataList();
+            dataList.RemoveAll(a => !a.enableOrder);
         }
 
         public void OnSetTab(int n) {
