@@ -51,6 +51,7 @@ namespace Host
 			Click(menu2, "menu/stone", 1, menu2.ToStone);
 			Click(menu2, "menu/data", 1, menu2.ToData);
 			Click(menu2, "panel/info/helpbutton", 1, menu2.OnHelpManuScene);
+			CoreSaveLoad(menu2);
 			SystemEntries(menu2, "system/", menu2.OnSaveShow, menu2.OnLoadShow, menu2.OnQuickSave, menu2.OnQuickLoad, menu2.OnOptionShow);
 			Buttons(menu2, "system/", menu2.OnUserStor, menu2.OnUserRestor);
 			Buttons(menu2, "", menu2.ToInvent);
@@ -79,6 +80,12 @@ namespace Host
 			for (int i = 0; i < calls.Length; i++) Click(h, folder + paths[i], 1, calls[i]);
 		}
 
+		/// A menu's save/load screen: the "CoreSystem" one, which the menu finds on its Awake.
+		static void CoreSaveLoad(Component menu)
+		{
+			Ref(menu, "_saveLoadMode", GameObject.Find("CoreSystem/SaveLoad").GetComponent<SaveLoadMode>());
+		}
+
 		/// Buttons under a folder of a control, each under its handler's own name.
 		static void Buttons(Component c, string folder, params UnityAction<ButtonEventData>[] calls)
 		{
@@ -89,6 +96,7 @@ namespace Host
 		static SceneBottomSystemMenuHandler SystemMenu(Transform parent, string path)
 		{
 			SceneBottomSystemMenuHandler s = Child<SceneBottomSystemMenuHandler>(parent, path);
+			CoreSaveLoad(s);
 			SystemEntries(s, "system/", s.OnSaveShow, s.OnLoadShow, s.OnQuickSave, s.OnQuickLoad, s.OnOptionShow);
 			Buttons(s, "system/", s.OnHelpManuScene, s.OnUserStor, s.OnUserRestor);
 			Buttons(s, "", s.ToFront, s.ToInvent);

@@ -166,7 +166,7 @@ namespace Program.Tests
 			GameDataSaveSet.Instance.advDataControlUser.SetSceneLog("S_s0101;saveTagControl;");
 			CoreModalControl.Instance.RestorModalGoToNodeName("MissionClear", CoreSystem.RootManager.RootManager.rootFile);
 			Load("FrontScene");
-			Assert.True(GameDatas.Instance.CheckUserDatas(109));
+			Assert.Contains("GameDatas.SaveUserDatasCall(109)", Game.Log.ToString());
 
 			CoreModalControl.Instance.RestorModalGoNode("mission");
 			Load("MissionScene");
