@@ -313,6 +313,7 @@ public class CoreModalControl : MonoBehaviour
         // 設定
         ModalState = State.Setting;
 		CDebug.Sys("CoreModalControl.Start");
+		yield return PreMountLoad();
 
 		if (RootManager.Instance != null)
 		{

@@ -48,7 +48,6 @@ namespace CoreSystem
 			dummydataFirst = SceneManager.GetActiveScene().name != _bootScene;
 			CDebug.Logx(CDEnum.CORE, "GameStarter.Start dummydataFirst = {0}", dummydataFirst);
 			CallBacks().ForEach(c => c.StartCallBack());
-			StartCoroutine(CoreModalControl.Instance.PreMountLoad());
 			if (!dummydataFirst)
 			{
 				new GameObject("RootManager").AddComponent<CoreSystem.RootManager.RootManager>();
