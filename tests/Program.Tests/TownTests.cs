@@ -12,9 +12,9 @@ namespace Program.Tests
 		const string Board = "OrderCanvas/MainCanvas/";
 
 		/// A new game from the title (at a difficulty; above 2 by a player who has cleared the game) and the
-		/// walk to its Town node: the prologue's ADV scene ends as AdventureControl ends it; the next one
+		/// walk to its Town node (with the bag filled to a count of equipment): the prologue's ADV scene ends as AdventureControl ends it; the next one
 		/// (whose end is the ADV part's) jumps to the Town node.
-		static void NewGameToTown(int difficulty = 1)
+		static void NewGameToTown(int difficulty = 1, int bag = 0)
 		{
 			Game.Boot();
 			Assert.True(Engine.RunUntil(() => Host.Player.Find("SettingCanvas/Setting/GameStart/Start") != null, 2000));
@@ -28,6 +28,10 @@ namespace Program.Tests
 			CoreModalControl.Instance.RestorModalGoNode("next");
 			ReachNode("s0001_1");
 			Engine.Run(120);
+			while (FunctionSets.ItemsJunctionFunction.Instance.GetItemCount(0)[0] < bag)
+			{
+				FunctionDataSet.Instance.unitDataF.GSECreateUnitDataEquip("w4001", 0, null, 1, 0);
+			}
 			CoreModalControl.Instance.RestorModalGoToNodeName("Town", CoreSystem.RootManager.RootManager.rootFile);
 			Load("FrontScene");
 		}
@@ -107,6 +111,15 @@ namespace Program.Tests
 			Assert.Equal("", Quest());
 			Assert.Null(Host.Player.Find("FrontCanvas/orderInfo"));
 			Assert.Empty(Engine.Exceptions);
+		}
+
+		[Fact]
+		public void TheTownWarnsOnlyWhenTheBagIsOverCapacity()
+		{
+			NewGameToTown(1, DataSetDef.MAX_ITEMS_BAG);
+			Assert.False(SceneManager.GetSceneByName("InventBoxScene").isLoaded);
+			NewGameToTown(1, DataSetDef.MAX_ITEMS_BAG + 1);
+			Assert.True(SceneManager.GetSceneByName("InventBoxScene").isLoaded);
 		}
 
 		[Fact]
