@@ -12,8 +12,8 @@ namespace Program.Tests
 		const string Board = "OrderCanvas/MainCanvas/";
 
 		/// A new game from the title (at a difficulty; above 2 by a player who has cleared the game) and the
-		/// walk to its Town node (with the bag filled to a count of equipment): the prologue's ADV scene ends as AdventureControl ends it; the next one
-		/// (whose end is the ADV part's) jumps to the Town node.
+		/// walk to its Town node: the prologue's ADV scene ends as AdventureControl ends it; from the next one
+		/// (whose end is the ADV part's) the walk jumps to the Town node, with the bag filled to a count.
 		static void NewGameToTown(int difficulty = 1, int bag = 0)
 		{
 			Game.Boot();
