@@ -178,6 +178,8 @@ namespace Program.Tests
 			// the scenario ends as AdventureControl ends it; its map and battle (other parts') are won
 			GameDataSaveSet.Instance.advDataControlUser.SetSceneLog("S_s0101;saveTagControl;");
 			CoreModalControl.Instance.RestorModalGoToNodeName("MissionClear", CoreSystem.RootManager.RootManager.rootFile);
+			Load("MissionResultScene");
+			Click("FinalResultCanvas/Window/close");
 			Load("FrontScene");
 			Assert.Contains("GameDatas.SaveUserDatasCall(109)", Game.Log.ToString());
 
