@@ -89,6 +89,7 @@ namespace FunctionSets
 
 			// マップデータの読み込み
 			_user.mapData.LoadMapDataJson0( ms.mapdata );
+			_user.mapData.mapstate = UIMapState.first;
 		}
 
 		//--------------------------------------

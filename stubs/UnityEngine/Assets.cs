@@ -48,7 +48,7 @@ namespace UnityEngine
 		public static Object Load(string path, Type type)
 		{
 			if (cache.TryGetValue((path, type), out Object hit) && !Object.IsNull(hit)) return hit;
-			Object result = Assets.FromFile(Assets.FindFile(Root, path), type, Path.GetFileName(path));
+			Object result = Engine.BuildAsset(path) ?? Assets.FromFile(Assets.FindFile(Root, path), type, Path.GetFileName(path));
 			if (result != null) cache[(path, type)] = result;
 			return result;
 		}

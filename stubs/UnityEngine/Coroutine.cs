@@ -1,7 +1,7 @@
 // Stand-in for Unity's coroutines and yield instructions. A Coroutine runs its enumerator up to the
 // first yield when started, then the stand-in's frame loop steps it: null waits a frame,
 // WaitForSeconds(Realtime) waits simulated time, WaitForEndOfFrame resumes at the end of the frame,
-// a nested IEnumerator or Coroutine is waited for, CustomYieldInstruction polls keepWaiting.
+// a nested IEnumerator or Coroutine is waited for, CustomYieldInstruction polls keepWaiting from the next frame.
 // Not Unity's code.
 using System;
 using System.Collections;
@@ -98,6 +98,7 @@ namespace UnityEngine
 			if (!Ready(atEndOfFrame)) return true;
 			waitFor = null;
 			endOfFrame = false;
+			IEnumerator started = null;	// a nested one started in this step: if it ends at once, its caller goes on next frame, as Unity's
 			while (stack.Count > 0)
 			{
 				IEnumerator top = stack.Peek();
@@ -114,6 +115,7 @@ namespace UnityEngine
 				if (!more)
 				{
 					stack.Pop();
+					if (top == started) return true;
 					continue;
 				}
 				object y = top.Current;
@@ -125,7 +127,8 @@ namespace UnityEngine
 					case WaitForEndOfFrame _: endOfFrame = true; return true;
 					case Coroutine c: if (c.done) continue; waitFor = c; return true;
 					case AsyncOperation op: if (op.isDone) continue; waitFor = op; return true;
-					case IEnumerator nested: stack.Push(nested); continue;
+					case CustomYieldInstruction cy: stack.Push(cy); return true;	// first asked the next frame, as Unity does
+					case IEnumerator nested: stack.Push(nested); started = nested; continue;
 					default: waitFor = null; return true;
 				}
 			}

@@ -139,10 +139,10 @@ namespace Program.Tests
 			Assert.NotSame(LDMissionDataSet.Instance[0], s.gameData.questData);	// a copy of the master row
 			Assert.Equal(2, s.gameData.difficulty2);
 			Assert.Equal(0, s.gameData.QuestTurn);
-			// map_q0101.json and its enemy table map_q0101_enemy.csv (two rows: enemy 0 on map 1, enemy 1 on map 2)
+			// map_q0101.json and its enemy table map_q0101_enemy.csv (two rows: ep0001 on map 7, ep0000 met at random)
 			Assert.Equal("はじまりの森", s.mapData.headData.name);
-			Assert.Equal(new[] { "0", "1" }, s.mapData.headData.mapEnemys.Select(e => e.enemy));
-			Assert.Equal(new[] { 1 }, s.mapData.headData.mapEnemys[0].maps);
+			Assert.Equal(new[] { "ep0001", "ep0000" }, s.mapData.headData.mapEnemys.Select(e => e.enemy));
+			Assert.Equal(new[] { 7 }, s.mapData.headData.mapEnemys[0].maps);
 			Assert.Equal("q0101", missions.GetData(new MissionsData(), s.gameData.questData, false).ident);	// as FrontControl.OnDoneCheck
 
 			FunctionSet.Instance.gameloop.SetEventEnemyData(1);	// a story battle: the mission's evbattles[1] = ep0001

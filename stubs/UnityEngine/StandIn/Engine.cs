@@ -39,6 +39,9 @@ namespace UnityEngine.StandIn
 		/// Where the scene held a field's object: its path under the component's GameObject and, for an array,
 		/// the count (the path formatted with the index); null where the scene's record doesn't say.
 		public static Func<System.Reflection.FieldInfo, KeyValuePair<string, int>?> ScenePath;
+		/// The assets that the host knows by their Resources path (an asset holding prefabs): path → builder;
+		/// what it makes is an asset, outside the scenes, as a prefab is (a prefab filled as a scene is).
+		public static readonly Dictionary<string, Func<Object>> Prefabs = new Dictionary<string, Func<Object>>();
 
 		internal static readonly List<SceneInfo> loadedScenes = new List<SceneInfo>();
 		internal static int activeScene;
@@ -153,6 +156,19 @@ namespace UnityEngine.StandIn
 			return new Scene(activeScene);
 		}
 		internal static void Register(GameObject go) { objects.Add(go); }
+		internal static Object BuildAsset(string path)
+		{
+			if (!Prefabs.TryGetValue(path, out Func<Object> make)) return null;
+			int was = buildingScene;
+			buildingScene = Scene.Asset.handle;
+			try
+			{
+				Object made = make();
+				if (made is GameObject go) Filler.FillHierarchy(go);
+				return made;
+			}
+			finally { buildingScene = was; }
+		}
 
 		internal static IEnumerable<GameObject> AllSceneObjects()
 		{

@@ -59,6 +59,7 @@ public abstract class MotionCueControlBase<T> : CoreSystem.CoreMonoBehaviour
 
     public IEnumerator CueStartWait()
     {
+        if( _cue.Count == 0 ) yield break;
         _cueCoroutine = StartCoroutine(CueStartExec());
         yield return new WaitUntil(() =>
         {

@@ -1,0 +1,200 @@
+// The map's scenes: the dungeon map MapScene2 (MapScene2Control and what it finds), the ground scene that a
+// map header names, the structure asset whose prefabs stand on the map's points, and the strategy map's
+// menu MapScene (BottomMenuHandler) with the scenes its entries load.
+using System.Reflection;
+using CoreSystem;
+using CoreSystem.Expander;
+using MapScene;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.StandIn;
+
+namespace Host
+{
+	public static partial class Scenes
+	{
+		/// The ground scene that the shipped map's header names (`scene[0]`).
+		public const string DungeonGround = "DungeonGround01";
+		/// The structure asset that the shipped map's header names: the prefabs that stand on the points,
+		/// by MapData.structure: 0 floor, 1 box, 2 door, 3 goal emblem, 4 switch.
+		public const string DungeonStructure = "DungeonStructure01";
+
+		static partial void RegisterMap()
+		{
+			Add("MapScene2", Map2);
+			Engine.Scenes[DungeonGround] = () => new GameObject("DungenGround").AddComponent<TargetMapGroundHandler>();
+			Engine.Prefabs[DungeonStructure] = Structure;
+			Add("MapScene", Slg);
+			// the information cut-ins that the map queues: the box's find, the goal's banner, the map's talk
+			foreach (string cut in new[] { "cut2", "cutfix", "cutwin" })
+			{
+				Engine.Prefabs["InformationCutin/" + cut] = () => new GameObject(cut).AddComponent<InfoCutwinView>().gameObject;
+			}
+		}
+
+		/// The dungeon map: the control with its view, cue and drawers, the camera, the player's figure,
+		/// the automap, the bottom menus, and the prefabs of a point and of an enemy.
+		static void Map2()
+		{
+			MapScene2Control c = Canvas<MapScene2Control>("MapScene2");
+			GameObject go = c.gameObject;
+			MapScene2View view = go.AddComponent<MapScene2View>();
+			MapMotionRPGCueControl cue = go.AddComponent<MapMotionRPGCueControl>();
+			TargetDrawer targets = go.AddComponent<TargetDrawer>();
+			EnemyDrawer enemys = go.AddComponent<EnemyDrawer>();
+			go.AddComponent<LineDrawer>();
+			MapMove2Handler move = Child<MapMove2Handler>(go.transform, "MapCanvas/move");
+
+			var camera = new GameObject("MoveCamera").AddComponent<MapMove2CameraHandler>();
+			Camera main = Child<Camera>(camera.transform, "Main Camera");
+			main.gameObject.AddComponent<PhysicsRaycaster>();
+			CameraTargetFixer fixer = camera.gameObject.AddComponent<CameraTargetFixer>();
+			Set(camera, "_cameraTrans", main.transform);
+			Set(fixer, "_move", camera);
+			Set(fixer, "_camera", main);
+			CharAnimation player = Child<CharAnimation>(camera.transform, "Player");
+			Child<SpriteRenderer>(player.transform, "Unit").gameObject.AddComponent<Animator>();
+			Set(player, "_moveObject", camera);
+			Set(player, "_unitObject", player.transform.Find("Unit").gameObject);
+			var figures = ScriptableObject.CreateInstance<PlayerPrefabObject>();
+			figures.datas = new RuntimeAnimatorController[UserDataSet.Save.divisions.player.Count];
+			for (int i = 0; i < figures.datas.Length; i++) figures.datas[i] = new RuntimeAnimatorController();
+			Set(player, "_animators", figures);
+
+			var prefabs = new GameObject("MapPrefabs");
+			prefabs.SetActive(false);
+			AutoMap automap = Child<AutoMap>(go.transform, "AutoMap");
+			Set(automap, "_cellPrefab", Child<UnityEngine.UI.Image>(prefabs.transform, "Cell").gameObject);
+			Set(automap, "_cellParent", Child<RectTransform>(automap.transform, "Cells"));
+			Set(automap, "_cursor", Child<RectTransform>(automap.transform, "Cursor"));
+
+			Set(c, "_mapView", view);
+			Set(c, "_Movecamera", camera);
+			Set(c, "_MapMoveHandler", move);
+			Set(move, "_camera", camera);
+			Set(c, "_PhysicsRaycaster", main.GetComponent<PhysicsRaycaster>());
+			Set(c, "_CameraTargetFixer", fixer);
+			Set(c, "_CharAnimation", player);
+			Set(c, "_AutoMap", automap);
+			foreach (Component v in new Component[] { view })
+			{
+				Set(v, "_TargetDrawer", targets);
+				Set(v, "_LineDrawer", go.GetComponent<LineDrawer>());
+				Set(v, "_maincamera", main);
+				Set(v, "_movecamera", camera);
+			}
+			Set(cue, "_MapMoveHandler", move);
+			Set(cue, "_MapMoveCameraHandler", camera);
+			Set(cue, "_CharAnimation", player);
+			MapSceneEffectsHandler effects = new GameObject("Effects").AddComponent<MapSceneEffectsHandler>();
+			var parts = new GameObject[7];	// the effects that the view plays: 1 bomb, 2 poison, 3 heal, 6 trap
+			for (int i = 0; i < parts.Length; i++) parts[i] = Child<Transform>(effects.transform, "effect" + i).gameObject;
+			Set(effects, "_effects", parts);
+			Set(cue, "_MapSceneEffectsHandler", effects);
+			Set(cue, "_FrontView", GameObject.Find("CoreSystem/FrontView").GetComponent<FrontView>());
+
+			Set(targets, "_GraphicRaycaster", go.GetComponent<UnityEngine.UI.GraphicRaycaster>());
+			Set(targets, "_prefab", Point(prefabs.transform));
+			Set(targets, "_list", new GameObject("Targets").transform);
+			Set(targets, "_mapSceneControl", c);
+			Set(targets, "_maincamera", main);
+			Set(enemys, "_prefab", Child<EnemyTarget2Handler>(prefabs.transform, "Enemy").gameObject);
+			Set(enemys, "_list", new GameObject("Enemys").transform);
+
+			SceneMapBottomMenuHandler menu = Child<SceneMapBottomMenuHandler>(go.transform, "BottomMenu");
+			Set(c, "_sceneMapBottomMenuHandler", menu);
+			Click(menu, "menu/invent", 1, c.OnInventSceneShow);
+			SceneBottomSystemMenuHandler sys = Child<SceneBottomSystemMenuHandler>(go.transform, "SystemMenu");
+			Set(c, "_SceneBottomSystemMenuHandler", sys);
+			Set(sys, "_saveLoadMode", GameObject.Find("CoreSystem/SaveLoad").GetComponent<SaveLoadMode>());
+			Click(sys, "system/Save", 1, sys.OnSaveShow);
+			Click(sys, "system/Load", 1, sys.OnLoadShow);
+			Click(sys, "system/Qsave", 1, sys.OnQuickSave);
+			Click(sys, "system/Qload", 1, sys.OnQuickLoad);
+			Click(sys, "system/Config", 1, sys.OnOptionShow);
+		}
+
+		/// The prefab of a map point: MapTarget2Handler, and under it the clickable town (TargetTown2Handler)
+		/// in which the structure's prefab is placed.
+		static GameObject Point(Transform holder)
+		{
+			MapTarget2Handler point = Child<MapTarget2Handler>(holder, "Point");
+			TargetTown2Handler town = Child<TargetTown2Handler>(point.transform, "town");
+			town.gameObject.AddComponent<BoxCollider>();
+			point.towns = town;
+			Set(town, "_MapTargetHandler", point);
+			return point.gameObject;
+		}
+
+		/// The structure asset (TownPrefabObject2): a prefab for each kind of point, with its TargetHandler.
+		static Object Structure()
+		{
+			var asset = ScriptableObject.CreateInstance<TownPrefabObject2>();
+			asset.name = DungeonStructure;
+			TargetHandler floor = new GameObject("floor").AddComponent<TargetHandler>();
+			TargetHandlerBox box = Part<TargetHandlerBox>("box", "Boxs");
+			box.Boxs = box.Emblems = box.transform.Find("Boxs").gameObject;
+			TargetHandlerDoors door = Part<TargetHandlerDoors>("door", "Door1");
+			door.Door1 = door.transform.Find("Door1").gameObject;
+			TargetHandlerEmb goal = Part<TargetHandlerEmb>("goal", "Emblems");
+			goal.Emblems = goal.transform.Find("Emblems").gameObject;
+			TargetHandlerSwitch sw = Part<TargetHandlerSwitch>("switch", "Off");
+			sw.Off = sw.transform.Find("Off").gameObject;
+			sw.On = new GameObject("On").gameObject;
+			sw.On.transform.SetParent(sw.transform, false);
+			asset.datas = new[] { floor.gameObject, box.gameObject, door.gameObject, goal.gameObject, sw.gameObject };
+			// the sounds of a point: walk, box (by the view's n: 0 box, 2 crest), heal, door, switch, stairs
+			var audio = ScriptableObject.CreateInstance<TargetActionAudio>();
+			audio.walk = audio.box = audio.action = audio.heal = audio.doors = audio.switchs = audio.updown = new AudioClip[3];
+			for (int i = 0; i < audio.walk.Length; i++) audio.walk[i] = (AudioClip)UnityEngine.StandIn.Assets.Blank(typeof(AudioClip), "se" + i);
+			foreach (GameObject p in asset.datas) p.GetComponent<TargetHandler>().targetAudio = audio;
+			return asset;
+		}
+
+		/// A structure's prefab: its TargetHandler and the part that it moves.
+		static T Part<T>(string name, string part) where T : TargetHandler
+		{
+			T h = new GameObject(name).AddComponent<T>();
+			new GameObject(part).transform.SetParent(h.transform, false);
+			return h;
+		}
+
+		/// The strategy map: its bottom menu (BottomMenuHandler) with its buttons; the win goes on to the
+		/// walk's node "win".
+		static void Slg()
+		{
+			BottomMenuHandler m = Canvas<BottomMenuHandler>("MapCanvas");
+			Click(m, "menu/Command", 1, m.ToCommand);
+			Click(m, "menu/Opration", 1, m.ToOperation);
+			Click(m, "menu/Division", 1, m.ToDivision);
+			Click(m, "menu/Equipment", 1, m.ToEquipment);
+			Click(m, "menu/Employment", 1, m.ToEmployment);
+			Click(m, "menu/Infomation", 1, m.ToInfomation);
+			Click(m, "menu/Win", 1, m.OnWin);
+			Click(m, "menu/Turn", 1, m.OnTurn);
+			Click(m, "menu/Save", 1, m.OnSaveShow);
+			Click(m, "menu/Load", 1, m.OnLoadShow);
+			Click(m, "menu/Qsave", 1, m.OnQuickSave);
+			Click(m, "menu/Qload", 1, m.OnQuickLoad);
+			Click(m, "menu/System", 1, m.OnOptionShow);
+			Click(m, "menu/Help", 1, m.OnHelpManuScene);
+			var win = new UnityEngine.Events.UnityEvent();
+			win.AddListener(() => CoreModalControl.Instance.RestorModalGoNode("win"));
+			Set(m, "_OnWin", win);
+			var turn = new UnityEngine.Events.UnityEvent();
+			turn.AddListener(m.UpdateData);
+			Set(m, "_OnTrun", turn);
+		}
+
+		/// A serialized field of a component, as the scene file held it.
+		static void Set(object target, string field, object value)
+		{
+			for (System.Type t = target.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo fi = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+				if (fi != null) { fi.SetValue(target, value); return; }
+			}
+			throw new System.MissingFieldException(target.GetType().Name, field);
+		}
+	}
+}

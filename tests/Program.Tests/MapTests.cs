@@ -1,0 +1,157 @@
+using System.IO;
+using System.Linq;
+using CoreSystem;
+using CoreSystem.RootManager;
+using DataSet;
+using FunctionSets;
+using MapScene;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.StandIn;
+using Xunit;
+
+namespace Program.Tests
+{
+	public class MapTests
+	{
+		/// A new game whose quest q0101 is taken as OrderControl.OnDone takes it, then the walk's RPG node
+		/// q0101_map: the dungeon map, open and waiting for the player at its start point.
+		static UserDataSet TakeQuest()
+		{
+			UserDataSet s = GameRulesTests.NewGame();
+			GameObject.Find("AssetLoad").GetComponent<AssetLoad>().StartCoroutine(AssetLoad.AssetBundleMount("mapdatas"));
+			Assert.True(Engine.RunUntil(() => AssetLoad.IsAssetDB("mapdatas"), 10));
+			new MissionJunctionFunction().SetMission("q0101");
+			s.mapData.SetEnemyMapBaseDataSetInit();
+			RootManager.GoToNode("q0101_map", RootManager.rootFile);
+			Assert.True(Engine.RunUntil(Standby, 600));
+			return s;
+		}
+
+		static bool Standby()
+		{
+			CoreModalControl core = CoreModalControl.Instance;
+			return OnMap && UserDataSet.Save.mapData.mapstate == UIMapState.standby && core.isLockInput
+				&& core.ModalState == CoreModalControl.State.Standby && core.IsActive(GameObject.Find("MapScene2"));
+		}
+
+		/// A key of the keyboard (W up, D right, S down, A left), then the frames until the map waits again.
+		static void Key(string key)
+		{
+			Host.Player.Command("key " + key, TextWriter.Null);
+			Engine.RunUntil(() => Standby() || !OnMap, 600);
+		}
+
+		/// The keys from the start to the door opened by its switch (point 5), past trap, box and spring.
+		static void WalkToTheDoor()
+		{
+			foreach (string k in new[] { "D", "D", "D", "D", "W", "S", "D" }) Key(k);
+			Assert.Equal(5, Stay);
+		}
+
+		/// The battle's end as BattleControl ends a map battle: its result, then back to the map.
+		static void EndBattle(int result)
+		{
+			UserDataSet.Save.gameData.battleData.result = result;
+			CoreModalControl.Instance.RestorModalGoScene("MapScene2");
+			Engine.RunUntil(() => Standby() || Node != "q0101_map", 600);
+		}
+
+		static string Node { get { return RootManager.Instance.GetCurrentNode().Name; } }
+		static string Scene { get { return SceneManager.GetActiveScene().name; } }
+
+		static bool OnMap { get { return GameObject.Find("MapScene2") != null; } }
+		static int Hp { get { return UserDataSet.Save.partys.player.division[0].hp.now; } }
+		static int Stay { get { return UserDataSet.Save.mapData.StayPlyerIndex; } }
+
+		[Fact]
+		public void TheMapOfATakenQuestOpensWithItsPointsEnemiesAndMusic()
+		{
+			UserDataSet s = TakeQuest();
+
+			Assert.Equal(1, Stay);	// the start point (admin 2)
+			string show = Host.Player.Show();
+			Assert.All(Enumerable.Range(1, 8), id => Assert.Contains("Targets/target_" + id + "/town", show));
+			Assert.Contains("Enemys/enemy_1", show);	// the enemy placed on point 7
+			Assert.Contains("scene DungeonGround01", show);	// the ground scene of the header
+			Assert.Contains("Targets/target_5/town/door(Clone)", show);	// the structure's door on point 5
+			Assert.Equal(7, s.mapData.GetMapData(7).enemys == 1 ? 7 : -1);
+			Assert.Contains("SoundManager5.PlayBgm(tn07_bgm15", Game.Log.ToString());
+			Assert.Contains("voiceaudio/cv_c1000_dungeon", Game.Log.ToString());	// MapVoiceplayFunction's voice
+			Assert.Empty(Engine.Exceptions);
+
+			// a click on a point reaches its town handler
+			Host.Player.Command("click Targets/target_2/town", TextWriter.Null);
+			Assert.Contains("MapScene2Control.OnSelectTown= 2", Game.Log.ToString());
+		}
+
+		[Fact]
+		public void ThePartyMovesAlongLinksOnlyAndMeetsTrapBoxDoorSwitchAndHealPoint()
+		{
+			UserDataSet s = TakeQuest();
+			int full = Hp;
+
+			Key("W");	// no link upward from the start
+			Assert.Equal(1, Stay);
+			Key("D");	// the trap on point 2 hurts the party
+			Assert.Equal(2, Stay);
+			Assert.True(Hp < full);
+			int herbs = s.itemData.GetItem("it0000").number;
+			Key("D");	// the box on point 3 is opened from beside it, then the way is free
+			Assert.Equal(2, Stay);
+			Assert.Equal(herbs + 2, s.itemData.GetItem("it0000").number);
+			Assert.Equal(1, s.mapData.GetMapData(3).admin);
+			Key("D");
+			Assert.Equal(3, Stay);
+			Key("D");	// the spring heals
+			Assert.Equal(4, Stay);
+			Assert.Equal(full, Hp);
+			Key("D");	// the door is locked
+			Assert.Equal(4, Stay);
+			Key("W");	// its switch opens it
+			Assert.Equal(6, Stay);
+			Assert.Equal(1, s.mapData.GetMapData(5).admin);
+			Key("S");
+			Key("D");
+			Assert.Equal(5, Stay);
+			Assert.Empty(Engine.Exceptions);
+		}
+	
+
+		[Fact]
+		public void AnEnemyMetOpensTheBattleAndAfterTheWinTheGoalWinsTheMap()
+		{
+			UserDataSet s = TakeQuest();
+			WalkToTheDoor();
+
+			Key("D");	// the enemy on point 7
+			Assert.True(Engine.RunUntil(() => Scene == "BattleScene", 300));
+			Assert.Equal(1, s.gameData.battleData.enemyData);	// ep0001's index
+			Assert.Equal("btl_bg_d13_15_00", s.gameData.battleData.field);
+			Assert.False(s.gameData.battleData.events);
+			Assert.Equal(UIMapState.battle, s.mapData.mapstate);
+
+			EndBattle(-1);	// won: the map goes on where it was, the enemy gone
+			Assert.True(Standby());
+			Assert.Equal(5, Stay);
+			Assert.Equal(-1, s.mapData.GetMapData(7).enemys);
+			Key("D");
+			Assert.Equal(7, Stay);
+			Key("D");	// the goal
+			Host.Player.Command("click CoreSystem/InformationCutin/Stage/cutfix", TextWriter.Null);	// the goal's banner
+			Assert.True(Engine.RunUntil(() => Node != "q0101_map", 600));
+			Assert.Equal("q0101_boss", Node);	// node q0101_map's branch "win"
+			Assert.Equal(UIMapState.end, s.mapData.mapstate);
+			Assert.Empty(Engine.Exceptions);
+		}
+
+		[Fact]
+		public void AFallInBattleLosesTheMap()
+		{
+			TakeQuest();
+			EndBattle(1);	// the party fell
+			Assert.True(Engine.RunUntil(() => Scene == "FrontScene", 300));
+			Assert.Equal("Town", Node);	// node q0101_map's branch "lose"
+		}
+	}
+}
