@@ -153,5 +153,35 @@ namespace Program.Tests
 			Assert.True(Engine.RunUntil(() => Scene == "FrontScene", 300));
 			Assert.Equal("Town", Node);	// node q0101_map's branch "lose"
 		}
+	
+
+		/// The strategy map of the walk's SLG node q0201_slg (where q0201's win leads).
+		static void Slg()
+		{
+			RootManager.GoToNode("q0201_slg", RootManager.rootFile);
+			Assert.True(Engine.RunUntil(() => Scene == "MapScene", 300));
+			Engine.Run(5);
+		}
+
+		[Fact]
+		public void TheStrategyMapsMenuReachesItsScenesAndItsWinGoesOnInTheWalk()
+		{
+			GameRulesTests.NewGame();
+			Engine.Run(5);
+			foreach (string[] entry in new[] { new[] { "Opration", "OperationScene" }, new[] { "Division", "DivisionScene" },
+				new[] { "Equipment", "EquipScene" }, new[] { "Employment", "EmployScene" }, new[] { "Infomation", "InfomationScene" },
+				new[] { "Command", "MapScene" } })
+			{
+				Slg();
+				Host.Player.Command("click MapCanvas/menu/" + entry[0], TextWriter.Null);
+				Assert.True(Engine.RunUntil(() => Scene == entry[1] && Engine.Roots().Any(r => r.name == "CoreSystem"), 300), entry[0]);
+			}
+			Slg();
+			Host.Player.Command("click MapCanvas/menu/Turn", TextWriter.Null);	// the turn ends: the menu's data drawn again
+			Host.Player.Command("click MapCanvas/menu/Win", TextWriter.Null);
+			Assert.True(Engine.RunUntil(() => Scene == "FrontScene", 300));
+			Assert.Equal("Town", Node);	// q0201_slg's "win": MissionClear, then the town
+			Assert.Empty(Engine.Exceptions);
+		}
 	}
 }
