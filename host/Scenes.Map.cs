@@ -94,7 +94,7 @@ namespace Host
 			Set(cue, "_FrontView", GameObject.Find("CoreSystem/FrontView").GetComponent<FrontView>());
 
 			Set(targets, "_GraphicRaycaster", go.GetComponent<UnityEngine.UI.GraphicRaycaster>());
-			Set(targets, "_prefab", Point(prefabs.transform));
+			Set(targets, "_prefab", Point(prefabs.transform, main));
 			Set(targets, "_list", new GameObject("Targets").transform);
 			Set(targets, "_mapSceneControl", c);
 			Set(targets, "_maincamera", main);
@@ -116,12 +116,13 @@ namespace Host
 
 		/// The prefab of a map point: MapTarget2Handler, and under it the clickable town (TargetTown2Handler)
 		/// in which the structure's prefab is placed.
-		static GameObject Point(Transform holder)
+		static GameObject Point(Transform holder, Camera main)
 		{
 			MapTarget2Handler point = Child<MapTarget2Handler>(holder, "Point");
 			TargetTown2Handler town = Child<TargetTown2Handler>(point.transform, "town");
 			town.gameObject.AddComponent<BoxCollider>();
 			point.towns = town;
+			point.maincamera = main;
 			Set(town, "_MapTargetHandler", point);
 			return point.gameObject;
 		}

@@ -96,6 +96,7 @@ namespace Program.Tests
 			Key("D");	// the trap on point 2 hurts the party
 			Assert.Equal(2, Stay);
 			Assert.True(Hp < full);
+			Assert.Equal(10f, GameObject.Find("MoveCamera").transform.position.x);	// the camera follows
 			int herbs = s.itemData.GetItem("it0000").number;
 			Key("D");	// the box on point 3 is opened from beside it, then the way is free
 			Assert.Equal(2, Stay);
@@ -154,6 +155,18 @@ namespace Program.Tests
 			Assert.Equal("Town", Node);	// node q0101_map's branch "lose"
 		}
 	
+
+		[Fact]
+		public void TheMapsBottomMenuOpensTheInventoryAndTheSaveScreen()
+		{
+			TakeQuest();
+			Host.Player.Command("click MapScene2/BottomMenu/menu/invent", TextWriter.Null);
+			Assert.True(Engine.RunUntil(() => SceneManager.GetSceneByName("InventScene").isLoaded, 60));
+			Host.Player.Command("click MapScene2/SystemMenu/system/Save", TextWriter.Null);
+			Engine.Run(10);
+			Assert.Contains("SaveLoadMode.OnShow(Save)", Game.Log.ToString());
+			Assert.Empty(Engine.Exceptions);
+		}
 
 		/// The strategy map of the walk's SLG node q0201_slg (where q0201's win leads).
 		static void Slg()
