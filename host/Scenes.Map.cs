@@ -3,7 +3,6 @@
 // menu MapScene (BottomMenuHandler) with the scenes its entries load.
 using System.Reflection;
 using CoreSystem;
-using CoreSystem.Expander;
 using MapScene;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -76,13 +75,10 @@ namespace Host
 			Set(c, "_CameraTargetFixer", fixer);
 			Set(c, "_CharAnimation", player);
 			Set(c, "_AutoMap", automap);
-			foreach (Component v in new Component[] { view })
-			{
-				Set(v, "_TargetDrawer", targets);
-				Set(v, "_LineDrawer", go.GetComponent<LineDrawer>());
-				Set(v, "_maincamera", main);
-				Set(v, "_movecamera", camera);
-			}
+			Set(view, "_TargetDrawer", targets);
+			Set(view, "_LineDrawer", go.GetComponent<LineDrawer>());
+			Set(view, "_maincamera", main);
+			Set(view, "_movecamera", camera);
 			Set(cue, "_MapMoveHandler", move);
 			Set(cue, "_MapMoveCameraHandler", camera);
 			Set(cue, "_CharAnimation", player);
@@ -98,6 +94,7 @@ namespace Host
 			Set(targets, "_list", new GameObject("Targets").transform);
 			Set(targets, "_mapSceneControl", c);
 			Set(targets, "_maincamera", main);
+			Set(targets, "_crowd", Child<MapMoveHandler>(go.transform, "MapCanvas/crowd"));	// the drag over the points
 			Set(enemys, "_prefab", Child<EnemyTarget2Handler>(prefabs.transform, "Enemy").gameObject);
 			Set(enemys, "_list", new GameObject("Enemys").transform);
 

@@ -157,6 +157,32 @@ namespace Program.Tests
 	
 
 		[Fact]
+		public void BattlesComeFromTheEnemyMetOrAtRandomByTheEncounterRate()
+		{
+			UserDataSet s = TakeQuest();
+			MapDataCache cache = MapDataCache.Instance;
+			var enemys = s.mapData.headData.mapEnemys;
+
+			cache.AddInnerBattleEnemyRandomEnd(enemys, 2, 0);	// no encounter at rate 0
+			Assert.False(cache.IsInnerBattleEnemyMoveEnd);
+			cache.AddInnerBattleEnemyRandomEnd(enemys, 2, 100);	// the unplaced enemy (mode 3) attacks
+			Assert.Equal(new[] { 2, 0, 1 }, new[] { cache.battleDataList[0].id, cache.battleDataList[0].index, cache.battleDataList[0].state });
+			cache.AddInnerBattleEnemyMoveEnd(enemys, 7);	// one battle at a time
+			Assert.Single(cache.battleDataList);
+
+			cache.ClearInnerBattleEnemyMoveEnd();
+			cache.PlayerInnerBattleEnemyMoveEnd(enemys, s.mapData.GetMapData(7));	// the party walks into enemy 1
+			Assert.Equal(new[] { 1, 1, 0 }, new[] { cache.battleDataList[0].id, cache.battleDataList[0].index, cache.battleDataList[0].state });
+			cache.SetInnerEnemyMapBaseDataSetMove(enemys, 5, -1);	// a staying enemy keeps its point
+			Assert.Equal(1, s.mapData.GetMapData(7).enemys);
+
+			cache.ClearInnerBattleEnemyMoveEnd();
+			enemys[0].enemy = "ep9999";	// an enemy whose party isn't in the master data gives no battle
+			cache.PlayerInnerBattleEnemyMoveEnd(enemys, s.mapData.GetMapData(7));
+			Assert.False(cache.IsInnerBattleEnemyMoveEnd);
+		}
+
+		[Fact]
 		public void TheMapsBottomMenuOpensTheInventoryAndTheSaveScreen()
 		{
 			TakeQuest();
