@@ -75,7 +75,7 @@ namespace Program.Tests
 			Assert.Contains("Enemys/enemy_1", show);	// the enemy placed on point 7
 			Assert.Contains("scene DungeonGround01", show);	// the ground scene of the header
 			Assert.Contains("Targets/target_5/town/door(Clone)", show);	// the structure's door on point 5
-			Assert.Equal(7, s.mapData.GetMapData(7).enemys == 1 ? 7 : -1);
+			Assert.Equal(1, s.mapData.GetMapData(7).enemys);	// enemy 1 of the table stands on point 7
 			Assert.Contains("SoundManager5.PlayBgm(tn07_bgm15", Game.Log.ToString());
 			Assert.Contains("voiceaudio/cv_c1000_dungeon", Game.Log.ToString());	// MapVoiceplayFunction's voice
 			Assert.Empty(Engine.Exceptions);
