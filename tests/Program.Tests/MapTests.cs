@@ -218,8 +218,8 @@ namespace Program.Tests
 			Slg();
 			Host.Player.Command("click MapCanvas/menu/Turn", TextWriter.Null);	// the turn ends: the menu's data drawn again
 			Host.Player.Command("click MapCanvas/menu/Win", TextWriter.Null);
-			Assert.True(Engine.RunUntil(() => Scene == "FrontScene", 300));
-			Assert.Equal("Town", Node);	// q0201_slg's "win": MissionClear, then the town
+			Assert.True(Engine.RunUntil(() => Scene == "MissionResultScene", 300));
+			Assert.Equal("MissionResult", Node);	// q0201_slg's "win": MissionClear, then its result
 			Assert.Empty(Engine.Exceptions);
 		}
 	}

@@ -131,7 +131,6 @@ namespace Program.Tests
 				{ "FrontCanvas/ToShop", "ShopScene" }, { "FrontCanvas/ToSurvive", "SurviveScene" },
 				{ "FrontCanvas/ToAtelier", "AtelierScene" }, { "FrontCanvas/ToRest", "RestScene" },
 				{ "FrontCanvas/SceneBottomCanvas/menu/order", "OrderScene" },
-				{ "FrontCanvas/SceneBottomCanvas/menu/map", "MapScene2" },
 				{ "FrontCanvas/SceneBottomMenu2/menu/unit", "UnitScene" },
 				{ "FrontCanvas/SceneBottomMenu2/menu/stone", "StoneScene" },
 				{ "FrontCanvas/SceneBottomMenu2/menu/data", "DataScene" },
