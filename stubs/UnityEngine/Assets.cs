@@ -1,7 +1,7 @@
 // Stand-in for Unity's assets: ScriptableObject, TextAsset and Resources. Resources.Load reads the
 // Resources folder beside Application.dataPath: a text asset is the file's text, a ScriptableObject is
 // read from a JSON file of its fields, and a picture, sound or prefab that isn't there is a blank
-// placeholder. Not Unity's code.
+// placeholder (a file holding a JSON object gives the placeholder's fields). Not Unity's code.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -92,7 +92,22 @@ namespace UnityEngine.StandIn
 				}
 			}
 			if (type == typeof(Object) || type == typeof(TextAsset) || typeof(ScriptableObject).IsAssignableFrom(type)) return null;
-			return Blank(type, name);
+			Object blank = Blank(type, name);
+			if (file != null && blank != null) ReadFields(blank, File.ReadAllText(file));
+			return blank;
+		}
+
+		/// A placeholder's file that holds a JSON object gives the asset's serialized fields (a clip's length).
+		static void ReadFields(Object asset, string json)
+		{
+			if (!json.TrimStart().StartsWith("{")) return;
+			using (var doc = System.Text.Json.JsonDocument.Parse(json))
+			{
+				foreach (System.Reflection.FieldInfo fi in Serialization.Fields(asset.GetType()))
+				{
+					if (doc.RootElement.TryGetProperty(fi.Name, out System.Text.Json.JsonElement v)) fi.SetValue(asset, System.Text.Json.JsonSerializer.Deserialize(v.GetRawText(), fi.FieldType));
+				}
+			}
 		}
 
 		/// A blank asset of the type: an empty prefab, picture, sound, material...
