@@ -1,8 +1,10 @@
 // The system screens that every part uses: the movie node's scene, the help pages (additive) and the
 // prefab of the information cut-in that CoreSystem/InformationCutin instantiates.
+using System.Reflection;
 using CoreSystem;
 using CoreSystem.Expander;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.StandIn;
 
 namespace Host
@@ -40,6 +42,17 @@ namespace Host
 			Click(c, "Stage/panel/OnNextDone", 1, c.OnNextDone);
 			Click(c, "Stage/panel/OnRevDone", 1, c.OnRevDone);
 			Click(c, "Stage/panel/HelpCancelButton", 1, c.OnCloseDone);
+		}
+
+		/// A screen's help button as its scene held it: HelpSceneMode with the screen's help name (its serialized
+		/// _name, a key of TextResource/system_help: "town", "map", "adv") sets the pages and opens the HelpScene,
+		/// then the menu's own handler (OnHelpManuScene) runs. For the town's, the map's and the ADV's menus.
+		public static void HelpButton(Component menu, string path, string help, UnityAction<ButtonEventData> handler)
+		{
+			HelpSceneMode mode = Child<HelpSceneMode>(menu.transform, path);
+			typeof(HelpSceneMode).GetField("_name", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(mode, help);
+			Click(menu, path, 1, mode.OnHelpScene);
+			Child<ButtonExpander>(menu.transform, path).AddClick(handler);
 		}
 	}
 }

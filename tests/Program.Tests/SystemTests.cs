@@ -87,11 +87,19 @@ namespace Program.Tests
 			ClickWhenReady("HelpScene/Stage/panel/OnRevDone");
 			Assert.Equal("help_town_0", Page());
 			Assert.Single(Engine.Roots(), r => r.name == "HelpScene");
+			Assert.Equal("HelpScene", CoreModalControl.Instance.avtiveGameObject.name);
 
 			ClickWhenReady("HelpScene/Stage/panel/HelpCancelButton");
 			Assert.True(Engine.RunUntil(() => !SceneManager.GetSceneByName("HelpScene").isLoaded, 60));
 			Assert.False(HelpControl.isLoad);
-			Assert.Equal("TitleScene", SceneManager.GetActiveScene().name);
+			Assert.True(Engine.RunUntil(() => CoreModalControl.Instance.avtiveGameObject.name == "SettingCanvas", 60));	// back to the title
+
+			// it opens again at its first page, and F1 closes it
+			HelpControl.OnShow();
+			ClickWhenReady("HelpScene/Stage/panel/OnRevDone");
+			Assert.Equal("help_town_0", Page());
+			Player.Command("key F1", TextWriter.Null);
+			Assert.True(Engine.RunUntil(() => !SceneManager.GetSceneByName("HelpScene").isLoaded, 60));
 			Assert.Empty(Engine.Exceptions);
 		}
 
