@@ -1,5 +1,5 @@
-// The system screens that every part uses: the movie node's scene, the help pages (additive) and the
-// prefab of the information cut-in that CoreSystem/InformationCutin instantiates.
+// The system screens that every part uses: the movie node's scene, the help pages (additive), the
+// information cut-ins and the message log on "CoreSystem/InformationCutin", and the prefabs they instantiate.
 using System.Reflection;
 using CoreSystem;
 using CoreSystem.Expander;
@@ -22,6 +22,28 @@ namespace Host
 				go.AddComponent<InfoCutwinView>();
 				return go;
 			};
+			Engine.Prefabs["InformationCutin/InformationLogLine"] = () =>
+			{
+				var go = new GameObject("InformationLogLine");
+				go.AddComponent<CanvasGroup>();
+				go.AddComponent<InformationLogHandler>();
+				return go;
+			};
+		}
+
+		/// "CoreSystem/InformationCutin": the cut-ins (InformationCutinControl) and, on its child, the message log
+		/// (InformationLogControl), whose line is the prefab that its scene named.
+		static void InformationCutin(Transform core)
+		{
+			Child<InformationCutinControl>(core, "InformationCutin");
+			InformationLogControl log = Child<InformationLogControl>(core, "InformationCutin/InformationLog");
+			Serialized(log, "m_LogLine", Resources.Load<GameObject>("InformationCutin/InformationLogLine"));
+		}
+
+		/// A serialized field that the scene held (private to its class).
+		static void Serialized(Component c, string field, object value)
+		{
+			c.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(c, value);
 		}
 
 		/// MoviePlay: the movie plays on a screen with no raycaster of its own, so that a click on it reaches
@@ -50,7 +72,7 @@ namespace Host
 		public static void HelpButton(Component menu, string path, string help, UnityAction<ButtonEventData> handler)
 		{
 			HelpSceneMode mode = Child<HelpSceneMode>(menu.transform, path);
-			typeof(HelpSceneMode).GetField("_name", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(mode, help);
+			Serialized(mode, "_name", help);
 			Click(menu, path, 1, mode.OnHelpScene);
 			Child<ButtonExpander>(menu.transform, path).AddClick(handler);
 		}

@@ -164,5 +164,25 @@ namespace Program.Tests
 			Assert.Equal(0, cutin.IsDialogingCount(2));
 			Assert.Empty(Engine.Exceptions);
 		}
+
+		[Fact]
+		public void LogLinesShowInTurnAndLeaveAfterTheirTime()
+		{
+			Player.Start("TitleScene");
+			string lines = "CoreSystem/InformationCutin/InformationLog/m_LogLines";
+			var log = GameObject.Find("CoreSystem/InformationCutin/InformationLog").GetComponent<InformationLogControl>();
+			log.QueueDialog("first");
+			log.QueueDialog("second");
+			Engine.Run(3);
+			Assert.Equal("first", Player.Find(lines + "/log0/m_Text").GetComponent<Text>().text);
+			Assert.Equal("second", Player.Find(lines + "/log1/m_Text").GetComponent<Text>().text);
+
+			Engine.Run(60 * 5);	// within the 5 s time-out and its 0.4 s slide-in
+			Assert.NotNull(Player.Find(lines + "/log0"));
+			Assert.True(Engine.RunUntil(() => Player.Find(lines + "/log0") == null, 60));
+			Assert.NotNull(Player.Find(lines + "/log1"));
+			Assert.True(Engine.RunUntil(() => Player.Find(lines).transform.childCount == 0, 60));
+			Assert.Empty(Engine.Exceptions);
+		}
 	}
 }
