@@ -124,11 +124,11 @@ namespace Program.Tests
 			Assert.Equal(new[] { "mapdialog@info_q0101,null,キリエル,ここがはじまりの森か。,魔物の気配がする……", "null,null,リム,気をつけて進みましょう。" },
 				talk.GetData("1", 0));
 			Assert.Empty(talk.GetData("1", 1));
-			Assert.True(talk.CheckData(2));
+			Assert.True(talk.CheckData(9));
 			Assert.False(talk.CheckData(3));
-			Assert.Equal(1, talk.GetFlagData(2));
+			Assert.Equal(1, talk.GetFlagData(9));	// the row's pos: 1 = each visit, 0 = the first
 			Assert.Equal(-1, talk.GetFlagData(3));
-			Assert.Equal(new[] { "null,null,null" }, talk.GetData("2", 1));
+			Assert.Equal(new[] { "null,null,null" }, talk.GetData("9", 1));
 		}
 
 		[Fact]
