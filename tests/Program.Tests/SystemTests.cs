@@ -1,5 +1,4 @@
 using System.IO;
-using System.Linq;
 using CoreSystem;
 using CoreSystem.Expander;
 using CoreSystem.RootManager;
