@@ -15,18 +15,21 @@ namespace Host
 		{
 			Add("MoviePlay", Movie);
 			Engine.Scenes["HelpScene"] = Help;
-			Engine.Prefabs["InformationCutin/cutwin"] = () =>
+			Prefab<InfoCutwinView>("cutwin");
+			Prefab<InfoCutinView>("cut1");
+			Prefab<InfoCutinView>("cut2");
+			Prefab<InfoCutinView>("cutfix");
+			Prefab<InformationLogHandler>("InformationLogLine");
+		}
+
+		/// A prefab of Resources/InformationCutin: a faded panel (CanvasGroup) with its view.
+		static void Prefab<T>(string name) where T : Component
+		{
+			Engine.Prefabs["InformationCutin/" + name] = () =>
 			{
-				var go = new GameObject("cutwin");
+				var go = new GameObject(name);
 				go.AddComponent<CanvasGroup>();
-				go.AddComponent<InfoCutwinView>();
-				return go;
-			};
-			Engine.Prefabs["InformationCutin/InformationLogLine"] = () =>
-			{
-				var go = new GameObject("InformationLogLine");
-				go.AddComponent<CanvasGroup>();
-				go.AddComponent<InformationLogHandler>();
+				go.AddComponent<T>();
 				return go;
 			};
 		}

@@ -165,6 +165,26 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void QueuedInfosShowInTurnAndCloseAfterTheirTime()
+		{
+			Player.Start("TitleScene");
+			// as a node event and the atelier queue them, and a scene's first open asks for them
+			InformationCutinControl.QueueInfo(0, "グシオンが加入しました。,3,commonresource@friend_add_1009,effectaudio/ads01_comedy-sound_07", "cut2");
+			InformationCutinControl.QueueInfoNow(0, "強化しました,1,,", "cut1");
+			InformationCutinControl cutin = InformationCutinControl.Instance;
+			cutin.SetDialogId(10);
+
+			string text = "CoreSystem/InformationCutin/Stage/cut2/Text";
+			Assert.True(Engine.RunUntil(() => Player.Find(text)?.GetComponent<ValueControl>().text == "グシオンが加入しました。", 60));
+			Engine.Run(60 * 3);	// shown for its 3 s
+			Assert.NotNull(Player.Find(text));
+			Assert.True(Engine.RunUntil(() => Player.Find("CoreSystem/InformationCutin/Stage/cut1/Text")?.GetComponent<ValueControl>().text == "強化しました", 60));
+			Assert.True(Engine.RunUntil(() => !cutin.isDialog && !cutin.IsShow, 120));
+			Assert.False(cutin.CheckDialog());
+			Assert.Empty(Engine.Exceptions);
+		}
+
+		[Fact]
 		public void LogLinesShowInTurnAndLeaveAfterTheirTime()
 		{
 			Player.Start("TitleScene");
