@@ -44,7 +44,7 @@ namespace Program.Tests
 			int frames = 0;
 			Assert.True(Engine.RunUntil(() => { frames++; return Node() == "s0000"; }, 1200));
 
-			Assert.InRange(frames, 10 * 60 - 10, 10 * 60 + 120);	// the clip's length, 10 s
+			Assert.InRange(frames, 3 * 60 - 10, 3 * 60 + 60);	// the clip's length, 3 s
 			Assert.Equal("movie/tn07_op", MoviePlayControl.movieName);
 			Assert.Contains("movie/tn07_op", SystemDataSet.Save.advDataControl.sceneLog);
 			Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().name == "AdvViews", 300));
