@@ -1,6 +1,5 @@
 // The system screens that every part uses: the movie node's scene, the help pages (additive), the
 // information cut-ins and the message log on "CoreSystem/InformationCutin", and the prefabs they instantiate.
-using System.Reflection;
 using CoreSystem;
 using CoreSystem.Expander;
 using UnityEngine;
@@ -40,13 +39,7 @@ namespace Host
 		{
 			Child<InformationCutinControl>(core, "InformationCutin");
 			InformationLogControl log = Child<InformationLogControl>(core, "InformationCutin/InformationLog");
-			Serialized(log, "m_LogLine", Resources.Load<GameObject>("InformationCutin/InformationLogLine"));
-		}
-
-		/// A serialized field that the scene held (private to its class).
-		static void Serialized(Component c, string field, object value)
-		{
-			c.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(c, value);
+			Ref(log, "m_LogLine", Resources.Load<GameObject>("InformationCutin/InformationLogLine"));
 		}
 
 		/// MoviePlay: the movie plays on a screen with no raycaster of its own, so that a click on it reaches
@@ -75,7 +68,7 @@ namespace Host
 		public static void HelpButton(Component menu, string path, string help, UnityAction<ButtonEventData> handler)
 		{
 			HelpSceneMode mode = Child<HelpSceneMode>(menu.transform, path);
-			Serialized(mode, "_name", help);
+			Ref(mode, "_name", help);
 			Click(menu, path, 1, mode.OnHelpScene);
 			Child<ButtonExpander>(menu.transform, path).AddClick(handler);
 		}
