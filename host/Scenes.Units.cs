@@ -2,7 +2,6 @@
 // handlers they find, the values their scene files held in serialized fields, and the persistent
 // listeners of their buttons.
 using System;
-using System.Reflection;
 using CoreSystem;
 using DataSet;
 using CoreSystem.Expander;
@@ -57,8 +56,8 @@ namespace Host
 			ShopScene.ShopControl c = Canvas<ShopScene.ShopControl>("ShopCanvas");
 			InfoHandlerBase buy = Box<ShopScene.ItemInfo3Handler>(c, "MainCanvas/Window/item0", true);
 			InfoHandlerBase sale = Box<ItemInfo2Handler>(c, "MainCanvas/Window/item1");
-			Listen(buy, "_stackingEvent", c.OnViewTotalCost);
-			Listen(sale, "_stackingEvent", c.OnViewTotalCostSale);
+			Set(buy, "_stackingEvent", StackEvent(c.OnViewTotalCost));
+			Set(sale, "_stackingEvent", StackEvent(c.OnViewTotalCostSale));
 			Set(c, "_payment", new[] { Child<ValueControl>(c.transform, "MainCanvas/Window/payment0"), Child<ValueControl>(c.transform, "MainCanvas/Window/payment1") });
 			Set(c, "_storages", Buttons(c, "MainCanvas/Window/storage{0}", 2, c.OnStorageSelect));
 			Set(c, "_shopmodes", Buttons(c, "MainCanvas/Window/mode{0}", 2, c.OnModeSelect));
@@ -211,7 +210,7 @@ namespace Host
 				Set(r, "_infoHandlerBase", info);
 				Set(r, "_ExpanderData", o.GetComponent<ExpanderData>());
 				if (extra != null) Set(r, "_IExtraReceiver", extra);
-				else SceneNull.Keep(r, "_IExtraReceiver");
+				else Unset(r, "_IExtraReceiver");
 			}
 			Set(list, "_blocks", blockList);
 			return info;
@@ -269,31 +268,6 @@ namespace Host
 		static void Additive(string name, Action build)
 		{
 			Engine.Scenes[name] = build;
-		}
-
-		/// A value that the scene file held in a serialized field of a component (set by the field's name,
-		/// as Unity's loader does).
-		static void Set(object target, string field, object value)
-		{
-			SerializedField(target, field).SetValue(target, value);
-		}
-
-		/// A persistent listener on an info handler's stack event.
-		static void Listen(InfoHandlerBase info, string field, UnityEngine.Events.UnityAction<object> call)
-		{
-			var ev = new InfoHandlerBase.InfoHandlerBaseStackEvent();
-			ev.AddListener(call);
-			Set(info, field, ev);
-		}
-
-		static FieldInfo SerializedField(object target, string field)
-		{
-			for (Type t = target.GetType(); t != null; t = t.BaseType)
-			{
-				FieldInfo fi = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-				if (fi != null && (fi.IsPublic || fi.IsDefined(typeof(SerializeField)))) return fi;
-			}
-			throw new MissingFieldException(target.GetType().Name, field);
 		}
 	}
 }

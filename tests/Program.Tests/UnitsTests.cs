@@ -23,6 +23,7 @@ namespace Program.Tests
 			UserDataSet.Save = null;
 			GameDataSaveSet.SetInstance(null);
 			Host.Player.Start("DataScene");
+			UserDataSet.Save = null;	// a new game's save as the boot makes it, not the start's dummy data
 			FunctionSet.Instance.gamestart.OnGameStart(new FunctionSets.GameStartEvents.GameSettingData { difficulty = 1 });
 			UserDataSet.Save.OnGameStart();
 			arrange?.Invoke(UserDataSet.Save);
@@ -53,12 +54,50 @@ namespace Program.Tests
 			return GameObject.Find(path + "/m_TextTarget2").GetComponent<TMPro.TMP_Text>().text;
 		}
 
+		/// A click as the player makes it, once the screen takes input again (a notice may hold it a while).
 		static string Click(string path)
 		{
+			GameObject go = Host.Player.Find(path);
+			UnityEngine.UI.GraphicRaycaster canvas = go == null ? null : go.transform.GetComponentInParent<UnityEngine.UI.GraphicRaycaster>();
+			if (canvas != null) Engine.RunUntil(() => canvas.enabled, 1200);
 			var w = new StringWriter();
 			Host.Player.Command("click " + path, w);
-			Engine.Run(10);
+			Engine.Run(60);
 			return w.ToString();
+		}
+
+		[Fact]
+		public void ShopRefusesABuyBeyondTheGoldBuysWithEnoughAndSells()
+		{
+			Open("ShopScene");
+			var shop = GameObject.Find("ShopCanvas").GetComponent<ShopScene.ShopControl>();
+			UserDataSet s = UserDataSet.Save;
+			Assert.Equal(500, s.gameData.resource[0]);
+			Assert.Equal("エスケイプ・スモーク", Text("ShopCanvas/MainCanvas/Window/item0/itemList/List/Block0/panel/name"));
+
+			// two at 500 each: the total is 1000, more than the gold, and nothing is bought
+			Click("ShopCanvas/MainCanvas/Window/item0/itemList/List/Block0");
+			Click("ShopCanvas/MainCanvas/Window/count/Up");
+			Assert.Equal(1000, shop.totalcosts[0].totalprice);
+			Click("ShopCanvas/MainCanvas/Window/Buy");
+			Assert.Equal(500, s.gameData.resource[0]);
+			Assert.Equal(0, s.itemData.GetItem("it0044").number);
+
+			// one is paid for and goes into the box
+			Click("ShopCanvas/MainCanvas/Window/count/Down");
+			Assert.Equal(500, shop.totalcosts[0].totalprice);
+			Click("ShopCanvas/MainCanvas/Window/Buy");
+			Assert.Equal(0, s.gameData.resource[0]);
+			Assert.Equal(1, s.itemData.GetItem("it0044").number);
+
+			// selling from the bag pays the item's sale price
+			Click("ShopCanvas/MainCanvas/Window/item1/itemList/List/Block0");
+			ItemsData sold = (ItemsData)shop.totalcosts[1].mates.Single();
+			int number = s.itemData.GetItem(sold.id).number;
+			Click("ShopCanvas/MainCanvas/Window/Sale");
+			Assert.Equal(sold.saleprice, s.gameData.resource[0]);
+			Assert.Equal(number - 1, s.itemData.GetItem(sold.id).number);
+			Clean();
 		}
 
 		[Fact]
@@ -165,6 +204,5 @@ namespace Program.Tests
 			Assert.Equal(3, u.activeSkill.skills.Find(a => a.datas.id == "T0124" && a.datas.character == "c1000").level);
 			Clean();
 		}
-
 	}
 }

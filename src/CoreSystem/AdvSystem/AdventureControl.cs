@@ -64,7 +64,11 @@ namespace CoreSystem.AdvSystem
 			_model.Load(cd.filename);
 			if (!string.IsNullOrEmpty(cd.jumplabel))
 			{
-				cd.indexNum		= _model.cutdata.labels[cd.jumplabel];
+				// ファイルに無いラベルは先頭から
+				if (!_model.cutdata.labels.TryGetValue(cd.jumplabel, out cd.indexNum))
+				{
+					CDebug.SysError("AdventureControl : {0} has no label {1}", cd.filename, cd.jumplabel);
+				}
 				cd.jumplabel	= "";
 			}
 			else if (cd.isLoaded && cd.indexNum > 0)
@@ -113,8 +117,17 @@ namespace CoreSystem.AdvSystem
 			_ui.OnWindowHide();
 		}
 
-		/// 画面のクリック : 文字送りを終える / 次のカットへ
+		/// キー・ホイール (CoreModalControl) : マウスのクリックはウィンドウとボタンが受ける
 		public override void OnClick()
+		{
+			if (!Input.GetMouseButtonDown(0) && !Input.GetMouseButtonDown(1))
+			{
+				OnClick(null);
+			}
+		}
+
+		/// ウィンドウのクリック : 文字送りを終える / 次のカットへ
+		public void OnClick(ButtonEventData e)
 		{
 			if (!IsShow)
 			{
@@ -270,7 +283,11 @@ namespace CoreSystem.AdvSystem
 			controlData.SetSceneLog("S_" + controlData.filename + ";saveTagControl;");
 			SystemDataSet.Save.advDataControl.SetSceneLog("S_" + controlData.filename);
 			OnlockInput();
-			CoreModalControl.Instance.RestorModalGoNode("next");
+			// シーンから始めた時 (ダミーデータ) はノードが無いのでここで止まる
+			if (!GameStarter.dummydataFirst)
+			{
+				CoreModalControl.Instance.RestorModalGoNode("next");
+			}
 		}
 
 		void ShowLog()
@@ -287,11 +304,6 @@ namespace CoreSystem.AdvSystem
 
 		//---------------------------------------------------------------------------
 		#region システムボタン (SystemButtonHandler)
-
-		public void OnClick(ButtonEventData e)
-		{
-			OnClick();
-		}
 
 		public void OnSaveShow(ButtonEventData e)
 		{

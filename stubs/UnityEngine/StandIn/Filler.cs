@@ -32,7 +32,6 @@ namespace UnityEngine.StandIn
 		{
 			foreach (FieldInfo fi in Serialization.Fields(target.GetType()))
 			{
-				if (SceneNull.Kept(target, fi)) continue;
 				Type ft = fi.FieldType;
 				object value = fi.GetValue(target);
 				KeyValuePair<string, int>? at = Engine.ScenePath == null ? null : Engine.ScenePath(fi);
