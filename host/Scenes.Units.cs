@@ -65,7 +65,7 @@ namespace Host
 			Click(c, "MainCanvas/Window/Buy", 1, c.OnBay);
 			Click(c, "MainCanvas/Window/Sale", 1, c.OnSale);
 			Click(c, "MainCanvas/Window/chara{0}", 5, c.OnSetChara);
-			Click(c, "MainCanvas/SceneBottom2/ToInvent", 1, Child<SceneBottomSystemMenuHandler>(c.transform, "MainCanvas/SceneBottom2").ToInvent);
+			SystemMenu(c.transform, "MainCanvas/SceneBottom2");
 		}
 
 		/// The inventory (additive, root "InventScene", with the skill edit and enchantment screens opened over
@@ -95,18 +95,11 @@ namespace Host
 			}
 			for (int i = 0; i < 9; i++) Drop(SkillBlock(skill, "panel/setlist/Block" + i).GetComponent<ExpanderData>(), skill.OnDropSet);
 			Set(skill, "_tabButton", Buttons(skill, "panel/tab{0}", 3, skill.OnTabSet));
-			Click(skill, "panel/OnApply", 1, skill.OnApply);
-			Click(skill, "panel/OnSkillAllReset", 1, skill.OnSkillAllReset);
-			Click(skill, "panel/OnHide", 1, skill.OnHide);
+			Buttons(skill, "panel/", skill.OnApply, skill.OnSkillAllReset, skill.OnHide);
 			Set(c, "_skillEdit", skill);
 			Set(c, "_enchantList", Canvas<InventScene.EnchantListControl>("EnchantList"));
-			Click(c, "MainCanvas/Window/OnNext", 1, c.OnNext);
-			Click(c, "MainCanvas/Window/OnPrev", 1, c.OnPrev);
+			Buttons(c, "MainCanvas/Window/", c.OnNext, c.OnPrev, c.OnSetLeader, c.OnMemberChange, c.OnEnchantList, c.OnSkillList);
 			Click(c, "MainCanvas/Window/chara{0}", 5, c.OnSetChara);
-			Click(c, "MainCanvas/Window/OnSetLeader", 1, c.OnSetLeader);
-			Click(c, "MainCanvas/Window/OnMemberChange", 1, c.OnMemberChange);
-			Click(c, "MainCanvas/Window/OnEnchantList", 1, c.OnEnchantList);
-			Click(c, "MainCanvas/Window/OnSkillList", 1, c.OnSkillList);
 		}
 
 		/// A skill block (its colours by icon type and its "used" pictures).
@@ -188,6 +181,7 @@ namespace Host
 			foreach (GameObject b in stones.block) Click(b.GetComponent<ItemListBlockHandler>(), "Button", 1, c.OnSetStoneItem);
 			Set(select, "_blocks", stones);
 			Click(c, "MainCanvas/Window/chara{0}", 5, c.OnSetChara);
+			SystemMenu(c.transform, "MainCanvas/SceneBottom2");
 		}
 
 		//---------------------------------------------------------------------------
