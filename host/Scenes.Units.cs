@@ -1,6 +1,6 @@
-// The unit, stone, inventory, item box, shop, atelier, build and item use scenes: their controls, the
-// handlers they find, the values their scene files held in serialized fields, and the persistent
-// listeners of their buttons.
+// The unit, stone, inventory, item box, shop, atelier and item use scenes: their controls, the handlers
+// they find, the values their scene files held in serialized fields, and the persistent listeners of their
+// buttons.
 using System;
 using CoreSystem;
 using DataSet;

@@ -1,5 +1,6 @@
-// The unit, inventory, item box, shop, atelier, build and item use scenes of the host, opened as the
-// town's menus open them (RestorModalGoScene) after a new game, and their jobs clicked through.
+// The shop, atelier and inventory scenes of the host, opened as the town's menus open them
+// (RestorModalGoScene) after a new game's rules (GameStartEvents.OnGameStart, as the title's start), and
+// their jobs clicked and dragged through.
 using System;
 using System.IO;
 using System.Linq;
@@ -14,9 +15,9 @@ namespace Program.Tests
 {
 	public class UnitsTests
 	{
-		/// A new game, then the scene opened as the town's menu opens it; runs until its control is open.
 		static StringWriter Log;
 
+		/// A new game, then the scene opened as the town's menu opens it; runs until its control is open.
 		static void Open(string scene, Action<UserDataSet> arrange = null)
 		{
 			UnityEngine.Debug.Output = Log = new StringWriter();
