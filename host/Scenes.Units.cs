@@ -21,7 +21,7 @@ namespace Host
 			Add("AtelierScene", Atelier);
 			Add("ItemUseScene", ItemUse);
 			Additive("InventScene", Invent);
-			Additive("InventBoxScene", () => Canvas<InventScene.InventBoxControl>("InventBoxScene"));
+			Additive("InventBoxScene", InventBox);
 		}
 
 		/// The unit screen: the character matrix showing the chosen character in the character's information
@@ -102,6 +102,19 @@ namespace Host
 			Click(c, "MainCanvas/Window/chara{0}", 5, c.OnSetChara);
 		}
 
+		/// The item box (additive, root "InventBoxScene"): the bag (its blocks dragged), the trash taking a
+		/// dropped item (then the apply button's check), the over-capacity text and the apply button.
+		static void InventBox()
+		{
+			InventScene.InventBoxControl c = Canvas<InventScene.InventBoxControl>("InventBoxScene");
+			BoxItemHandler bag = Child<BoxItemHandler>(c.transform, "MainCanvas/Window/item1");
+			Box<ItemInfo1Handler>(c, "MainCanvas/Window/item1");
+			foreach (ExpanderData d in bag.GetComponentsInChildren<ExpanderData>(true)) Drag(d, "bags");
+			Drop(Child<ExpanderData>(c.transform, "MainCanvas/Window/trash"), bag.OnItemDeleteDrop, e => c.SetApply());
+			Set(c, "_apply", Buttons(c, "MainCanvas/Window/OnApplay", 1, c.OnApplay)[0]);
+			Set(c, "_text", Child<TMPro.TextMeshProUGUI>(c.transform, "MainCanvas/Window/text"));
+		}
+
 		/// A skill block (its colours by icon type and its "used" pictures).
 		static SkillListBlockHandler SkillBlock(Component c, string path)
 		{
@@ -144,12 +157,12 @@ namespace Host
 			Set(e, "m_id", id);
 		}
 
-		/// A block that takes drops, calling the handler with [0] the block and [1] the dragged one.
-		static void Drop(ExpanderData block, UnityEngine.Events.UnityAction<ButtonEventData> call)
+		/// A block that takes drops, calling the handlers with [0] the block and [1] the dragged one.
+		static void Drop(ExpanderData block, params UnityEngine.Events.UnityAction<ButtonEventData>[] calls)
 		{
 			DropReciever r = block.gameObject.AddComponent<DropReciever>();
 			var ev = new ExpanderButtonEvent();
-			ev.AddListener(call);
+			foreach (var call in calls) ev.AddListener(call);
 			Set(r, "m_OnDrop", ev);
 		}
 

@@ -1,4 +1,4 @@
-// The shop, atelier and inventory scenes of the host, opened as the town's menus open them
+// The shop, atelier, inventory and item box scenes of the host, opened as the town opens them
 // (RestorModalGoScene) after a new game's rules (GameStartEvents.OnGameStart, as the title's start), and
 // their jobs clicked and dragged through.
 using System;
@@ -183,6 +183,28 @@ namespace Program.Tests
 			Assert.Equal(0, u.itemData.GetItem("it0045").number);
 			Assert.True(hero.hp.now > 1);
 			Assert.Null(Host.Player.Find("InventScene/MainCanvas/Window/item1/itemList/List/Block1/panel"));	// the spent stone leaves the bag
+			Clean();
+		}
+
+		[Fact]
+		public void TheTownsOverfullBagOpensTheBoxWhereADroppedItemIsThrownAway()
+		{
+			// the bag one equipment over its capacity: the town opens the item box
+			Open("FrontScene", s =>
+			{
+				while (ItemsJunctionFunction.Instance.GetItemCount(0)[0] <= DataSetDef.MAX_ITEMS_BAG)
+				{
+					FunctionDataSet.Instance.unitDataF.GSECreateUnitDataEquip("w4001", 0, null, 1, 0);
+				}
+			});
+			Assert.True(Engine.RunUntil(() => Host.Player.Find("InventBoxScene/MainCanvas/Window/OnApplay") != null, 600));
+			Assert.NotEqual("", GameObject.Find("InventBoxScene/MainCanvas/Window/text").GetComponent<TMPro.TMP_Text>().text);
+			Assert.False(GameObject.Find("InventBoxScene/MainCanvas/Window/OnApplay").GetComponent<CoreSystem.Expander.ButtonExpander>().interactable);
+
+			Drag("InventBoxScene/MainCanvas/Window/item1/itemList/List/Block0", "InventBoxScene/MainCanvas/Window/trash");
+			Assert.Equal(DataSetDef.MAX_ITEMS_BAG, ItemsJunctionFunction.Instance.GetItemCount(0)[0]);
+			Click("InventBoxScene/MainCanvas/Window/OnApplay");
+			Assert.True(Engine.RunUntil(() => !UnityEngine.SceneManagement.SceneManager.GetSceneByName("InventBoxScene").isLoaded, 600));
 			Clean();
 		}
 
