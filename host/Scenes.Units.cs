@@ -25,7 +25,7 @@ namespace Host
 		}
 
 		/// The unit screen: the character matrix showing the chosen character in the character's information
-		/// (its seven attribute values).
+		/// (its seven attribute values), the mode tabs, the shift of the chosen character and the unit rejects.
 		static void Unit()
 		{
 			UnitScene.UnitControl c = Canvas<UnitScene.UnitControl>("UnitCanvas");
@@ -34,6 +34,9 @@ namespace Host
 			for (int i = 0; i < 7; i++) Child<ValueControl>(mats.transform, "mat" + i);
 			Set(info, "_mats", mats);
 			Child<UnitScene.CharaMatrixHandler>(c.transform, "EventCanvas/chara/charaMatrix").dataInfo = info;
+			Tabs(c, "EventCanvas/modebutton", 3, c.OnTab);
+			Buttons(c, "EventCanvas/chara/", c.OnShiftUP, c.OnShiftDown);
+			Buttons(c, "EventCanvas/unit/", c.OnUnitAllReject, c.OnUnitAllRejectAll);
 		}
 
 		/// Item use: the item list, and the five members of the page to use an item on.

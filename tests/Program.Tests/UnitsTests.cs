@@ -209,6 +209,25 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void UnitScreenShiftsTheChosenCharacterThroughTheParty()
+		{
+			// a party of three: c1000, then c1009 and c1003 set in its next places
+			Open("UnitScene", s =>
+			{
+				FunctionDataSet.Instance.partyDataF.SetPartyData(s.partys.player, 1, s.divisions.player[9], -1);
+				FunctionDataSet.Instance.partyDataF.SetPartyData(s.partys.player, 2, s.divisions.player[3], -1);
+			});
+			var info = GameObject.Find("UnitCanvas/EventCanvas/chara/charaInfo").GetComponent<UnitScene.CharaInfo2Handler>();
+			Assert.Equal("c1000", ((StatusData)info.Stack).id);
+			Click("UnitCanvas/EventCanvas/chara/OnShiftUP");
+			Assert.Equal("c1009", ((StatusData)info.Stack).id);
+			Click("UnitCanvas/EventCanvas/chara/OnShiftDown");
+			Click("UnitCanvas/EventCanvas/chara/OnShiftDown");
+			Assert.Equal("c1003", ((StatusData)info.Stack).id);	// from the first back round to the last
+			Clean();
+		}
+
+		[Fact]
 		public void SkillEditLevelsASkillUpToItsLimitAndAppliesIt()
 		{
 			Invent();
