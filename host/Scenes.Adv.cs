@@ -43,7 +43,7 @@ namespace Host
 			Click(sb, "OnOptionShow", 1, sb.OnOptionShow);
 			Click(sb, "OnLogShow", 1, sb.OnLogShow);
 			Click(sb, "OnLogShowSelect", 1, sb.OnLogShowSelect);
-			Click(sb, "OnHelpManuScene", 1, sb.OnHelpManuScene);
+			HelpButton(sb, "OnHelpManuScene", "adv", sb.OnHelpManuScene);
 		}
 
 		/// A sprite of the stage (MoveHandler draws it on its SpriteRenderer, SpriteFxHandler sets its effects).

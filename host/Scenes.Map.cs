@@ -175,7 +175,7 @@ namespace Host
 			Click(m, "menu/Qsave", 1, m.OnQuickSave);
 			Click(m, "menu/Qload", 1, m.OnQuickLoad);
 			Click(m, "menu/System", 1, m.OnOptionShow);
-			Click(m, "menu/Help", 1, m.OnHelpManuScene);
+			HelpButton(m, "menu/Help", "map", m.OnHelpManuScene);
 			var win = new UnityEngine.Events.UnityEvent();
 			win.AddListener(() => CoreModalControl.Instance.RestorModalGoNode("win"));
 			Set(m, "_OnWin", win);

@@ -50,7 +50,7 @@ namespace Host
 			Click(menu2, "menu/unit", 1, menu2.ToUnit);
 			Click(menu2, "menu/stone", 1, menu2.ToStone);
 			Click(menu2, "menu/data", 1, menu2.ToData);
-			Click(menu2, "panel/info/helpbutton", 1, menu2.OnHelpManuScene);
+			HelpButton(menu2, "panel/info/helpbutton", "town", menu2.OnHelpManuScene);
 			CoreSaveLoad(menu2);
 			SystemEntries(menu2, "system/", menu2.OnSaveShow, menu2.OnLoadShow, menu2.OnQuickSave, menu2.OnQuickLoad, menu2.OnOptionShow);
 			Buttons(menu2, "system/", menu2.OnUserStor, menu2.OnUserRestor);
@@ -98,7 +98,8 @@ namespace Host
 			SceneBottomSystemMenuHandler s = Child<SceneBottomSystemMenuHandler>(parent, path);
 			CoreSaveLoad(s);
 			SystemEntries(s, "system/", s.OnSaveShow, s.OnLoadShow, s.OnQuickSave, s.OnQuickLoad, s.OnOptionShow);
-			Buttons(s, "system/", s.OnHelpManuScene, s.OnUserStor, s.OnUserRestor);
+			HelpButton(s, "system/OnHelpManuScene", "town", s.OnHelpManuScene);
+			Buttons(s, "system/", s.OnUserStor, s.OnUserRestor);
 			Buttons(s, "", s.ToFront, s.ToInvent);
 			return s;
 		}
@@ -181,7 +182,7 @@ namespace Host
 			Click(m, "menu/Infomation", 1, m.ToInfomation);
 			Click(m, "menu/Win", 1, m.OnWin);
 			Click(m, "menu/Turn", 1, m.OnTurn);
-			Click(m, "menu/Help", 1, m.OnHelpManuScene);
+			HelpButton(m, "menu/Help", "map", m.OnHelpManuScene);
 			Click(m, "menu/System", 1, m.OnOptionShow);
 			SystemEntries(m, "menu/", m.OnSaveShow, m.OnLoadShow, m.OnQuickSave, m.OnQuickLoad);
 		}

@@ -71,11 +71,8 @@ namespace Program.Tests
 		[Fact]
 		public void HelpPagesForwardAndBackWithinItsListAndClosesWithItsSceneUnloaded()
 		{
-			Player.Start("TitleScene");
-			// what a help button's HelpSceneMode (_name "town") does
-			HelpControl.SetDataResource("town");
-			HelpControl.OnShow();
-			HelpControl.OnShow();	// a second press while it loads opens nothing more
+			TownTests.NewGameToTown();
+			ClickWhenReady("FrontCanvas/SceneBottomMenu2/panel/info/helpbutton");
 
 			ClickWhenReady("HelpScene/Stage/panel/OnRevDone");
 			Assert.Equal("help_town_0", Page());
@@ -91,10 +88,10 @@ namespace Program.Tests
 			ClickWhenReady("HelpScene/Stage/panel/HelpCancelButton");
 			Assert.True(Engine.RunUntil(() => !SceneManager.GetSceneByName("HelpScene").isLoaded, 60));
 			Assert.False(HelpControl.isLoad);
-			Assert.True(Engine.RunUntil(() => CoreModalControl.Instance.avtiveGameObject.name == "SettingCanvas", 60));	// back to the title
+			Assert.True(Engine.RunUntil(() => CoreModalControl.Instance.avtiveGameObject.name == "FrontCanvas", 60));	// back to the town
 
 			// it opens again at its first page, and F1 closes it
-			HelpControl.OnShow();
+			ClickWhenReady("FrontCanvas/SceneBottom2/system/OnHelpManuScene");
 			ClickWhenReady("HelpScene/Stage/panel/OnRevDone");
 			Assert.Equal("help_town_0", Page());
 			Player.Command("key F1", TextWriter.Null);

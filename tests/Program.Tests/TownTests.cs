@@ -14,7 +14,7 @@ namespace Program.Tests
 		/// A new game from the title (at a difficulty; above 2 by a player who has cleared the game) and the
 		/// walk to its Town node: the prologue's ADV scene ends as AdventureControl ends it; from the next one
 		/// (whose end is the ADV part's) the walk jumps to the Town node, with the bag filled to a count.
-		static void NewGameToTown(int difficulty = 1, int bag = 0)
+		internal static void NewGameToTown(int difficulty = 1, int bag = 0)
 		{
 			Game.Boot();
 			Assert.True(Engine.RunUntil(() => Host.Player.Find("SettingCanvas/Setting/GameStart/Start") != null, 2000));
