@@ -1,6 +1,5 @@
 // The ADV scene: AdvViews, where the story's scenarios are played (AdventureControl and the UI, message
 // window, stage sprites, choices, log and system buttons that it and its hooks find).
-using System.Reflection;
 using CoreSystem.AdvSystem;
 using TMPro;
 using UnityEngine;
@@ -21,10 +20,10 @@ namespace Host
 		/// SystemButtonHandler and its buttons.
 		static void AdvViews()
 		{
-			HoldAdv(new GameObject("PlayerSettingXml").AddComponent<PlayerSettingXml>(), "m_filename", "s0000");
+			Hold(new GameObject("PlayerSettingXml").AddComponent<PlayerSettingXml>(), "m_filename", "s0000");
 			AdventureControl c = Canvas<AdventureControl>("AdvCanvas");
 			AdventureUiControl ui = c.gameObject.AddComponent<AdventureUiControl>();
-			HoldAdv(c, "_ui", ui);
+			Hold(c, "_ui", ui);
 			Child<CanvasGroup>(c.transform, "MessageWindow");
 			Sprite(Child<WindowHandler>(c.transform, "MessageWindow").transform, "FaceCamera/FaceSprite");
 			for (int i = 0; i < 10; i++) Sprite(c.transform, "Stage/Sprite" + i);
@@ -32,8 +31,8 @@ namespace Host
 			for (int i = 0; i < 4; i++) Child<TextMeshProUGUI>(c.transform, "Select/select" + i + "/Text");
 
 			SystemButtonHandler sb = Child<SystemButtonHandler>(c.transform, "SystemButton");
-			HoldAdv(sb, "_control", c);
-			HoldAdv(sb, "_ui", ui);
+			Hold(sb, "_control", c);
+			Hold(sb, "_ui", ui);
 			Click(c, "MessageWindow", 1, sb.OnClick);
 			Click(sb, "OnWindowHide", 1, sb.OnWindowHide);
 			Click(sb, "OnSaveShow", 1, sb.OnSaveShow);
@@ -54,10 +53,5 @@ namespace Host
 			Child<SpriteFxHandler>(parent, path);
 		}
 
-		/// Sets a serialized reference between the scene's components, as the scene file held it.
-		static void HoldAdv(Component target, string field, object value)
-		{
-			target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
-		}
 	}
 }

@@ -1,6 +1,5 @@
 // The extra part's scenes: the gallery (ExtraScene), the mission result (MissionResultScene), the debug tools
 // (the title's node-jump panel, the function test scene, the option screen's prototype), and the boot's dummy data for a start from another scene.
-using System.Reflection;
 using BattleSystem_DORREZO;
 using CoreSystem.Expander;
 using ExtraScene;
@@ -20,7 +19,7 @@ namespace Host
 			Add("FunctionTestScene", () => Canvas<FunctionTestSceneControl>("FunctionTestCanvas"));
 			Add("CreateOptionScene", CreateOption);
 			Beside("TitleScene", DammyJump);
-			Beside(Boot, () => Held(GameObject.Find("GameStarter").GetComponent<CoreSystem.GameStarter>(), "_dummydata", ScriptableObject.CreateInstance<mapdummydata>()));
+			Beside(Boot, () => Hold(GameObject.Find("GameStarter").GetComponent<CoreSystem.GameStarter>(), "_dummydata", ScriptableObject.CreateInstance<mapdummydata>()));
 		}
 
 		/// More that a scene registered before held, built after its own.
@@ -30,11 +29,6 @@ namespace Host
 			Engine.Scenes[scene] = () => { build(); more(); };
 		}
 
-		/// A serialized field that the scene file held, set on the component it belongs to.
-		static void Held(object target, string field, object value)
-		{
-			target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
-		}
 
 		/// The gallery: ExtraControl with its mode buttons (ExtraMode order), the scene list of ExtraHHandler
 		/// (its mode's panel), each item's replay (OnPlayShow) and CG (OnViewShow) buttons, the pages, and the
@@ -43,7 +37,7 @@ namespace Host
 		{
 			ExtraControl c = Canvas<ExtraControl>("ExtraCanvas");
 			ExtraButtonHandler mode = Child<ExtraButtonHandler>(c.transform, "Mode");
-			Held(c, "_ExtraButton", mode);
+			Hold(c, "_ExtraButton", mode);
 			Click(mode, "mode{0}", 5, mode.OnMode);
 			var modes = new ButtonExpander[5];
 			var shows = new ExtraButtonHandler.HandlerEvent[5];
@@ -52,8 +46,8 @@ namespace Host
 				modes[i] = mode.transform.Find("mode" + i).GetComponent<ButtonExpander>();
 				shows[i] = new ExtraButtonHandler.HandlerEvent();
 			}
-			Held(mode, "_buttons", modes);
-			Held(mode, "_OnShowHide", shows);
+			Hold(mode, "_buttons", modes);
+			Hold(mode, "_OnShowHide", shows);
 
 			ExtraHHandler h = Child<ExtraHHandler>(c.transform, "H");
 			ExtraEventHandler list = h.gameObject.AddComponent<ExtraEventHandler>();
@@ -64,7 +58,7 @@ namespace Host
 				ExtraCgButtonHandler item = Child<ExtraCgButtonHandler>(h.transform, "panel/Select/item" + i);
 				item.gameObject.AddComponent<ExpanderData>();
 				Click(item, "Play", 1, c.OnPlayShow);
-				Held(item, "_button", item.transform.Find("Play").GetComponent<ButtonExpander>());
+				Hold(item, "_button", item.transform.Find("Play").GetComponent<ButtonExpander>());
 				Click(item, "View", 1, list.OnInfomationShow);
 				item.transform.Find("View").GetComponent<ButtonExpander>().AddClick(c.OnViewShow);
 			}
@@ -72,8 +66,8 @@ namespace Host
 			ImageViewerControl v = Canvas<ImageViewerControl>("ViewCanvas");
 			Click(v, "panel/Next", 1, v.OnNext);
 			Click(v, "panel/Close", 1, v.OnHide);
-			Held(v, "_panel", v.transform.Find("panel").gameObject);
-			Held(v, "_image", Child<Image>(v.transform, "panel/Image"));
+			Hold(v, "_panel", v.transform.Find("panel").gameObject);
+			Hold(v, "_image", Child<Image>(v.transform, "panel/Image"));
 		}
 
 		/// The title's tool panel: DammyJumpHandler beside GameSettingControl, shown by its button; its blocks
@@ -106,9 +100,9 @@ namespace Host
 		{
 			FinalResultControl c = Canvas<FinalResultControl>("FinalResultCanvas");
 			FinalResultView view = Child<FinalResultView>(c.transform, "View");
-			Held(c, "view", view);
-			Held(view, "ctrl", c);
-			Held(c, "test", true);
+			Hold(c, "view", view);
+			Hold(view, "ctrl", c);
+			Hold(c, "test", true);
 			Click(c, "Window/close", c.Close);
 			c.close = c.transform.Find("Window/close").gameObject;
 			c.Window = c.close.transform.parent.gameObject;

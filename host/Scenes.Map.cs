@@ -1,7 +1,6 @@
 // The map's scenes: the dungeon map MapScene2 (MapScene2Control and what it finds), the ground scene that a
 // map header names, the structure asset whose prefabs stand on the map's points, and the strategy map's
 // menu MapScene (BottomMenuHandler) with the scenes its entries load.
-using System.Reflection;
 using CoreSystem;
 using MapScene;
 using UnityEngine;
@@ -48,62 +47,62 @@ namespace Host
 			Camera main = Child<Camera>(camera.transform, "Main Camera");
 			main.gameObject.AddComponent<PhysicsRaycaster>();
 			CameraTargetFixer fixer = camera.gameObject.AddComponent<CameraTargetFixer>();
-			Set(camera, "_cameraTrans", main.transform);
-			Set(fixer, "_move", camera);
-			Set(fixer, "_camera", main);
+			Hold(camera, "_cameraTrans", main.transform);
+			Hold(fixer, "_move", camera);
+			Hold(fixer, "_camera", main);
 			CharAnimation player = Child<CharAnimation>(camera.transform, "Player");
 			Child<SpriteRenderer>(player.transform, "Unit").gameObject.AddComponent<Animator>();
-			Set(player, "_moveObject", camera);
-			Set(player, "_unitObject", player.transform.Find("Unit").gameObject);
+			Hold(player, "_moveObject", camera);
+			Hold(player, "_unitObject", player.transform.Find("Unit").gameObject);
 			var figures = ScriptableObject.CreateInstance<PlayerPrefabObject>();
 			figures.datas = new RuntimeAnimatorController[UserDataSet.Save.divisions.player.Count];
 			for (int i = 0; i < figures.datas.Length; i++) figures.datas[i] = new RuntimeAnimatorController();
-			Set(player, "_animators", figures);
+			Hold(player, "_animators", figures);
 
 			var prefabs = new GameObject("MapPrefabs");
 			prefabs.SetActive(false);
 			AutoMap automap = Child<AutoMap>(go.transform, "AutoMap");
-			Set(automap, "_cellPrefab", Child<UnityEngine.UI.Image>(prefabs.transform, "Cell").gameObject);
-			Set(automap, "_cellParent", Child<RectTransform>(automap.transform, "Cells"));
-			Set(automap, "_cursor", Child<RectTransform>(automap.transform, "Cursor"));
+			Hold(automap, "_cellPrefab", Child<UnityEngine.UI.Image>(prefabs.transform, "Cell").gameObject);
+			Hold(automap, "_cellParent", Child<RectTransform>(automap.transform, "Cells"));
+			Hold(automap, "_cursor", Child<RectTransform>(automap.transform, "Cursor"));
 
-			Set(c, "_mapView", view);
-			Set(c, "_Movecamera", camera);
-			Set(c, "_MapMoveHandler", move);
-			Set(move, "_camera", camera);
-			Set(c, "_PhysicsRaycaster", main.GetComponent<PhysicsRaycaster>());
-			Set(c, "_CameraTargetFixer", fixer);
-			Set(c, "_CharAnimation", player);
-			Set(c, "_AutoMap", automap);
-			Set(view, "_TargetDrawer", targets);
-			Set(view, "_LineDrawer", go.GetComponent<LineDrawer>());
-			Set(view, "_maincamera", main);
-			Set(view, "_movecamera", camera);
-			Set(cue, "_MapMoveHandler", move);
-			Set(cue, "_MapMoveCameraHandler", camera);
-			Set(cue, "_CharAnimation", player);
+			Hold(c, "_mapView", view);
+			Hold(c, "_Movecamera", camera);
+			Hold(c, "_MapMoveHandler", move);
+			Hold(move, "_camera", camera);
+			Hold(c, "_PhysicsRaycaster", main.GetComponent<PhysicsRaycaster>());
+			Hold(c, "_CameraTargetFixer", fixer);
+			Hold(c, "_CharAnimation", player);
+			Hold(c, "_AutoMap", automap);
+			Hold(view, "_TargetDrawer", targets);
+			Hold(view, "_LineDrawer", go.GetComponent<LineDrawer>());
+			Hold(view, "_maincamera", main);
+			Hold(view, "_movecamera", camera);
+			Hold(cue, "_MapMoveHandler", move);
+			Hold(cue, "_MapMoveCameraHandler", camera);
+			Hold(cue, "_CharAnimation", player);
 			MapSceneEffectsHandler effects = new GameObject("Effects").AddComponent<MapSceneEffectsHandler>();
 			var parts = new GameObject[7];	// the effects that the view plays: 1 bomb, 2 poison, 3 heal, 6 trap
 			for (int i = 0; i < parts.Length; i++) parts[i] = Child<Transform>(effects.transform, "effect" + i).gameObject;
-			Set(effects, "_effects", parts);
-			Set(cue, "_MapSceneEffectsHandler", effects);
-			Set(cue, "_FrontView", GameObject.Find("CoreSystem/FrontView").GetComponent<FrontView>());
+			Hold(effects, "_effects", parts);
+			Hold(cue, "_MapSceneEffectsHandler", effects);
+			Hold(cue, "_FrontView", GameObject.Find("CoreSystem/FrontView").GetComponent<FrontView>());
 
-			Set(targets, "_GraphicRaycaster", go.GetComponent<UnityEngine.UI.GraphicRaycaster>());
-			Set(targets, "_prefab", Point(prefabs.transform, main));
-			Set(targets, "_list", new GameObject("Targets").transform);
-			Set(targets, "_mapSceneControl", c);
-			Set(targets, "_maincamera", main);
-			Set(targets, "_crowd", Child<MapMoveHandler>(go.transform, "MapCanvas/crowd"));	// the drag over the points
-			Set(enemys, "_prefab", Child<EnemyTarget2Handler>(prefabs.transform, "Enemy").gameObject);
-			Set(enemys, "_list", new GameObject("Enemys").transform);
+			Hold(targets, "_GraphicRaycaster", go.GetComponent<UnityEngine.UI.GraphicRaycaster>());
+			Hold(targets, "_prefab", Point(prefabs.transform, main));
+			Hold(targets, "_list", new GameObject("Targets").transform);
+			Hold(targets, "_mapSceneControl", c);
+			Hold(targets, "_maincamera", main);
+			Hold(targets, "_crowd", Child<MapMoveHandler>(go.transform, "MapCanvas/crowd"));	// the drag over the points
+			Hold(enemys, "_prefab", Child<EnemyTarget2Handler>(prefabs.transform, "Enemy").gameObject);
+			Hold(enemys, "_list", new GameObject("Enemys").transform);
 
 			SceneMapBottomMenuHandler menu = Child<SceneMapBottomMenuHandler>(go.transform, "BottomMenu");
-			Set(c, "_sceneMapBottomMenuHandler", menu);
+			Hold(c, "_sceneMapBottomMenuHandler", menu);
 			Click(menu, "menu/invent", 1, c.OnInventSceneShow);
 			SceneBottomSystemMenuHandler sys = Child<SceneBottomSystemMenuHandler>(go.transform, "SystemMenu");
-			Set(c, "_SceneBottomSystemMenuHandler", sys);
-			Set(sys, "_saveLoadMode", GameObject.Find("CoreSystem/SaveLoad").GetComponent<SaveLoadMode>());
+			Hold(c, "_SceneBottomSystemMenuHandler", sys);
+			Hold(sys, "_saveLoadMode", GameObject.Find("CoreSystem/SaveLoad").GetComponent<SaveLoadMode>());
 			Click(sys, "system/Save", 1, sys.OnSaveShow);
 			Click(sys, "system/Load", 1, sys.OnLoadShow);
 			Click(sys, "system/Qsave", 1, sys.OnQuickSave);
@@ -120,7 +119,7 @@ namespace Host
 			town.gameObject.AddComponent<BoxCollider>();
 			point.towns = town;
 			point.maincamera = main;
-			Set(town, "_MapTargetHandler", point);
+			Hold(town, "_MapTargetHandler", point);
 			return point.gameObject;
 		}
 
@@ -178,21 +177,11 @@ namespace Host
 			HelpButton(m, "menu/Help", "map", m.OnHelpManuScene);
 			var win = new UnityEngine.Events.UnityEvent();
 			win.AddListener(() => CoreModalControl.Instance.RestorModalGoNode("win"));
-			Set(m, "_OnWin", win);
+			Hold(m, "_OnWin", win);
 			var turn = new UnityEngine.Events.UnityEvent();
 			turn.AddListener(m.UpdateData);
-			Set(m, "_OnTrun", turn);
+			Hold(m, "_OnTrun", turn);
 		}
 
-		/// A serialized field of a component, as the scene file held it.
-		static void Set(object target, string field, object value)
-		{
-			for (System.Type t = target.GetType(); t != null; t = t.BaseType)
-			{
-				FieldInfo fi = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-				if (fi != null) { fi.SetValue(target, value); return; }
-			}
-			throw new System.MissingFieldException(target.GetType().Name, field);
-		}
 	}
 }

@@ -39,7 +39,7 @@ namespace Host
 		{
 			Child<InformationCutinControl>(core, "InformationCutin");
 			InformationLogControl log = Child<InformationLogControl>(core, "InformationCutin/InformationLog");
-			Ref(log, "m_LogLine", Resources.Load<GameObject>("InformationCutin/InformationLogLine"));
+			Hold(log, "m_LogLine", Resources.Load<GameObject>("InformationCutin/InformationLogLine"));
 		}
 
 		/// MoviePlay: the movie plays on a screen with no raycaster of its own, so that a click on it reaches
@@ -68,7 +68,7 @@ namespace Host
 		public static void HelpButton(Component menu, string path, string help, UnityAction<ButtonEventData> handler)
 		{
 			HelpSceneMode mode = Child<HelpSceneMode>(menu.transform, path);
-			Ref(mode, "_name", help);
+			Hold(mode, "_name", help);
 			Click(menu, path, 1, mode.OnHelpScene);
 			Child<ButtonExpander>(menu.transform, path).AddClick(handler);
 		}

@@ -3,7 +3,6 @@
 // and event missions with the heroine list) and InfomationScene (the records: clears and rankings).
 // SurviveScene, RestScene and DataScene are loaded by name but the code holds no content for them.
 using System.Collections.Generic;
-using System.Reflection;
 using CoreSystem;
 using CoreSystem.Expander;
 using FrontScene;
@@ -33,16 +32,16 @@ namespace Host
 			FrontTextures();
 			FrontControl c = Canvas<FrontControl>("FrontCanvas");
 			FrontImageObject images = TownImages();
-			Ref(c, "_frontImageObject", images);
-			Ref(c, "_OrderInfoFrontHandler", OrderInfo<OrderInfoFrontHandler>(c.transform, "orderInfo"));
-			Ref(c, "_dungeonbutton", Button(c, "dungeon", c.ToDungeon));
+			Hold(c, "_frontImageObject", images);
+			Hold(c, "_OrderInfoFrontHandler", OrderInfo<OrderInfoFrontHandler>(c.transform, "orderInfo"));
+			Hold(c, "_dungeonbutton", Button(c, "dungeon", c.ToDungeon));
 			Buttons(c, "", c.OnDone, c.OnUserRestor, c.ToInvent, c.ToHome, c.ToOrder, c.ToShop, c.ToSurvive, c.ToAtelier, c.ToRest);
 
 			SceneBottomMenuHandler bottom = Child<SceneBottomMenuHandler>(c.transform, "SceneBottomCanvas");
 			Menu(bottom, images, bottom.ToMap, bottom.ToHome, bottom.ToOrder, bottom.ToShop, bottom.ToSurvive, bottom.ToAtelier, bottom.ToRest);
 			Buttons(bottom, "", bottom.ToDungeon, bottom.ToInvent);
 
-			Ref(c, "_SceneBottomSystemMenuHandler", SystemMenu(c.transform, "SceneBottom2"));
+			Hold(c, "_SceneBottomSystemMenuHandler", SystemMenu(c.transform, "SceneBottom2"));
 
 			SceneBottomMenu2Handler menu2 = Child<SceneBottomMenu2Handler>(c.transform, "SceneBottomMenu2");
 			Menu(menu2, images, menu2.ToMap, menu2.ToHome, menu2.ToOrder, menu2.ToShop, menu2.ToSurvive, menu2.ToAtelier, menu2.ToRest);
@@ -64,12 +63,12 @@ namespace Host
 		/// atelier and rest, whose fields name no path, beside them).
 		static void Menu(Component h, FrontImageObject images, params UnityAction<ButtonEventData>[] to)
 		{
-			Ref(h, "_frontImageObject", images);
+			Hold(h, "_frontImageObject", images);
 			string[] entries = { "map", "home", "order", "shop", "survive", "atelier", "rest" };
 			for (int i = 0; i < entries.Length; i++)
 			{
 				ButtonExpander b = Button(h, "menu/" + entries[i], to[i]);
-				if (i > 2) Ref(h, "_" + entries[i], b);
+				if (i > 2) Hold(h, "_" + entries[i], b);
 			}
 		}
 
@@ -83,7 +82,7 @@ namespace Host
 		/// A menu's save/load screen: the "CoreSystem" one, which the menu finds on its Awake.
 		static void CoreSaveLoad(Component menu)
 		{
-			Ref(menu, "_saveLoadMode", GameObject.Find("CoreSystem/SaveLoad").GetComponent<SaveLoadMode>());
+			Hold(menu, "_saveLoadMode", GameObject.Find("CoreSystem/SaveLoad").GetComponent<SaveLoadMode>());
 		}
 
 		/// Buttons under a folder of a control, each under its handler's own name.
@@ -110,10 +109,10 @@ namespace Host
 		{
 			FrontTextures();
 			OrderControl c = Canvas<OrderControl>("OrderCanvas");
-			Ref(c, "_SceneBottomSystemMenuHandler", SystemMenu(c.transform, "MainCanvas/SceneBottom2"));
+			Hold(c, "_SceneBottomSystemMenuHandler", SystemMenu(c.transform, "MainCanvas/SceneBottom2"));
 			OrderInfoHandler info = OrderInfo<OrderInfoHandler>(c.transform, "MainCanvas/orderInfo");
-			Ref(info, "_stackEvent", StackEvent(c.OnDoneCheck));
-			Ref(info, "_releaseEvent", StackEvent(c.OnDoneCheck));
+			Hold(info, "_stackEvent", StackEvent(c.OnDoneCheck));
+			Hold(info, "_releaseEvent", StackEvent(c.OnDoneCheck));
 			Click(c, "MainCanvas/orderInfo/panel/Apley", 1, c.OnDone);
 			Click(c, "MainCanvas/orderInfo/panel/Cancel", 1, c.OnUserRestor);
 			Buttons(c, "MainCanvas/berserk/", c.OnBerserkUp, c.OnBerserkDown);
@@ -126,7 +125,7 @@ namespace Host
 				be.AddClick(b.OnSelect);
 				var dc = new ExpanderButtonEvent();
 				dc.AddListener(b.OnDoubleClick);
-				Ref(be, "m_OnDoubleClick", dc);
+				Hold(be, "m_OnDoubleClick", dc);
 			});
 			Tabs(list, "Tab", 2, list.OnTab);
 			Click(list, "PageUp", list.OnPageUp);
@@ -140,7 +139,7 @@ namespace Host
 		{
 			MissionControl c = Canvas<MissionControl>("MissionCanvas");
 			MissionInfoHandler info = Child<MissionInfoHandler>(c.transform, "EventCanvas/infomission");
-			Ref(info, "_cates", new Sprite[4]);
+			Hold(info, "_cates", new Sprite[4]);
 			MissionListHandler list = Child<MissionListHandler>(c.transform, "EventCanvas/eventlist/plate_list");
 			list.dataInfo = info;
 			Blocks<MissionListBlockHandler>(list, i => (b, be) =>
@@ -162,8 +161,8 @@ namespace Host
 			jobs.sprites = new Sprite[4];
 			for (int i = 0; i < 10; i++)
 			{
-				Ref(Child<InfomationRankingHandler>(c.transform, "InfomationCanvas/ranking/attack/block" + i), "_jobs", jobs);
-				Ref(Child<InfomationRankingHandler>(c.transform, "InfomationCanvas/ranking/strike/block" + i), "_jobs", jobs);
+				Hold(Child<InfomationRankingHandler>(c.transform, "InfomationCanvas/ranking/attack/block" + i), "_jobs", jobs);
+				Hold(Child<InfomationRankingHandler>(c.transform, "InfomationCanvas/ranking/strike/block" + i), "_jobs", jobs);
 			}
 			SimpleListBaseExpander list = Child<SimpleListBaseExpander>(c.transform, "InfomationCanvas/missionclear/List");
 			for (int i = 0; i < 5; i++) Child<InfomationClearHandler>(list.transform, "block" + i);
@@ -195,14 +194,14 @@ namespace Host
 			for (int i = 0; i < 5; i++)
 			{
 				T b = Child<T>(list.transform, "List/block" + i);
-				Ref(b, "_cates", OrderImages());
+				Hold(b, "_cates", OrderImages());
 				ButtonExpander be = b.gameObject.AddComponent<ButtonExpander>();
 				be.ResetControlComponents();
 				be.buttonIndex = i;
 				setup(i)(b, be);
 				blocks.Add(b.gameObject);
 			}
-			Ref(Child<ValueGameObjectListControl>(list.transform, "List"), "_block", blocks.ToArray());
+			Hold(Child<ValueGameObjectListControl>(list.transform, "List"), "_block", blocks.ToArray());
 		}
 
 		//---------------------------------------------------------------------------
@@ -210,7 +209,7 @@ namespace Host
 		/// The screen change's textures of "CoreSystem/FrontView" (SetTexture 0: to the town, 1: to a board).
 		static void FrontTextures()
 		{
-			Ref(GameObject.Find("CoreSystem/FrontView").GetComponent<FrontView>(), "BlackTexture", new Texture2D[2]);
+			Hold(GameObject.Find("CoreSystem/FrontView").GetComponent<FrontView>(), "BlackTexture", new Texture2D[2]);
 		}
 
 		/// The town's pictures (backgrounds and characters): blank, as many as the town's options index.
@@ -234,7 +233,7 @@ namespace Host
 		static T OrderInfo<T>(Transform parent, string path) where T : Component
 		{
 			T h = Child<T>(parent, path);
-			Ref(h, "_cates", OrderImages());
+			Hold(h, "_cates", OrderImages());
 			for (int i = 0; i < 5; i++)
 			{
 				if (i < 2) Child<ValueControl>(h.transform, "panel/info/panel/reward/reward" + i);
@@ -247,10 +246,10 @@ namespace Host
 		static T Receiver<T>(Component block, InfoHandlerBase info) where T : InfoReceiverBase
 		{
 			T r = block.gameObject.AddComponent<T>();
-			Ref(r, "_infoHandlerBase", info);
-			Ref(r, "_enableTarget", Child<Transform>(block.transform, "panel").gameObject);
-			Ref(r, "_check", Child<Transform>(block.transform, "Check").gameObject);
-			Ref(r, "_ExpanderData", block.GetComponent<ExpanderData>() ?? block.gameObject.AddComponent<ExpanderData>());
+			Hold(r, "_infoHandlerBase", info);
+			Hold(r, "_enableTarget", Child<Transform>(block.transform, "panel").gameObject);
+			Hold(r, "_check", Child<Transform>(block.transform, "Check").gameObject);
+			Hold(r, "_ExpanderData", block.GetComponent<ExpanderData>() ?? block.gameObject.AddComponent<ExpanderData>());
 			Unset(r, "_IExtraReceiver");
 			return r;
 		}
@@ -269,7 +268,7 @@ namespace Host
 			for (int i = 0; i < count; i++) Child<ButtonExpander>(tab.transform, "tab" + i).ResetControlComponents();
 			var ev = new ValueTabControl.OnTabEvent();
 			ev.AddListener(call);
-			Ref(tab, "_OnTab", ev);
+			Hold(tab, "_OnTab", ev);
 		}
 
 		/// A ButtonExpander at a path under a control, calling a handler; for a field that names no path.
@@ -286,20 +285,10 @@ namespace Host
 			once = (s, m) =>
 			{
 				SceneManager.sceneLoaded -= once;
-				Ref(c, field, null);
+				Hold(c, field, null);
 			};
 			SceneManager.sceneLoaded += once;
 		}
 
-		/// Sets a serialized field of a scene's component, as the scene file held it.
-		static void Ref(object target, string field, object value)
-		{
-			for (System.Type t = target.GetType(); t != null; t = t.BaseType)
-			{
-				FieldInfo fi = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-				if (fi != null) { fi.SetValue(target, value); return; }
-			}
-			throw new System.MissingFieldException(target.GetType().Name, field);
-		}
 	}
 }
