@@ -160,21 +160,7 @@ namespace Host
 		/// walk's node "win".
 		static void Slg()
 		{
-			BottomMenuHandler m = Canvas<BottomMenuHandler>("MapCanvas");
-			Click(m, "menu/Command", 1, m.ToCommand);
-			Click(m, "menu/Opration", 1, m.ToOperation);
-			Click(m, "menu/Division", 1, m.ToDivision);
-			Click(m, "menu/Equipment", 1, m.ToEquipment);
-			Click(m, "menu/Employment", 1, m.ToEmployment);
-			Click(m, "menu/Infomation", 1, m.ToInfomation);
-			Click(m, "menu/Win", 1, m.OnWin);
-			Click(m, "menu/Turn", 1, m.OnTurn);
-			Click(m, "menu/Save", 1, m.OnSaveShow);
-			Click(m, "menu/Load", 1, m.OnLoadShow);
-			Click(m, "menu/Qsave", 1, m.OnQuickSave);
-			Click(m, "menu/Qload", 1, m.OnQuickLoad);
-			Click(m, "menu/System", 1, m.OnOptionShow);
-			HelpButton(m, "menu/Help", "map", m.OnHelpManuScene);
+			BottomMenuHandler m = SlgMenu(Canvas<BottomMenuHandler>("MapCanvas"));
 			var win = new UnityEngine.Events.UnityEvent();
 			win.AddListener(() => CoreModalControl.Instance.RestorModalGoNode("win"));
 			Hold(m, "_OnWin", win);

@@ -150,7 +150,7 @@ namespace Host
 			Click(c, "EventCanvas/info/platetop/Button", 1, c.OnDone);
 			Click(c, "EventCanvas/OnSelectView", 1, c.OnSelectView);
 			Click(c, "LoveCanvas/lovers/bottom/Button{0}", 2, c.OnLoverSwicth);
-			SlgMenu(c.transform, "BottomCanvas");
+			SlgMenu(Child<BottomMenuHandler>(c.transform, "BottomCanvas"));
 		}
 
 		/// InfomationScene: InfomationControl, its ranking blocks, the list of cleared missions and the menu.
@@ -166,13 +166,12 @@ namespace Host
 			}
 			SimpleListBaseExpander list = Child<SimpleListBaseExpander>(c.transform, "InfomationCanvas/missionclear/List");
 			for (int i = 0; i < 5; i++) Child<InfomationClearHandler>(list.transform, "block" + i);
-			SlgMenu(c.transform, "BottomCanvas");
+			SlgMenu(Child<BottomMenuHandler>(c.transform, "BottomCanvas"));
 		}
 
 		/// The strategy map's bottom menu (BottomMenuHandler) with its buttons at their paths.
-		static void SlgMenu(Transform parent, string path)
+		static BottomMenuHandler SlgMenu(BottomMenuHandler m)
 		{
-			BottomMenuHandler m = Child<BottomMenuHandler>(parent, path);
 			Click(m, "menu/Command", 1, m.ToCommand);
 			Click(m, "menu/Opration", 1, m.ToOperation);
 			Click(m, "menu/Division", 1, m.ToDivision);
@@ -184,6 +183,7 @@ namespace Host
 			HelpButton(m, "menu/Help", "map", m.OnHelpManuScene);
 			Click(m, "menu/System", 1, m.OnOptionShow);
 			SystemEntries(m, "menu/", m.OnSaveShow, m.OnLoadShow, m.OnQuickSave, m.OnQuickLoad);
+			return m;
 		}
 
 		/// The list's blocks (List/block0..4), each with its category icons and its own ButtonExpander (its
