@@ -32,7 +32,7 @@ namespace Host
 			UnitScene.CharaInfo2Handler info = Child<UnitScene.CharaInfo2Handler>(c.transform, "EventCanvas/chara/charaInfo");
 			ValueListControl mats = Child<ValueListControl>(info.transform, "_mats");
 			for (int i = 0; i < 7; i++) Child<ValueControl>(mats.transform, "mat" + i);
-			Set(info, "_mats", mats);
+			Hold(info, "_mats", mats);
 			Child<UnitScene.CharaMatrixHandler>(c.transform, "EventCanvas/chara/charaMatrix").dataInfo = info;
 			Tabs(c, "EventCanvas/modebutton", 3, c.OnTab);
 			Buttons(c, "EventCanvas/chara/", c.OnShiftUP, c.OnShiftDown);
@@ -46,9 +46,9 @@ namespace Host
 			UnitScene.CharaItemuseShiftHandler shift = Child<UnitScene.CharaItemuseShiftHandler>(c.transform, "EventCanvas/controlpanel");
 			var members = new UnitScene.CharaSingleHandler[5];
 			for (int i = 0; i < members.Length; i++) members[i] = Child<UnitScene.CharaSingleHandler>(shift.transform, "chara" + i);
-			Set(shift, "_chara", members);
-			Set(shift, "_itemInfo", Child<ItemInfoHandler>(c.transform, "EventCanvas/itemInfo"));
-			Set(shift, "_itemList", Child<SkillSetListHandler>(c.transform, "EventCanvas/itemList"));
+			Hold(shift, "_chara", members);
+			Hold(shift, "_itemInfo", Child<ItemInfoHandler>(c.transform, "EventCanvas/itemInfo"));
+			Hold(shift, "_itemList", Child<SkillSetListHandler>(c.transform, "EventCanvas/itemList"));
 			Click(shift, "chara{0}", 5, shift.OnSetEvent);
 		}
 
@@ -59,12 +59,12 @@ namespace Host
 			ShopScene.ShopControl c = Canvas<ShopScene.ShopControl>("ShopCanvas");
 			InfoHandlerBase buy = Box<ShopScene.ItemInfo3Handler>(c, "MainCanvas/Window/item0", true);
 			InfoHandlerBase sale = Box<ItemInfo2Handler>(c, "MainCanvas/Window/item1");
-			Set(buy, "_stackingEvent", StackEvent(c.OnViewTotalCost));
-			Set(sale, "_stackingEvent", StackEvent(c.OnViewTotalCostSale));
-			Set(c, "_payment", new[] { Child<ValueControl>(c.transform, "MainCanvas/Window/payment0"), Child<ValueControl>(c.transform, "MainCanvas/Window/payment1") });
-			Set(c, "_storages", Buttons(c, "MainCanvas/Window/storage{0}", 2, c.OnStorageSelect));
-			Set(c, "_shopmodes", Buttons(c, "MainCanvas/Window/mode{0}", 2, c.OnModeSelect));
-			Set(c, "_count", Count(c, "MainCanvas/Window/count", c.ViewTotalCost));
+			Hold(buy, "_stackingEvent", StackEvent(c.OnViewTotalCost));
+			Hold(sale, "_stackingEvent", StackEvent(c.OnViewTotalCostSale));
+			Hold(c, "_payment", new[] { Child<ValueControl>(c.transform, "MainCanvas/Window/payment0"), Child<ValueControl>(c.transform, "MainCanvas/Window/payment1") });
+			Hold(c, "_storages", Buttons(c, "MainCanvas/Window/storage{0}", 2, c.OnStorageSelect));
+			Hold(c, "_shopmodes", Buttons(c, "MainCanvas/Window/mode{0}", 2, c.OnModeSelect));
+			Hold(c, "_count", Count(c, "MainCanvas/Window/count", c.ViewTotalCost));
 			Click(c, "MainCanvas/Window/Buy", 1, c.OnBay);
 			Click(c, "MainCanvas/Window/Sale", 1, c.OnSale);
 			Click(c, "MainCanvas/Window/chara{0}", 5, c.OnSetChara);
@@ -80,12 +80,12 @@ namespace Host
 			InventScene.InventControl c = Canvas<InventScene.InventControl>("InventScene");
 			Box<ItemInfo1Handler>(c, "MainCanvas/Window/item1");
 			BoxItemListHandler bag = c.transform.Find("MainCanvas/Window/item1/itemList").GetComponent<BoxItemListHandler>();
-			Set(bag, "_number", Count(bag, "number", () => { }));
+			Hold(bag, "_number", Count(bag, "number", () => { }));
 			foreach (ExpanderData d in bag.GetComponentsInChildren<ExpanderData>(true)) Drag(d, "bags");
-			Set(c, "_memberchange", Members(c, "MainCanvas/member", "mc", c.OnDropSet));
-			Set(c, "_memberchangeskill", Members(c, "MainCanvas/memberskill", "mc", c.OnDropSkillUse));
+			Hold(c, "_memberchange", Members(c, "MainCanvas/member", "mc", c.OnDropSet));
+			Hold(c, "_memberchangeskill", Members(c, "MainCanvas/memberskill", "mc", c.OnDropSkillUse));
 			InventScene.SkillEditControl skill = Canvas<InventScene.SkillEditControl>("SkillEdit");
-			Set(skill, "_InventControl", c);
+			Hold(skill, "_InventControl", c);
 			for (int i = 0; i < 70; i++)
 			{
 				SkillListBlockHandler b = SkillBlock(skill, "panel/skilllist/Block" + i);
@@ -97,10 +97,10 @@ namespace Host
 				Listen(b, "_OnSwitch", skill.OnGetSkillActive);
 			}
 			for (int i = 0; i < 9; i++) Drop(SkillBlock(skill, "panel/setlist/Block" + i).GetComponent<ExpanderData>(), skill.OnDropSet);
-			Set(skill, "_tabButton", Buttons(skill, "panel/tab{0}", 3, skill.OnTabSet));
+			Hold(skill, "_tabButton", Buttons(skill, "panel/tab{0}", 3, skill.OnTabSet));
 			Buttons(skill, "panel/", skill.OnApply, skill.OnSkillAllReset, skill.OnHide);
-			Set(c, "_skillEdit", skill);
-			Set(c, "_enchantList", Canvas<InventScene.EnchantListControl>("EnchantList"));
+			Hold(c, "_skillEdit", skill);
+			Hold(c, "_enchantList", Canvas<InventScene.EnchantListControl>("EnchantList"));
 			Buttons(c, "MainCanvas/Window/", c.OnNext, c.OnPrev, c.OnSetLeader, c.OnMemberChange, c.OnEnchantList, c.OnSkillList);
 			Click(c, "MainCanvas/Window/chara{0}", 5, c.OnSetChara);
 		}
@@ -114,8 +114,8 @@ namespace Host
 			Box<ItemInfo1Handler>(c, "MainCanvas/Window/item1");
 			foreach (ExpanderData d in bag.GetComponentsInChildren<ExpanderData>(true)) Drag(d, "bags");
 			Drop(Child<ExpanderData>(c.transform, "MainCanvas/Window/trash"), bag.OnItemDeleteDrop, e => c.SetApply());
-			Set(c, "_apply", Buttons(c, "MainCanvas/Window/OnApplay", 1, c.OnApplay)[0]);
-			Set(c, "_text", Child<TMPro.TextMeshProUGUI>(c.transform, "MainCanvas/Window/text"));
+			Hold(c, "_apply", Buttons(c, "MainCanvas/Window/OnApplay", 1, c.OnApplay)[0]);
+			Hold(c, "_text", Child<TMPro.TextMeshProUGUI>(c.transform, "MainCanvas/Window/text"));
 		}
 
 		/// A skill block (its colours by icon type and its "used" pictures).
@@ -123,8 +123,8 @@ namespace Host
 		{
 			SkillListBlockHandler b = Child<SkillListBlockHandler>(c.transform, path);
 			b.gameObject.AddComponent<ExpanderData>();
-			Set(b, "_color", new[] { Color.white, Color.white, Color.white, Color.yellow });
-			Set(b, "_useds", new Sprite[3]);
+			Hold(b, "_color", new[] { Color.white, Color.white, Color.white, Color.yellow });
+			Hold(b, "_useds", new Sprite[3]);
 			return b;
 		}
 
@@ -133,7 +133,7 @@ namespace Host
 		{
 			var ev = new ExpanderButtonEvent();
 			ev.AddListener(call);
-			Set(c, field, ev);
+			Hold(c, field, ev);
 		}
 
 		/// The party's members (MemberChangeHandler): ten blocks, each dragged (id) and taking drops.
@@ -149,7 +149,7 @@ namespace Host
 				Drag(d, id);
 				Drop(d, drop);
 			}
-			Set(m, "_blockList", blocks);
+			Hold(m, "_blockList", blocks);
 			return m;
 		}
 
@@ -157,7 +157,7 @@ namespace Host
 		static void Drag(ExpanderData block, string id)
 		{
 			DrugExpander e = block.gameObject.AddComponent<DrugExpander>();
-			Set(e, "m_id", id);
+			Hold(e, "m_id", id);
 		}
 
 		/// A block that takes drops, calling the handlers with [0] the block and [1] the dragged one.
@@ -166,7 +166,7 @@ namespace Host
 			DropReciever r = block.gameObject.AddComponent<DropReciever>();
 			var ev = new ExpanderButtonEvent();
 			foreach (var call in calls) ev.AddListener(call);
-			Set(r, "m_OnDrop", ev);
+			Hold(r, "m_OnDrop", ev);
 		}
 
 		/// The atelier: the bag's equipment to choose (item1, each block's button sets the item), the mode
@@ -175,27 +175,27 @@ namespace Host
 		{
 			ShopScene.AtelierControl c = Canvas<ShopScene.AtelierControl>("AtelierCanvas");
 			InfoHandlerBase info = Box<ItemInfo1Handler>(c, "MainCanvas/Window/item1", false, c.gameObject);
-			Set(info.transform.parent.GetComponentInChildren<BoxItemListHandler>(), "_inbox", (int)DataSetDef.ENUM_INBOX.装備中);
+			Hold(info.transform.parent.GetComponentInChildren<BoxItemListHandler>(), "_inbox", (int)DataSetDef.ENUM_INBOX.装備中);
 			foreach (ItemListBlockHandler b in info.transform.parent.GetComponentsInChildren<ItemListBlockHandler>(true))
 			{
 				Click(b, "Button", 1, c.OnSetItem);
 			}
 			ButtonExpander[] modes = Buttons(c, "MainCanvas/Window/mode{0}", 6, c.OnStoneItemMode);
 			for (int i = 1; i < modes.Length; i++) modes[i].buttonIndex = i - 1;
-			Set(c, "_ModeButtom", modes);
+			Hold(c, "_ModeButtom", modes);
 			const string panel = "MainCanvas/Window/Panel/";
 			var enchant1 = Done<ShopScene.EnchantHandler>(c, panel + "Enchant1Handler", c.OnAddPoint);
-			Set(enchant1, "_count", Count(enchant1, "count", c.OnAddPointSocketUpdate));
+			Hold(enchant1, "_count", Count(enchant1, "count", c.OnAddPointSocketUpdate));
 			var enchant2 = Done<ShopScene.EnchantHandler>(c, panel + "Enchant2Handler", c.OnAddSocket);
-			Set(enchant2, "_count", Count(enchant2, "count", c.OnAddPointSocketUpdate));
+			Hold(enchant2, "_count", Count(enchant2, "count", c.OnAddPointSocketUpdate));
 			Done<ShopScene.DisassemblyHandler>(c, panel + "DisassemblyHandler", c.OnDisassembly);
 			var install = Done<ShopScene.MagicaInstallHandler>(c, panel + "MagicaInstallHandler", c.OnMagicaInstall);
 			Click(install, "OnMagicaUninstall", 1, c.OnMagicaUninstall);
 			var select = Done<ShopScene.MagicaSelectHandler>(c, panel + "Magica Select", c.OnMagicaSelect);
-			Set(select, "_count", Count(select, "count", c.OnMagicaSelectUpdate));
+			Hold(select, "_count", Count(select, "count", c.OnMagicaSelectUpdate));
 			ValueGameObjectListControl stones = Blocks(select, "List", 10, true);
 			foreach (GameObject b in stones.block) Click(b.GetComponent<ItemListBlockHandler>(), "Button", 1, c.OnSetStoneItem);
-			Set(select, "_blocks", stones);
+			Hold(select, "_blocks", stones);
 			Click(c, "MainCanvas/Window/chara{0}", 5, c.OnSetChara);
 			SystemMenu(c.transform, "MainCanvas/SceneBottom2");
 		}
@@ -209,20 +209,20 @@ namespace Host
 		{
 			BoxItemHandler box = Child<BoxItemHandler>(c.transform, path);
 			T info = Child<T>(box.transform, "itemInfo");
-			Set(box, "_itemInfo", info);
+			Hold(box, "_itemInfo", info);
 			BoxItemListHandler list = Child<BoxItemListHandler>(box.transform, "itemList");
 			list.dataInfo = info;
-			Set(box, "_itemList", list);
+			Hold(box, "_itemList", list);
 			ValueGameObjectListControl blockList = Blocks(list, "List", blocks, isview);
 			foreach (GameObject o in blockList.block)
 			{
 				ItemInfoReceiver r = o.AddComponent<ItemInfoReceiver>();
-				Set(r, "_infoHandlerBase", info);
-				Set(r, "_ExpanderData", o.GetComponent<ExpanderData>());
-				if (extra != null) Set(r, "_IExtraReceiver", extra);
+				Hold(r, "_infoHandlerBase", info);
+				Hold(r, "_ExpanderData", o.GetComponent<ExpanderData>());
+				if (extra != null) Hold(r, "_IExtraReceiver", extra);
 				else Unset(r, "_IExtraReceiver");
 			}
-			Set(list, "_blocks", blockList);
+			Hold(list, "_blocks", blockList);
 			return info;
 		}
 
@@ -234,7 +234,7 @@ namespace Host
 			count.max = 99;
 			var ev = new ValueCountUpDownControlEvent();
 			ev.AddListener(redraw);
-			Set(count, "_OnDrawEvent", ev);
+			Hold(count, "_OnDrawEvent", ev);
 			Click(count, "Up", 1, count.OnValueUp);
 			Click(count, "Down", 1, count.OnValueDown);
 			return count;
@@ -249,10 +249,10 @@ namespace Host
 			{
 				ItemListBlockHandler b = Child<ItemListBlockHandler>(list.transform, "Block" + i);
 				b.gameObject.AddComponent<ExpanderData>().index = i;
-				Set(b, "_isview", isview);
+				Hold(b, "_isview", isview);
 				objects[i] = b.gameObject;
 			}
-			Set(list, "_block", objects);
+			Hold(list, "_block", objects);
 			return list;
 		}
 
@@ -261,7 +261,7 @@ namespace Host
 		{
 			T h = Child<T>(c.transform, path);
 			Click(h, "_done", 1, call);
-			Set(h, "_done", h.transform.Find("_done").GetComponent<ButtonExpander>());
+			Hold(h, "_done", h.transform.Find("_done").GetComponent<ButtonExpander>());
 			return h;
 		}
 
