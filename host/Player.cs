@@ -64,21 +64,69 @@ namespace Host
 					Engine.Run(FramesPerCommand);
 					return true;
 				case "click":
-					GameObject go = Find(arg);
-					if (go == null) { output.WriteLine("no active object at " + arg); return true; }
-					UnityEngine.UI.GraphicRaycaster canvas = go.transform.GetComponentInParent<UnityEngine.UI.GraphicRaycaster>();
-					if (canvas != null && !canvas.enabled) { output.WriteLine("not taking input now: " + arg); return true; }
+					GameObject go = Reach(arg, output);
+					if (go == null) return true;
 					Engine.PressMouse(0);
-					ExecuteEvents.Execute(go, new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left }, ExecuteEvents.pointerClickHandler);
+					ExecuteEvents.Execute(go, Pointer(Vector2.zero), ExecuteEvents.pointerClickHandler);
+					Engine.Run(FramesPerCommand);
+					return true;
+				case "drag":
+					Drag(arg.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries), output);
+					Engine.Run(FramesPerCommand);
+					return true;
+				case "scroll":
+					string[] sc = arg.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+					float dy = 0f;
+					GameObject wheel = sc.Length == 2 && float.TryParse(sc[1], out dy) ? Reach(sc[0], output) : null;
+					if (wheel != null) ExecuteEvents.Execute(wheel, new PointerEventData(EventSystem.current) { scrollDelta = new Vector2(0, dy) }, ExecuteEvents.scrollHandler);
+					else if (sc.Length != 2) output.WriteLine(Usage);
 					Engine.Run(FramesPerCommand);
 					return true;
 				case "show":
 					output.Write(Show());
 					return true;
 				default:
-					output.WriteLine("commands: click PATH | key KEYCODE | frames N | show | quit");
+					output.WriteLine(Usage);
 					return true;
 			}
+		}
+
+		public const string Usage = "commands: click PATH | drag PATH (TARGET | DX DY) | scroll PATH D | key KEYCODE | frames N | show | quit";
+
+		static PointerEventData Pointer(Vector2 position)
+		{
+			return new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left, position = position };
+		}
+
+		/// The active object at a path that takes the pointer now (its canvas's raycaster, if any, is on), as
+		/// Unity's raycast finds it; otherwise says why not and gives null.
+		static GameObject Reach(string path, TextWriter output)
+		{
+			GameObject go = Find(path);
+			if (go == null) { output.WriteLine("no active object at " + path); return null; }
+			UnityEngine.UI.GraphicRaycaster canvas = go.transform.GetComponentInParent<UnityEngine.UI.GraphicRaycaster>();
+			if (canvas != null && !canvas.enabled) { output.WriteLine("not taking input now: " + path); return null; }
+			return go;
+		}
+
+		/// A drag with the left button: begun on the object at the first path, moved by DX DY (from 0,0), or
+		/// dropped on the object at the second path, then ended.
+		static void Drag(string[] a, TextWriter output)
+		{
+			GameObject from = a.Length == 2 || a.Length == 3 ? Reach(a[0], output) : null;
+			if (from == null) { if (a.Length != 2 && a.Length != 3) output.WriteLine(Usage); return; }
+			GameObject to = null;
+			Vector2 end = Vector2.zero;
+			if (a.Length == 3 && !(float.TryParse(a[1], out end.x) && float.TryParse(a[2], out end.y))) { output.WriteLine(Usage); return; }
+			if (a.Length == 2 && (to = Reach(a[1], output)) == null) return;
+			PointerEventData ev = Pointer(Vector2.zero);
+			ExecuteEvents.Execute(from, ev, ExecuteEvents.beginDragHandler);
+			ev.dragging = true;
+			ev.position = end;
+			ExecuteEvents.Execute(from, ev, ExecuteEvents.dragHandler);
+			if (to != null) ExecuteEvents.Execute(to, ev, ExecuteEvents.dropHandler);
+			ev.dragging = false;
+			ExecuteEvents.Execute(from, ev, ExecuteEvents.endDragHandler);
 		}
 
 		/// The active GameObject at a path such as "Canvas/Menu/Start" (the first segment is a root).

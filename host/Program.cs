@@ -8,7 +8,7 @@ namespace Host
 		public static int Main(string[] args)
 		{
 			Player.Start(args.Length > 0 ? args[0] : Scenes.Boot);
-			Console.WriteLine("ready: click PATH | key KEYCODE | frames N | show | quit");
+			Console.WriteLine("ready: " + Player.Usage.Substring("commands: ".Length));
 			string line;
 			while ((line = Console.ReadLine()) != null)
 			{

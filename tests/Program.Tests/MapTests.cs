@@ -83,6 +83,11 @@ namespace Program.Tests
 			// a click on a point reaches its town handler
 			Host.Player.Command("click Targets/target_2/town", TextWriter.Null);
 			Assert.Contains("MapScene2Control.OnSelectTown= 2", Game.Log.ToString());
+
+			// a drag over the points moves the camera, as the mouse does
+			Vector3 camera = Camera.main.transform.position;
+			Host.Player.Command("drag MapScene2/MapCanvas/crowd 200 100", TextWriter.Null);
+			Assert.NotEqual(camera, Camera.main.transform.position);
 		}
 
 		[Fact]

@@ -32,16 +32,12 @@ namespace Program.Tests
 			Engine.Run(120);
 		}
 
-		/// A drag from one object onto another, as the pointer does it: begin, drop on the target, end.
+		/// A drag from one object onto another with the host's drag: begin, drop on the target, end.
 		static void Drag(string from, string to)
 		{
-			GameObject source = Host.Player.Find(from), target = Host.Player.Find(to);
-			Assert.NotNull(source);
-			Assert.NotNull(target);
-			var ev = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
-			UnityEngine.EventSystems.ExecuteEvents.Execute(source, ev, UnityEngine.EventSystems.ExecuteEvents.beginDragHandler);
-			UnityEngine.EventSystems.ExecuteEvents.Execute(target, ev, UnityEngine.EventSystems.ExecuteEvents.dropHandler);
-			UnityEngine.EventSystems.ExecuteEvents.Execute(source, ev, UnityEngine.EventSystems.ExecuteEvents.endDragHandler);
+			var output = new System.IO.StringWriter();
+			Host.Player.Command("drag " + from + " " + to, output);
+			Assert.Equal("", output.ToString());
 			Engine.Run(10);
 		}
 
