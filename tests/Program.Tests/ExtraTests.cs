@@ -182,10 +182,15 @@ namespace Program.Tests
 		[Fact]
 		public void StartFromTheTownFillsTheSaveWithTheDummyData()
 		{
+			GameRulesTests.NewGame();	// the developer's save that the dummy data loads: a new game in slot 98
+			GameDatas.Instance.SaveUserDatasCall(98, "");
 			RootManager.isStart = false;
 			StartAt("FrontScene");
+			Assert.True(Engine.RunUntil(() => Player.Find("FrontCanvas").GetComponent<UnityEngine.UI.GraphicRaycaster>().enabled, 300));	// the town takes input
+			File.Delete(BinaryLoad.GetSaveUserPath(98));
 
 			Assert.True(GameStarter.dummydataFirst);
+			Assert.Equal(0, UserDataSet.Save.partys.player.leader);	// the saved game's party
 			Assert.True(RootManager.isStart);
 			Assert.Equal(400, UserDataSet.Save.gameData.resource[0]);
 			Assert.Equal(123, UserDataSet.Save.mstoneData.GetMStoneData("ms0028").number[0]);
