@@ -23,11 +23,6 @@ namespace Host
 			Engine.Scenes[DungeonGround] = () => new GameObject("DungenGround").AddComponent<TargetMapGroundHandler>();
 			Engine.Prefabs[DungeonStructure] = Structure;
 			Add("MapScene", Slg);
-			// the information cut-ins that the map queues: the box's find, the goal's banner, the map's talk
-			foreach (string cut in new[] { "cut2", "cutfix", "cutwin" })
-			{
-				Engine.Prefabs["InformationCutin/" + cut] = () => new GameObject(cut).AddComponent<InfoCutwinView>().gameObject;
-			}
 		}
 
 		/// The dungeon map: the control with its view, cue and drawers, the camera, the player's figure,
