@@ -24,8 +24,11 @@ namespace Host
 			Additive("InventBoxScene", InventBox);
 		}
 
-		/// The unit screen: the character matrix showing the chosen character in the character's information
-		/// (its seven attribute values), the mode tabs, the shift of the chosen character and the unit rejects.
+		/// The unit screen: the character matrix (the party's places, each dragged onto another: OnCharaSet; the
+		/// four parties' heads likewise: OnPartySet) showing the chosen character in the character's information
+		/// (its seven attribute values), the mode tabs, the shift of the chosen character; the unit list dragged
+		/// onto the character's four unit places (OnUnitSet, a set one clicked twice: OnUnitReject) and the unit
+		/// rejects; the item list dragged onto the character's equipment (OnEquipSet) and its reject button.
 		static void Unit()
 		{
 			UnitScene.UnitControl c = Canvas<UnitScene.UnitControl>("UnitCanvas");
@@ -33,10 +36,94 @@ namespace Host
 			ValueListControl mats = Child<ValueListControl>(info.transform, "_mats");
 			for (int i = 0; i < 7; i++) Child<ValueControl>(mats.transform, "mat" + i);
 			Hold(info, "_mats", mats);
-			Child<UnitScene.CharaMatrixHandler>(c.transform, "EventCanvas/chara/charaMatrix").dataInfo = info;
+			UnitScene.CharaMatrixHandler matrix = Child<UnitScene.CharaMatrixHandler>(c.transform, "EventCanvas/chara/charaMatrix");
+			matrix.dataInfo = info;
+			ValueGameObjectListControl places = Places<UnitScene.CharaMatrixBlockHandler>(matrix, "List", DataSetDef.PARTYDATA_DIVISION, "chara");
+			Hold(places, "_DropReciever", Drop(Child<Transform>(places.transform, "_DropReciever"), c.OnCharaSet));
+			for (int i = 0; i < DataSetDef.PARTYDATA_DIVISION / 5; i++)
+			{
+				ExpanderData party = Child<ExpanderData>(c.transform, "EventCanvas/chara/OnPartySet/Party" + i);
+				party.index = i;
+				Drag(party, "party");
+				Drop(party, c.OnPartySet);
+			}
 			Tabs(c, "EventCanvas/modebutton", 3, c.OnTab);
 			Buttons(c, "EventCanvas/chara/", c.OnShiftUP, c.OnShiftDown);
 			Buttons(c, "EventCanvas/unit/", c.OnUnitAllReject, c.OnUnitAllRejectAll);
+
+			UnitScene.UnitInfoHandler unitInfo = Child<UnitScene.UnitInfoHandler>(c.transform, "EventCanvas/unit/unitInfo");
+			UnitScene.UnitListHandler units = Child<UnitScene.UnitListHandler>(c.transform, "EventCanvas/unit/unitList");
+			units.dataInfo = unitInfo;
+			foreach (GameObject b in Places<UnitScene.UnitListBlockHandler>(units, "List", 12, "unit").block) Receiver<UnitScene.UnitInfoReceiver>(b, unitInfo);
+			UnitScene.CharaUnitShiftHandler unitSet = Child<UnitScene.CharaUnitShiftHandler>(c.transform, "EventCanvas/unit/controlpanel");
+			Hold(unitSet, "_infoHandler", unitInfo);
+			Hold(unitSet, "_unitList", units);
+			Hold(unitSet, "_OnSetEvent", Event<UnitScene.CharaUnitShiftHandler.HandlerEvent, int, object>(c.OnUnitSet));
+			Hold(unitSet, "_OnRejectEvent", Event<UnitScene.CharaUnitShiftHandler.HandlerEvent, int, object>(c.OnUnitReject));
+			UnitScene.CharaUnitHandler unitPlaces = Child<UnitScene.CharaUnitHandler>(unitSet.transform, "chara");
+			for (int i = 0; i < 4; i++)
+			{
+				UnitScene.UnitSetInfoReceiver r = Receiver<UnitScene.UnitSetInfoReceiver>(Child<UnitScene.UnitListBlockCharaHandler>(unitPlaces.transform, "Block" + i).gameObject, unitInfo);
+				r.pos = i;
+				Hold(r, "_unitset", unitPlaces);
+				Hold(r, "_OnRejectEvent", unitSet);
+				Drop(r, unitSet.OnSetEvent);
+			}
+
+			ItemInfoHandler itemInfo = Child<ItemInfoHandler>(c.transform, "EventCanvas/item/itemInfo");
+			SkillSetListHandler items = Child<SkillSetListHandler>(c.transform, "EventCanvas/item/itemList");
+			items.dataInfo = itemInfo;
+			ValueGameObjectListControl itemBlocks = Blocks(items, "List", 10, false);
+			foreach (GameObject b in itemBlocks.block) Drag(b.GetComponent<ExpanderData>(), "item");
+			Hold(items, "_blocks", itemBlocks);
+			UnitScene.CharaItemShiftHandler itemSet = Child<UnitScene.CharaItemShiftHandler>(c.transform, "EventCanvas/item/controlpanel");
+			Hold(itemSet, "_infoHandler", itemInfo);
+			Hold(itemSet, "_OnSetEvent", Event<UnitScene.CharaItemShiftHandler.HandlerEvent, object>(c.OnEquipSet));
+			Hold(itemSet, "_OnRejectEvent", Event<UnitScene.CharaItemShiftHandler.HandlerEvent, object>(c.OnEquipReject));
+			ItemImageBlockHandler equip = Child<ItemImageBlockHandler>(itemSet.transform, "_equip");
+			Hold(itemSet, "_equip", equip);
+			Drop(equip, itemSet.OnSetEvent);
+			Click(itemSet, "OnRejectEvent", itemSet.OnRejectEvent);
+		}
+
+		/// A list (ValueGameObjectListControl) of blocks with a handler of type T and their ExpanderData, each
+		/// dragged with the identifier.
+		static ValueGameObjectListControl Places<T>(Component c, string path, int count, string id) where T : Component
+		{
+			ValueGameObjectListControl list = Child<ValueGameObjectListControl>(c.transform, path);
+			var objects = new GameObject[count];
+			for (int i = 0; i < count; i++)
+			{
+				objects[i] = Child<T>(list.transform, "Block" + i).gameObject;
+				Drag(objects[i].AddComponent<ExpanderData>(), id);
+			}
+			Hold(list, "_block", objects);
+			return list;
+		}
+
+		/// A receiver on a block, showing the block's data in the info panel when clicked.
+		static T Receiver<T>(GameObject block, InfoHandlerBase info) where T : InfoReceiverBase
+		{
+			T r = block.AddComponent<T>();
+			Hold(r, "_infoHandlerBase", info);
+			Hold(r, "_ExpanderData", block.GetComponent<ExpanderData>() ?? block.AddComponent<ExpanderData>());
+			Unset(r, "_IExtraReceiver");
+			return r;
+		}
+
+		/// A handler's event with one persistent listener.
+		static E Event<E, A>(UnityEngine.Events.UnityAction<A> call) where E : UnityEngine.Events.UnityEvent<A>, new()
+		{
+			var ev = new E();
+			ev.AddListener(call);
+			return ev;
+		}
+
+		static E Event<E, A, B>(UnityEngine.Events.UnityAction<A, B> call) where E : UnityEngine.Events.UnityEvent<A, B>, new()
+		{
+			var ev = new E();
+			ev.AddListener(call);
+			return ev;
 		}
 
 		/// Item use: the item list, and the five members of the page to use an item on.
@@ -161,12 +248,13 @@ namespace Host
 		}
 
 		/// A block that takes drops, calling the handlers with [0] the block and [1] the dragged one.
-		static void Drop(ExpanderData block, params UnityEngine.Events.UnityAction<ButtonEventData>[] calls)
+		static DropReciever Drop(Component block, params UnityEngine.Events.UnityAction<ButtonEventData>[] calls)
 		{
 			DropReciever r = block.gameObject.AddComponent<DropReciever>();
 			var ev = new ExpanderButtonEvent();
 			foreach (var call in calls) ev.AddListener(call);
 			Hold(r, "m_OnDrop", ev);
+			return r;
 		}
 
 		/// The atelier: the bag's equipment to choose (item1, each block's button sets the item), the mode

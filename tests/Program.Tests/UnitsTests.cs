@@ -242,5 +242,33 @@ namespace Program.Tests
 			Assert.Equal(3, u.activeSkill.skills.Find(a => a.datas.id == "T0124" && a.datas.character == "c1000").level);
 			Clean();
 		}
+
+		/// The character on a matrix place of the unit screen.
+		static string Place(int n)
+		{
+			StatusData sd = GameObject.Find("UnitCanvas/EventCanvas/chara/charaMatrix/List/Block" + n).GetComponent<CoreSystem.Expander.ExpanderData>().Get<StatusData>();
+			return sd?.id;
+		}
+
+		[Fact]
+		public void UnitScreenMovesACharacterAndAPartyByDrops()
+		{
+			// a party of three: c1000, then c1009 and c1003 set in its next places
+			Open("UnitScene", s =>
+			{
+				FunctionDataSet.Instance.partyDataF.SetPartyData(s.partys.player, 1, s.divisions.player[9], -1);
+				FunctionDataSet.Instance.partyDataF.SetPartyData(s.partys.player, 2, s.divisions.player[3], -1);
+			});
+			const string chara = "UnitCanvas/EventCanvas/chara/";
+			Drag(chara + "charaMatrix/List/Block2", chara + "charaMatrix/List/Block0");
+			Assert.Equal("c1003", Place(0));
+			Assert.Equal("c1000", Place(2));
+
+			// the second party (all places empty) dropped on the first: the two change places, empty ones too
+			Drag(chara + "OnPartySet/Party1", chara + "OnPartySet/Party0");
+			Assert.Null(Place(0));
+			Assert.Equal(new[] { "c1003", "c1009", "c1000" }, new[] { Place(5), Place(6), Place(7) });
+			Clean();
+		}
 	}
 }

@@ -115,8 +115,8 @@ namespace FunctionDataSets
             int spos = ddidx > DataSetDef.NONINDEX ? divs.FindIndex(a => a == ddidx) : pos2;  //追加した部隊を探す
             int didx = divs[pos];
             //隊長判定に使用. NONINDEX:隊長解除 0 > :Before 1:pos 2:After
-            int lstate = dd.legion == DataSetDef.NONINDEX && pd.leader == DataSetDef.NONINDEX ? 1 :
-                            dd.legion > DataSetDef.NONINDEX && dd.legion == pd.leader ? 1 :
+            int lstate = dd?.legion == DataSetDef.NONINDEX && pd.leader == DataSetDef.NONINDEX ? 1 :
+                            dd?.legion > DataSetDef.NONINDEX && dd.legion == pd.leader ? 1 :
                             didx > DataSetDef.NONINDEX && pos == pd.leader ? 2 : 0;
 
             CDebug.Logx(CDEnum.DATASET, "SetPartyData()    spos = " + spos + "    pos = " + pos + "    divs[" + pos + "] = " + divs[pos]);
