@@ -16,7 +16,7 @@ namespace Host
 		static partial void RegisterUnits()
 		{
 			Add("UnitScene", Unit);
-			Add("StoneScene", () => Canvas<UnitScene.StoneControl>("StoneCanvas"));
+			Add("StoneScene", Stone);
 			Add("ShopScene", Shop);
 			Add("AtelierScene", Atelier);
 			Add("ItemUseScene", ItemUse);
@@ -51,10 +51,8 @@ namespace Host
 			Buttons(c, "EventCanvas/chara/", c.OnShiftUP, c.OnShiftDown);
 			Buttons(c, "EventCanvas/unit/", c.OnUnitAllReject, c.OnUnitAllRejectAll);
 
-			UnitScene.UnitInfoHandler unitInfo = Child<UnitScene.UnitInfoHandler>(c.transform, "EventCanvas/unit/unitInfo");
-			UnitScene.UnitListHandler units = Child<UnitScene.UnitListHandler>(c.transform, "EventCanvas/unit/unitList");
-			units.dataInfo = unitInfo;
-			foreach (GameObject b in Places<UnitScene.UnitListBlockHandler>(units, "List", 12, "unit").block) Receiver<UnitScene.UnitInfoReceiver>(b, unitInfo);
+			UnitScene.UnitListHandler units = UnitList(c, "EventCanvas/unit/");
+			UnitScene.UnitInfoHandler unitInfo = units.dataInfo;
 			UnitScene.CharaUnitShiftHandler unitSet = Child<UnitScene.CharaUnitShiftHandler>(c.transform, "EventCanvas/unit/controlpanel");
 			Hold(unitSet, "_infoHandler", unitInfo);
 			Hold(unitSet, "_unitList", units);
@@ -84,6 +82,21 @@ namespace Host
 			Hold(itemSet, "_equip", equip);
 			Drop(equip, itemSet.OnSetEvent);
 			Click(itemSet, "OnRejectEvent", itemSet.OnRejectEvent);
+		}
+
+		/// The stone screen: StoneControl and its unit list.
+		static void Stone()
+		{
+			UnitList(Canvas<UnitScene.StoneControl>("StoneCanvas"), "EventCanvas/");
+		}
+
+		/// A unit list (unitList, its blocks dragged as "unit" and showing their unit in unitInfo when clicked).
+		static UnitScene.UnitListHandler UnitList(Component c, string folder)
+		{
+			UnitScene.UnitListHandler units = Child<UnitScene.UnitListHandler>(c.transform, folder + "unitList");
+			units.dataInfo = Child<UnitScene.UnitInfoHandler>(c.transform, folder + "unitInfo");
+			foreach (GameObject b in Places<UnitScene.UnitListBlockHandler>(units, "List", 12, "unit").block) Receiver<UnitScene.UnitInfoReceiver>(b, units.dataInfo);
+			return units;
 		}
 
 		/// A list (ValueGameObjectListControl) of blocks with a handler of type T and their ExpanderData, each
@@ -267,6 +280,18 @@ namespace Host
 			foreach (ItemListBlockHandler b in info.transform.parent.GetComponentsInChildren<ItemListBlockHandler>(true))
 			{
 				Click(b, "Button", 1, c.OnSetItem);
+				Drag(b.GetComponent<ExpanderData>(), "bags");
+			}
+			// the chosen equipment's nine sockets: a stone dropped on one is set there, its button takes it off
+			ItemInfoViewHandler equip = Child<ItemInfoViewHandler>(c.transform, "MainCanvas/Window/Panel/unitequips");
+			Hold(c, "_unitequips", equip);
+			for (int i = 0; i < 9; i++)
+			{
+				ItemListBlockHandler socket = Child<ItemListBlockHandler>(equip.transform, "panel/Sockets/Block" + i);
+				socket.gameObject.AddComponent<ExpanderData>().index = i;
+				Drop(socket, c.OnEquipStoneDropSet);
+				Click(socket, "Button", 1, c.OnEquipStoneReSet);
+				socket.transform.Find("Button").GetComponent<ButtonExpander>().buttonIndex = i;
 			}
 			ButtonExpander[] modes = Buttons(c, "MainCanvas/Window/mode{0}", 6, c.OnStoneItemMode);
 			for (int i = 1; i < modes.Length; i++) modes[i].buttonIndex = i - 1;
