@@ -39,7 +39,10 @@ namespace Host
 			UnitScene.CharaMatrixHandler matrix = Child<UnitScene.CharaMatrixHandler>(c.transform, "EventCanvas/chara/charaMatrix");
 			matrix.dataInfo = info;
 			ValueGameObjectListControl places = Places<UnitScene.CharaMatrixBlockHandler>(matrix, "List", DataSetDef.PARTYDATA_DIVISION, "chara");
-			Hold(places, "_DropReciever", Drop(Child<Transform>(places.transform, "_DropReciever"), c.OnCharaSet));
+			// the list's drop (a template that each place copies on Awake), kept off the screen
+			Transform template = Child<Transform>(places.transform, "_DropReciever");
+			template.gameObject.SetActive(false);
+			Hold(places, "_DropReciever", Drop(template, c.OnCharaSet));
 			for (int i = 0; i < DataSetDef.PARTYDATA_DIVISION / 5; i++)
 			{
 				ExpanderData party = Child<ExpanderData>(c.transform, "EventCanvas/chara/OnPartySet/Party" + i);
