@@ -71,7 +71,7 @@ namespace Host
 					Engine.Run(FramesPerCommand);
 					return true;
 				case "drag":
-					Drag(arg.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries), output);
+					Drag(arg, output);
 					Engine.Run(FramesPerCommand);
 					return true;
 				case "scroll":
@@ -110,23 +110,36 @@ namespace Host
 		}
 
 		/// A drag with the left button: begun on the object at the first path, moved by DX DY (from 0,0), or
-		/// dropped on the object at the second path, then ended.
-		static void Drag(string[] a, TextWriter output)
+		/// dropped on the object at the second path, then ended. A path may hold spaces: the split is where
+		/// both sides name active objects.
+		static void Drag(string arg, TextWriter output)
 		{
-			GameObject from = a.Length == 2 || a.Length == 3 ? Reach(a[0], output) : null;
-			if (from == null) { if (a.Length != 2 && a.Length != 3) output.WriteLine(Usage); return; }
-			GameObject to = null;
+			string[] a = arg.Split(' ');
 			Vector2 end = Vector2.zero;
-			if (a.Length == 3 && !(float.TryParse(a[1], out end.x) && float.TryParse(a[2], out end.y))) { output.WriteLine(Usage); return; }
-			if (a.Length == 2 && (to = Reach(a[1], output)) == null) return;
+			string from = null, target = null;
+			if (a.Length >= 3 && float.TryParse(a[a.Length - 2], out end.x) && float.TryParse(a[a.Length - 1], out end.y))
+			{
+				from = string.Join(" ", a, 0, a.Length - 2);
+			}
+			else
+			{
+				for (int i = 1; i < a.Length && from == null; i++)
+				{
+					string l = string.Join(" ", a, 0, i), r = string.Join(" ", a, i, a.Length - i);
+					if (Find(l) != null && Find(r) != null) { from = l; target = r; }
+				}
+			}
+			if (from == null) { output.WriteLine(Usage); return; }
+			GameObject go = Reach(from, output), to = target == null ? null : Reach(target, output);
+			if (go == null || (target != null && to == null)) return;
 			PointerEventData ev = Pointer(Vector2.zero);
-			ExecuteEvents.Execute(from, ev, ExecuteEvents.beginDragHandler);
+			ExecuteEvents.Execute(go, ev, ExecuteEvents.beginDragHandler);
 			ev.dragging = true;
 			ev.position = end;
-			ExecuteEvents.Execute(from, ev, ExecuteEvents.dragHandler);
+			ExecuteEvents.Execute(go, ev, ExecuteEvents.dragHandler);
 			if (to != null) ExecuteEvents.Execute(to, ev, ExecuteEvents.dropHandler);
 			ev.dragging = false;
-			ExecuteEvents.Execute(from, ev, ExecuteEvents.endDragHandler);
+			ExecuteEvents.Execute(go, ev, ExecuteEvents.endDragHandler);
 		}
 
 		/// The active GameObject at a path such as "Canvas/Menu/Start" (the first segment is a root).
