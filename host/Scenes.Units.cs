@@ -339,6 +339,8 @@ namespace Host
 				else Unset(r, "_IExtraReceiver");
 			}
 			Hold(list, "_blocks", blockList);
+			Click(list, "PageUp", list.OnPageUp);
+			Click(list, "PageDown", list.OnPageDown);
 			return info;
 		}
 

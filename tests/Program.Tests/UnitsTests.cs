@@ -197,6 +197,16 @@ namespace Program.Tests
 			Assert.NotEqual("", GameObject.Find("InventBoxScene/MainCanvas/Window/text").GetComponent<TMPro.TMP_Text>().text);
 			Assert.False(GameObject.Find("InventBoxScene/MainCanvas/Window/OnApplay").GetComponent<CoreSystem.Expander.ButtonExpander>().interactable);
 
+			// the bag's list pages a line (5 blocks) at a time, within its pages
+			const string bag = "InventBoxScene/MainCanvas/Window/item1/itemList/";
+			object Shown(int block) => GameObject.Find(bag + "List/Block" + block).GetComponent<CoreSystem.Expander.ExpanderData>().Get();
+			object fifth = Shown(5);
+			Click(bag + "PageDown");
+			Assert.Same(fifth, Shown(5));	// the first page has none before it
+			Click(bag + "PageUp");
+			Assert.Same(fifth, Shown(0));
+			Click(bag + "PageDown");
+
 			Drag("InventBoxScene/MainCanvas/Window/item1/itemList/List/Block0", "InventBoxScene/MainCanvas/Window/trash");
 			Assert.Equal(DataSetDef.MAX_ITEMS_BAG, ItemsJunctionFunction.Instance.GetItemCount(0)[0]);
 			Click("InventBoxScene/MainCanvas/Window/OnApplay");
