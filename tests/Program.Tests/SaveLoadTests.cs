@@ -88,8 +88,7 @@ namespace Program.Tests
 			GameDataSaveSet.Instance.userControlDataSet.Flg["met"] = 1;
 			int units = UserDataSet.Save.unitData.player.Count;
 
-			SaveLoadMode.OnShow(SaveLoadControl.ModeType.Save);
-			Engine.Run(10);
+			Click("AdvCanvas/SystemButton/OnSaveShow");	// the ADV window's save button
 			Click("CoreSystem/SaveLoad/Panel/Slot1");
 			Assert.True(File.Exists(BinaryLoad.GetSaveUserPath(1)));
 			Assert.Null(Host.Player.Find("CoreSystem/SaveLoad/Panel"));
@@ -100,8 +99,7 @@ namespace Program.Tests
 			GoOn();
 			Assert.Equal("s0001_1", Node());
 
-			SaveLoadMode.OnShow(SaveLoadControl.ModeType.Load);
-			Engine.Run(10);
+			Click("AdvCanvas/SystemButton/OnLoadShow");
 			Assert.StartsWith("No.01", Host.Player.Find("CoreSystem/SaveLoad/Panel/Slot1/Text").GetComponent<UnityEngine.UI.Text>().text);
 			Click("CoreSystem/SaveLoad/Panel/Slot1");
 			Click("CoreSystem/Dialog/Panel/Yes");
