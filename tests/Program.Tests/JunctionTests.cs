@@ -84,14 +84,14 @@ namespace Program.Tests
 			Assert.Equal(600, hero.hp.max);
 			Assert.Equal(3, hero.skillpoint);
 			Assert.Equal(new[] { "w4003", "w4501", null, "w4601", "w4701", "w4801" }, hero.equipunit.Select(e => e?.id));
-			Assert.Equal("faces@bf_c1000:E00", hero.subimage);	// full HP
+			Assert.Equal("faces@bf_1000:E00", hero.subimage);	// full HP
 
 			// the face follows the HP left: under 100% E01, under 50% E02, under 25% E03, 0 E04
 			DivisionData dd = s.partys.player.division[0];
 			foreach (var (hp, face) in new[] { (599, "E01"), (299, "E02"), (149, "E03"), (0, "E04") })
 			{
 				dd.hp.now = hp;
-				Assert.Equal("faces@bf_c1000:" + face, status.GetCharaStatus(dd).subimage);
+				Assert.Equal("faces@bf_1000:" + face, status.GetCharaStatus(dd).subimage);
 			}
 
 			Assert.Equal(5, status.GetCharaStatusListFront().Count);

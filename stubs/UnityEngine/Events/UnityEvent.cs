@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.Events (UnityAction, UnityEvent with 0, 1 and 2 arguments): listeners added at
-// run time and called in order by Invoke. Runtime listeners are not serialized, so a clone starts with
-// none. Written from the game's callers; not Unity's code.
+// run time and called in order by Invoke. A clone keeps only the listeners that call a method of an Object
+// (they stand for the persistent listeners of a scene or prefab), pointed at the cloned Object (Cloner). Written from the game's callers; not Unity's code.
 using System;
 using System.Collections.Generic;
 

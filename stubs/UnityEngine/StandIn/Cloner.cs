@@ -114,7 +114,25 @@ namespace UnityEngine.StandIn
 			if (type.IsValueType && (type.Namespace == "UnityEngine" || Serialization.Fields(type).Length == 0)) return value;
 			object copy = type.IsValueType ? Activator.CreateInstance(type) : Activator.CreateInstance(value.GetType(), true);
 			CopyFields(value, copy, map, depth + 1);
+			CopyListeners(value, copy, map);
 			return copy;
+		}
+
+		/// A UnityEvent's listeners that call a method of an Object stand for the persistent listeners that the
+		/// scene or prefab held: the clone keeps them, pointed at the cloned Object where it is one.
+		static void CopyListeners(object from, object to, Dictionary<Object, Object> map)
+		{
+			for (Type t = from.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo fi = t.Namespace == "UnityEngine.Events" ? t.GetField("listeners", BindingFlags.Instance | BindingFlags.NonPublic) : null;
+				if (fi == null) continue;
+				var copies = (IList)fi.GetValue(to);
+				foreach (Delegate d in (IList)fi.GetValue(from))
+				{
+					if (!(d.Target is Object o)) continue;
+					copies.Add(map.TryGetValue(o, out Object m) ? Delegate.CreateDelegate(d.GetType(), m, d.Method) : d);
+				}
+			}
 		}
 	}
 }

@@ -244,6 +244,16 @@ namespace FunctionDataSets
 
                 FunctionDataSet.Instance.calcStatusF.CalcStatusBase(nd, true, true, false);
                 UserDataSet.Save.divisions.player.Add(nd);
+                //パレット：通常攻撃・防御(30,31)とA面、スキルはマスターのレベルで
+                for (int i = 0; i < uds.active.Count; i++)
+                {
+                    ActiveSkillData asd = _user.activeSkill.skills.Find((a) => a.datas.id == uds.active[i].id);
+                    if (asd != null)
+                    {
+                        nd.pallet[i < 2 ? 30 + i : i - 2] = asd.index;
+                        asd.level = asd.level == 0 ? uds.active[i].level : asd.level;
+                    }
+                }
             }
             else if (uds.type == DataSetDef.STR_UNITDATASET_TYPE[2])
             {

@@ -1,0 +1,181 @@
+// The battle scenes: BattleScene (BattleControl's state machine, BattleView and its calc and exec, the command
+// buttons of UiHandler, the skill and item plates, the member change, the information views and the result)
+// and the debug start BattleSelector (BattleSelecter).
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using BattleSystem.GEARSofDRAGOON3;
+using CoreSystem.Expander;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Host
+{
+	public static partial class Scenes
+	{
+		static partial void RegisterBattle()
+		{
+			Add("BattleScene", Battle);
+		}
+
+		/// BattleScene: "System" holds the view, calc and exec; "BattleCanvas" the control, the command buttons,
+		/// the plates and the windows; "Main Camera" and "Directional Light" are found by name.
+		static void Battle()
+		{
+			new GameObject("Main Camera").AddComponent<Camera>();
+			new GameObject("Directional Light").AddComponent<Light>();
+			var system = new GameObject("System");
+			BattleView view = system.AddComponent<BattleView>();
+			system.AddComponent<BattleCalc>();
+			system.AddComponent<BattleExec>();
+			BattleControl ctrl = Canvas<BattleControl>("BattleCanvas");
+			Transform c = ctrl.transform;
+			UiHandler ui = Child<UiHandler>(c, "Commands");
+			Set(ctrl, "auto", Child<Image>(c, "auto").gameObject);
+			Set(view, "fadePanel", Child<Image>(c, "fadePanel").gameObject);
+			Set(view, "backImage", Child<SpriteRenderer>(system.transform, "backImage").gameObject);
+			Child<InformationScroll>(c, "Explanation").text = Child<TMPro.TextMeshProUGUI>(c, "Explanation/text").gameObject;
+			Set(ctrl, "_TEST", Child<TestMain>(system.transform, "TEST"));
+			SkillAttackCutinControl cutin = Child<SkillAttackCutinControl>(c, "SkillCutin");
+			Set(cutin, "bacLawImage", Child<UICornersGradient>(cutin.transform, "bacLawImage").gameObject);
+			Child<BattleSystem_DORREZO.UVScroll>(cutin.transform, "bacLawImage").gameObject.AddComponent<RawImage>();
+			ui.bossBattlePlate = Child<BattleSystem_DORREZO.UVScroll>(c, "bossBattlePlate").gameObject;
+			ui.bossBattlePlate.AddComponent<RawImage>();
+			Set(view, "battleScript", Child<ScriptControl>(c, "Script").gameObject);
+
+			// the units on the field and their status plates
+			GameObject panel = Prefab<DamageView>("SkillPanel").gameObject;
+			var units = new List<UnitMotionControl>();
+			for (int i = 0; i < 10; i++)
+			{
+				UnitMotionControl u = Child<UnitMotionControl>(system.transform, (i < 5 ? "Player" : "Enemy") + i % 5);
+				u.no = i % 5;
+				u.enemy = i >= 5;
+				u.sprite = Child<SpriteRenderer>(u.transform, "sprite");
+				u.shadow = Child<SpriteRenderer>(u.transform, "shadow");
+				u.guideBeacons = Objects<Transform>(u.transform, "GuideBeacon{0}", 9);
+				u.skillPanelPrefab = new List<GameObject> { panel };
+				units.Add(u);
+			}
+			Set(view, "unitSpritePlayer", units.Take(5).Select(u => u.gameObject).ToList());
+			Set(view, "unitSpriteEnemy", units.Skip(5).Select(u => u.gameObject).ToList());
+			BattleCalc calc = system.GetComponent<BattleCalc>();
+			calc.spriteMaterials = Enumerable.Range(0, 3).Select(i => new Material()).ToList();
+			calc.ailmentMaterials = Enumerable.Range(0, 20).Select(i => new Material()).ToList();
+			calc.ailmentEffects = Enumerable.Range(0, 20).Select(i => new GameObject("ailment" + i)).ToList();
+			calc.ailmentEffects.ForEach(e => { e.transform.SetParent(system.transform, false); e.SetActive(false); });
+			List<StatusControl> players = Objects<StatusControl>(c, "Status/Player{0}", 5);
+			Set(view, "statusCtrlPlayer", players);
+			Set(ui, "statusCtrl", players);
+			EnemyStatusGroupControl group = Child<EnemyStatusGroupControl>(c, "EnemyStatus");
+			List<StatusControl> enemies = Objects<StatusControl>(group.transform, "Enemy{0}", 5);
+			Set(view, "statusCtrlEnemy", enemies);
+			Set(group, "enemyStatusList", enemies.ConvertAll(e => e.gameObject));
+			Set(group, "targetMarker", Child<Image>(group.transform, "targetMarker").gameObject);
+			Click(group, "Enemy{0}", 5, group.OnSelectTarget);
+			List<SpecialGaugeControl> gauges = Objects<SpecialGaugeControl>(c, "Gauge{0}", 2);
+			Set(view, "spGauges", gauges);
+			foreach (SpecialGaugeControl g in gauges) Set(g, "stars", Objects<Image>(g.transform, "star{0}", 2));
+			Set(Child<MemberChangeControl>(c, "MemberChange"), "playerGauge", gauges[0]);
+			view.SpriteShadowList = new List<Sprite>(new Sprite[4]);
+
+			// the command buttons, in the order of UiHandler's MENUs
+			string[] menu = { "Back", "Pallet", "Item", "Defence", "Attack", "Information", "Skip", "Escape", "Change", "Option", "Auto" };
+			Set(ui, "menuButtons", menu.Select(n => Child<Button>(c, "Commands/" + n).gameObject).ToList());
+			Click(ui, "Back", 1, ui.Back);
+			Click(ui, "Pallet", 1, ui.ChangePalette);
+			Click(ui, "Item", 1, ui.UseItem);
+			Click(ui, "Defence", 1, ui.PressBasicDefence);
+			Click(ui, "Attack", 1, ui.PressBasicAttack);
+			Click(ui, "Information", 1, ui.Information);
+			Click(ui, "Skip", 1, ui.Skip);
+			Click(ui, "Escape", 1, ui.Escape);
+			Click(ui, "Change", 1, ui.ChangeMember);
+			Click(ui, "Option", 1, ui.Option);
+			Click(ui, "Auto", 1, ui.Auto);
+			Click(ui, "ReleaseAuto", 1, ui.ReleaseAuto);
+			Click(ui, "Help", 1, ui.Help);
+
+			// the skill plate that UiHandler makes for each card of the palette
+			SkillPlateControl plate = Prefab<SkillPlateControl>("SkillPlate");
+			plate.gameObject.AddComponent<Image>();
+			plate.gameObject.AddComponent<CanvasGroup>();
+			plate.gameObject.AddComponent<Button>().onClick.AddListener(plate.OnClick);
+			Set(plate, "_button", plate.gameObject);
+			Set(ui, "skillPlatePrefab", plate.gameObject);
+
+			Link(system, ctrl.gameObject, GameObject.Find("Prefabs"));
+			GameObject.Find("Prefabs").SetActive(false);
+			system.transform.Find("TEST").gameObject.SetActive(false);
+		}
+
+		//---------------------------------------------------------------------------
+		// the scene file's references
+
+		/// A prefab that the scene's fields name: an object under the inactive root "Prefabs" (Instantiate makes
+		/// active copies of it), with a component of type T.
+		static T Prefab<T>(string name) where T : Component
+		{
+			GameObject root = GameObject.Find("Prefabs") ?? new GameObject("Prefabs");
+			return Child<T>(root.transform, name);
+		}
+
+		/// Sets a serialized field of a component, as the scene file held it.
+		static void Set(object target, string field, object value)
+		{
+			for (System.Type t = target.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo fi = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+				if (fi != null) { fi.SetValue(target, value); return; }
+			}
+			throw new System.MissingFieldException(target.GetType().Name, field);
+		}
+
+		/// count objects at a path under parent (formatted with the index), each with a component of type T.
+		static List<T> Objects<T>(Transform parent, string path, int count) where T : Component
+		{
+			var list = new List<T>();
+			for (int i = 0; i < count; i++) list.Add(Child<T>(parent, string.Format(path, i)));
+			return list;
+		}
+
+		/// Points the object fields of the game's types that the scene left empty at the scene's one component of
+		/// their type, made (a child named after the field) where the scene has none.
+		static void Link(params GameObject[] roots)
+		{
+			List<Component> all = roots.SelectMany(r => r.GetComponentsInChildren<Component>(true)).ToList();
+			for (int i = 0; i < all.Count; i++)
+			{
+				Component comp = all[i];
+				for (System.Type t = comp.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+				{
+					foreach (FieldInfo fi in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					{
+						System.Type ft = fi.FieldType;
+						bool serialized = fi.IsPublic || fi.IsDefined(typeof(SerializeField), false);
+						if (ft == typeof(GameObject) && serialized && fi.GetValue(comp) as Object == null)
+						{
+							fi.SetValue(comp, Child<Image>(comp.transform, fi.Name).gameObject);
+						}
+						if (ft == typeof(List<Sprite>) && (fi.IsPublic || fi.IsDefined(typeof(SerializeField), false)) && ((fi.GetValue(comp) as List<Sprite>)?.Count ?? 0) == 0)
+						{
+							fi.SetValue(comp, Enumerable.Range(0, 8).Select(n => (Sprite)UnityEngine.StandIn.Assets.Blank(typeof(Sprite), fi.Name + n)).ToList());
+						}
+						if (ft.Assembly != typeof(BattleView).Assembly || !typeof(Component).IsAssignableFrom(ft) || ft.IsAbstract) continue;
+						if (fi.GetValue(comp) as Object != null || (!fi.IsPublic && !fi.IsDefined(typeof(SerializeField), false))) continue;
+						List<Component> match = all.Where(x => ft.IsInstanceOfType(x) && x != comp).ToList();
+						if (match.Count == 0)
+						{
+							var go = new GameObject(fi.Name);
+							go.transform.SetParent(comp.transform, false);
+							match.Add(go.AddComponent(ft));
+							all.Add(match[0]);
+						}
+						if (match.Count == 1) fi.SetValue(comp, match[0]);
+					}
+				}
+			}
+		}
+	}
+}
