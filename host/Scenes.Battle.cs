@@ -32,20 +32,20 @@ namespace Host
 			BattleControl ctrl = Canvas<BattleControl>("BattleCanvas");
 			Transform c = ctrl.transform;
 			UiHandler ui = Child<UiHandler>(c, "Commands");
-			Set(ctrl, "auto", Child<Image>(c, "auto").gameObject);
-			Set(view, "fadePanel", Child<Image>(c, "fadePanel").gameObject);
-			Set(view, "backImage", Child<SpriteRenderer>(system.transform, "backImage").gameObject);
+			Hold(ctrl, "auto", Child<Image>(c, "auto").gameObject);
+			Hold(view, "fadePanel", Child<Image>(c, "fadePanel").gameObject);
+			Hold(view, "backImage", Child<SpriteRenderer>(system.transform, "backImage").gameObject);
 			Child<InformationScroll>(c, "Explanation").text = Child<TMPro.TextMeshProUGUI>(c, "Explanation/text").gameObject;
-			Set(ctrl, "_TEST", Child<TestMain>(system.transform, "TEST"));
+			Hold(ctrl, "_TEST", Child<TestMain>(system.transform, "TEST"));
 			SkillAttackCutinControl cutin = Child<SkillAttackCutinControl>(c, "SkillCutin");
-			Set(cutin, "bacLawImage", Child<UICornersGradient>(cutin.transform, "bacLawImage").gameObject);
+			Hold(cutin, "bacLawImage", Child<UICornersGradient>(cutin.transform, "bacLawImage").gameObject);
 			Child<BattleSystem_DORREZO.UVScroll>(cutin.transform, "bacLawImage").gameObject.AddComponent<RawImage>();
 			ui.bossBattlePlate = Child<BattleSystem_DORREZO.UVScroll>(c, "bossBattlePlate").gameObject;
 			ui.bossBattlePlate.AddComponent<RawImage>();
-			Set(view, "battleScript", Child<ScriptControl>(c, "Script").gameObject);
+			Hold(view, "battleScript", Child<ScriptControl>(c, "Script").gameObject);
 
 			// the units on the field and their status plates
-			GameObject panel = Prefab<DamageView>("SkillPanel").gameObject;
+			GameObject panel = BattlePrefab<DamageView>("SkillPanel").gameObject;
 			var units = new List<UnitMotionControl>();
 			for (int i = 0; i < 10; i++)
 			{
@@ -58,31 +58,31 @@ namespace Host
 				u.skillPanelPrefab = new List<GameObject> { panel };
 				units.Add(u);
 			}
-			Set(view, "unitSpritePlayer", units.Take(5).Select(u => u.gameObject).ToList());
-			Set(view, "unitSpriteEnemy", units.Skip(5).Select(u => u.gameObject).ToList());
+			Hold(view, "unitSpritePlayer", units.Take(5).Select(u => u.gameObject).ToList());
+			Hold(view, "unitSpriteEnemy", units.Skip(5).Select(u => u.gameObject).ToList());
 			BattleCalc calc = system.GetComponent<BattleCalc>();
 			calc.spriteMaterials = Enumerable.Range(0, 3).Select(i => new Material()).ToList();
 			calc.ailmentMaterials = Enumerable.Range(0, 20).Select(i => new Material()).ToList();
 			calc.ailmentEffects = Enumerable.Range(0, 20).Select(i => new GameObject("ailment" + i)).ToList();
 			calc.ailmentEffects.ForEach(e => { e.transform.SetParent(system.transform, false); e.SetActive(false); });
 			List<StatusControl> players = Objects<StatusControl>(c, "Status/Player{0}", 5);
-			Set(view, "statusCtrlPlayer", players);
-			Set(ui, "statusCtrl", players);
+			Hold(view, "statusCtrlPlayer", players);
+			Hold(ui, "statusCtrl", players);
 			EnemyStatusGroupControl group = Child<EnemyStatusGroupControl>(c, "EnemyStatus");
 			List<StatusControl> enemies = Objects<StatusControl>(group.transform, "Enemy{0}", 5);
-			Set(view, "statusCtrlEnemy", enemies);
-			Set(group, "enemyStatusList", enemies.ConvertAll(e => e.gameObject));
-			Set(group, "targetMarker", Child<Image>(group.transform, "targetMarker").gameObject);
+			Hold(view, "statusCtrlEnemy", enemies);
+			Hold(group, "enemyStatusList", enemies.ConvertAll(e => e.gameObject));
+			Hold(group, "targetMarker", Child<Image>(group.transform, "targetMarker").gameObject);
 			Click(group, "Enemy{0}", 5, group.OnSelectTarget);
 			List<SpecialGaugeControl> gauges = Objects<SpecialGaugeControl>(c, "Gauge{0}", 2);
-			Set(view, "spGauges", gauges);
-			foreach (SpecialGaugeControl g in gauges) Set(g, "stars", Objects<Image>(g.transform, "star{0}", 2));
-			Set(Child<MemberChangeControl>(c, "MemberChange"), "playerGauge", gauges[0]);
+			Hold(view, "spGauges", gauges);
+			foreach (SpecialGaugeControl g in gauges) Hold(g, "stars", Objects<Image>(g.transform, "star{0}", 2));
+			Hold(Child<MemberChangeControl>(c, "MemberChange"), "playerGauge", gauges[0]);
 			view.SpriteShadowList = new List<Sprite>(new Sprite[4]);
 
 			// the command buttons, in the order of UiHandler's MENUs
 			string[] menu = { "Back", "Pallet", "Item", "Defence", "Attack", "Information", "Skip", "Escape", "Change", "Option", "Auto" };
-			Set(ui, "menuButtons", menu.Select(n => Child<Button>(c, "Commands/" + n).gameObject).ToList());
+			Hold(ui, "menuButtons", menu.Select(n => Child<Button>(c, "Commands/" + n).gameObject).ToList());
 			Click(ui, "Back", 1, ui.Back);
 			Click(ui, "Pallet", 1, ui.ChangePalette);
 			Click(ui, "Item", 1, ui.UseItem);
@@ -98,12 +98,12 @@ namespace Host
 			Click(ui, "Help", 1, ui.Help);
 
 			// the skill plate that UiHandler makes for each card of the palette
-			SkillPlateControl plate = Prefab<SkillPlateControl>("SkillPlate");
+			SkillPlateControl plate = BattlePrefab<SkillPlateControl>("SkillPlate");
 			plate.gameObject.AddComponent<Image>();
 			plate.gameObject.AddComponent<CanvasGroup>();
 			plate.gameObject.AddComponent<Button>().onClick.AddListener(plate.OnClick);
-			Set(plate, "_button", plate.gameObject);
-			Set(ui, "skillPlatePrefab", plate.gameObject);
+			Hold(plate, "_button", plate.gameObject);
+			Hold(ui, "skillPlatePrefab", plate.gameObject);
 
 			Link(system, ctrl.gameObject, GameObject.Find("Prefabs"));
 			GameObject.Find("Prefabs").SetActive(false);
@@ -115,21 +115,10 @@ namespace Host
 
 		/// A prefab that the scene's fields name: an object under the inactive root "Prefabs" (Instantiate makes
 		/// active copies of it), with a component of type T.
-		static T Prefab<T>(string name) where T : Component
+		static T BattlePrefab<T>(string name) where T : Component
 		{
 			GameObject root = GameObject.Find("Prefabs") ?? new GameObject("Prefabs");
 			return Child<T>(root.transform, name);
-		}
-
-		/// Sets a serialized field of a component, as the scene file held it.
-		static void Set(object target, string field, object value)
-		{
-			for (System.Type t = target.GetType(); t != null; t = t.BaseType)
-			{
-				FieldInfo fi = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-				if (fi != null) { fi.SetValue(target, value); return; }
-			}
-			throw new System.MissingFieldException(target.GetType().Name, field);
 		}
 
 		/// count objects at a path under parent (formatted with the index), each with a component of type T.

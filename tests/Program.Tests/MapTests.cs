@@ -52,6 +52,8 @@ namespace Program.Tests
 		/// The battle's end as BattleControl ends a map battle: its result, then back to the map.
 		static void EndBattle(int result)
 		{
+			var battle = GameObject.Find("BattleCanvas")?.GetComponent<BattleSystem.GEARSofDRAGOON3.BattleControl>();	// its input waits
+			Assert.True(battle == null || Engine.RunUntil(() => battle.battleProc == BattleSystem.GEARSofDRAGOON3.BattleControl.BattleProc.コマンド入力, 3000));
 			UserDataSet.Save.gameData.battleData.result = result;
 			CoreModalControl.Instance.RestorModalGoScene("MapScene2");
 			Engine.RunUntil(() => Standby() || Node != "q0101_map", 600);
