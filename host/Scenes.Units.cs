@@ -93,12 +93,23 @@ namespace Host
 			UnitList(Canvas<UnitScene.StoneControl>("StoneCanvas"), "EventCanvas/");
 		}
 
-		/// A unit list (unitList, its blocks dragged as "unit" and showing their unit in unitInfo when clicked).
+		/// A unit list (unitList, its blocks dragged as "unit" and showing their unit in unitInfo when clicked,
+		/// its five job switches).
 		static UnitScene.UnitListHandler UnitList(Component c, string folder)
 		{
 			UnitScene.UnitListHandler units = Child<UnitScene.UnitListHandler>(c.transform, folder + "unitList");
 			units.dataInfo = Child<UnitScene.UnitInfoHandler>(c.transform, folder + "unitInfo");
-			foreach (GameObject b in Places<UnitScene.UnitListBlockHandler>(units, "List", 12, "unit").block) Receiver<UnitScene.UnitInfoReceiver>(b, units.dataInfo);
+			for (int i = 0; i < 7; i++) Child<ValueControl>(units.dataInfo.transform, "panel/name/mate/mat" + i);	// its attribute values
+			// the job switches (all on) that the list is narrowed by
+			var jobs = new ButtonExpander[5];
+			for (int i = 0; i < jobs.Length; i++) jobs[i] = Child<ButtonExpander>(units.transform, "modes/button" + i);
+			Hold(Child<ValueTabSwitchControl>(units.transform, "modes"), "_buttons", jobs);
+			foreach (GameObject b in Places<UnitScene.UnitListBlockHandler>(units, "List", 12, "unit").block)
+			{
+				Receiver<UnitScene.UnitInfoReceiver>(b, units.dataInfo);
+				Hold(b.GetComponent<UnitScene.UnitListBlockHandler>(), "_favos", new Sprite[2]);	// the bookmark's off and on
+				for (int i = 0; i < 4; i++) Child<ValueControl>(b.transform, "panel/stat/skill" + i);	// its four skills
+			}
 			return units;
 		}
 
@@ -209,7 +220,8 @@ namespace Host
 		}
 
 		/// The item box (additive, root "InventBoxScene"): the bag (its blocks dragged), the trash taking a
-		/// dropped item (then the apply button's check), the over-capacity text and the apply button.
+		/// dropped item (then the apply button's check), the storage taking one (OnItemMoveDrop2), the
+		/// over-capacity text and the apply button.
 		static void InventBox()
 		{
 			InventScene.InventBoxControl c = Canvas<InventScene.InventBoxControl>("InventBoxScene");
@@ -217,6 +229,7 @@ namespace Host
 			Box<ItemInfo1Handler>(c, "MainCanvas/Window/item1");
 			foreach (ExpanderData d in bag.GetComponentsInChildren<ExpanderData>(true)) Drag(d, "bags");
 			Drop(Child<ExpanderData>(c.transform, "MainCanvas/Window/trash"), bag.OnItemDeleteDrop, e => c.SetApply());
+			Drop(Child<ExpanderData>(c.transform, "MainCanvas/Window/OnItemMoveDrop2"), c.OnItemMoveDrop2);
 			Hold(c, "_apply", Buttons(c, "MainCanvas/Window/OnApplay", 1, c.OnApplay)[0]);
 			Hold(c, "_text", Child<TMPro.TextMeshProUGUI>(c.transform, "MainCanvas/Window/text"));
 		}

@@ -182,10 +182,9 @@ namespace Program.Tests
 			Clean();
 		}
 
-		[Fact]
-		public void TheTownsOverfullBagOpensTheBoxWhereADroppedItemIsThrownAway()
+		/// The town with the bag one equipment over its capacity, which opens the item box.
+		static void OverfullBox()
 		{
-			// the bag one equipment over its capacity: the town opens the item box
 			Open("FrontScene", s =>
 			{
 				while (ItemsJunctionFunction.Instance.GetItemCount(0)[0] <= DataSetDef.MAX_ITEMS_BAG)
@@ -194,6 +193,12 @@ namespace Program.Tests
 				}
 			});
 			Assert.True(Engine.RunUntil(() => Host.Player.Find("InventBoxScene/MainCanvas/Window/OnApplay") != null, 600));
+		}
+
+		[Fact]
+		public void TheTownsOverfullBagOpensTheBoxWhereADroppedItemIsThrownAway()
+		{
+			OverfullBox();
 			Assert.NotEqual("", GameObject.Find("InventBoxScene/MainCanvas/Window/text").GetComponent<TMPro.TMP_Text>().text);
 			Assert.False(GameObject.Find("InventBoxScene/MainCanvas/Window/OnApplay").GetComponent<CoreSystem.Expander.ButtonExpander>().interactable);
 
@@ -270,5 +275,76 @@ namespace Program.Tests
 			Assert.Equal(new[] { "c1003", "c1009", "c1000" }, new[] { Place(5), Place(6), Place(7) });
 			Clean();
 		}
-	}
+	
+		[Fact]
+		public void TheBoxMovesADroppedItemFromTheBagToTheStorage()
+		{
+			OverfullBox();
+			var apply = GameObject.Find("InventBoxScene/MainCanvas/Window/OnApplay").GetComponent<CoreSystem.Expander.ButtonExpander>();
+			string uid = GameObject.Find("InventBoxScene/MainCanvas/Window/item1/itemList/List/Block0").GetComponent<CoreSystem.Expander.ExpanderData>().Get<ItemsData>().uid;
+
+			Drag("InventBoxScene/MainCanvas/Window/item1/itemList/List/Block0", "InventBoxScene/MainCanvas/Window/OnItemMoveDrop2");
+			Assert.Equal(1, UserDataSet.Save.unitData.GetEquipUid(uid).inbox);
+			Assert.Equal(new[] { DataSetDef.MAX_ITEMS_BAG, 1 }, new[] { ItemsJunctionFunction.Instance.GetItemCount(0)[0], ItemsJunctionFunction.Instance.GetItemCount(1)[0] });
+			Assert.True(apply.interactable);	// the warning follows: the box may be closed
+			Assert.Equal("", GameObject.Find("InventBoxScene/MainCanvas/Window/text").GetComponent<TMPro.TMP_Text>().text);
+			Clean();
+		}
+
+		/// The unit list's block showing a unit (by its id).
+		static string UnitBlock(string id)
+		{
+			const string list = "UnitCanvas/EventCanvas/unit/unitList/List/Block";
+			int n = 0;
+			while (GameObject.Find(list + n).GetComponent<CoreSystem.Expander.ExpanderData>().Get<StatusData>()?.id != id) n++;
+			return list + n;
+		}
+
+		[Fact]
+		public void UnitScreenSetsUnitsOnTheirPlacesAndTakesThemOff()
+		{
+			Open("UnitScene");
+			UserDataSet u = UserDataSet.Save;
+			DivisionData hero = u.divisions.FindDivision("c1000", DataSetDef.PLYER_DOMINION);
+			const string places = "UnitCanvas/EventCanvas/unit/controlpanel/chara/Block";
+			Click("UnitCanvas/EventCanvas/modebutton/tab1");
+
+			// the sword on the first place (the weapon's) takes the worn one's place, which goes back to the bag
+			Drag(UnitBlock("w4001"), places + "0");
+			Assert.Equal("w4001", hero.units[1].unitDatas.id);
+			Assert.Equal(0, u.unitData.GetEquipId("w4003").inbox);
+			// the armour is refused on the weapon's place, taken on its own
+			Drag(UnitBlock("w4201"), places + "0");
+			Assert.Equal("w4001", hero.units[1].unitDatas.id);
+			Drag(UnitBlock("w4201"), places + "2");
+			Assert.Equal("w4201", hero.units[3].unitDatas.id);
+
+			// a set place clicked twice takes its unit off; the reject button takes off the rest
+			Click(places + "0");
+			Click(places + "0");
+			Assert.Null(hero.units[1]);
+			Click("UnitCanvas/EventCanvas/unit/OnUnitAllReject");
+			Assert.Equal(new string[4], Enumerable.Range(1, 4).Select(i => hero.units[i]?.unitDatas.id).ToArray());
+			Assert.Equal("w4701", hero.units[5].unitDatas.id);	// the rest of the equipment stays
+			Clean();
+		}
+
+		[Fact]
+		public void UnitScreenEquipsABagItemOnItsPartAndTakesTheEquipmentOff()
+		{
+			Open("UnitScene", s => FunctionDataSet.Instance.unitDataF.GSECreateUnitDataEquip("w4802", 0, null, 1, 0));
+			UserDataSet u = UserDataSet.Save;
+			DivisionData hero = u.divisions.FindDivision("c1000", DataSetDef.PLYER_DOMINION);
+			Click("UnitCanvas/EventCanvas/modebutton/tab2");
+
+			Drag("UnitCanvas/EventCanvas/item/itemList/List/Block0", "UnitCanvas/EventCanvas/item/controlpanel/_equip");
+			Assert.Equal("w4802", hero.units[6].unitDatas.id);	// the ornament's place
+			Assert.Equal(0, u.unitData.GetEquipId("w4801").inbox);
+
+			Click("UnitCanvas/EventCanvas/item/controlpanel/OnRejectEvent");
+			Assert.All(Enumerable.Range(1, 6), i => Assert.Null(hero.units[i]));
+			Assert.Equal(6, ItemsJunctionFunction.Instance.GetItemCount(0)[0]);
+			Clean();
+		}
+}
 }

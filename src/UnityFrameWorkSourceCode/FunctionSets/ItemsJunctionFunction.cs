@@ -353,6 +353,7 @@ namespace FunctionSets
                 ret.image = im.unitDatas.image;
                 ret.flags = 0;
                 ret.number = 1;
+                ret.count = 1;
                 ret.rank = im.unitDatas.rarity;
                 ret.streng = 0;
                 ret.price = im.price;
@@ -840,10 +841,22 @@ namespace FunctionSets
 
         public void RemoveAllDivAll()
         {
+            foreach (DivisionData dd in _user.partys.player.division)
+            {
+                if (dd != null && dd.index != DataSetDef.NONINDEX)
+                {
+                    RemoveAllDiv(dd.units[0].unitDatas.id);
+                }
+            }
         }
 
         public void RemoveAllDiv(string charaId)
         {
+            sjf = new StatusJunctionFunction();
+            for (int i = DataSetDef.MIN_DIVISIONDATACONTROL_SOUSHIN; i <= DataSetDef.MAX_DIVISIONDATACONTROL_SOUSHIN; i++)
+            {
+                sjf.RemoveCharaToUnit(charaId, "", i);
+            }
         }
 
         public void RemoveAllChara(string itemUnitId)

@@ -106,7 +106,31 @@ namespace FunctionSets
 
             ijf = ijf ?? new ItemsJunctionFunction();
 
+            {
+                List<UnitData> datas = _user.unitData.equip;
+                for (int i = 0; i < datas.Count; i++)
+                {
+                    StatusData sd = GetUnitStatus(datas[i]);
+                    sd.listidx = i;
+                    ret.Add(sd);
+                }
+            }
+
             return ret;
+        }
+
+        /// <summary>
+        /// ユニット一体のステータスデータ
+        /// </summary>
+        private StatusData GetUnitStatus(UnitData ud)
+        {
+            StatusData sd = SetStatusDataUnit(null, ud);
+            sd.tag = "@0;";
+            sd.divine.Add(sd.job);
+            // 部隊に付いていないものが使える
+            sd.crest.now = ud.inbox == (int)DataSetDef.ENUM_INBOX.装備中 ? 0 : 1;
+            sd.crest.max = 1;
+            return sd;
         }
 
         /// <summary>
@@ -115,6 +139,13 @@ namespace FunctionSets
         public StatusDataList GetUnitStatusListChara(string id)
         {
             StatusDataList ret = new StatusDataList();
+
+            DivisionData dd = _user.divisions.FindDivision(id, DataSetDef.PLYER_DOMINION);
+            if (dd != null)
+            {
+                string job = dd.units[0].unitDatas.job.ToString();
+                ret.AddRange(GetUnitStatusList().FindAll(a => _user.unitData.equip[a.listidx].unitDatas.permission.Contains(job)));
+            }
 
             return ret;
         }
@@ -335,6 +366,10 @@ namespace FunctionSets
                 ret.equipunit = new List<ItemsData>();
                 for (int i = 0; i < 6; i++) {
                     ret.equipunit.Add(ijf.GetItemDataAddItemsEquip(datas[i + 1]));
+                }
+                // 付いているユニット
+                for (int i = DataSetDef.MIN_DIVISIONDATACONTROL_SOUSHIN; i <= DataSetDef.MAX_DIVISIONDATACONTROL_SOUSHIN; i++) {
+                    ret.unitlist.Add(datas[i] != null ? GetUnitStatus(datas[i]) : null);
                 }
                 #endregion
 
@@ -780,6 +815,12 @@ namespace FunctionSets
         /// </summary>
         public void SetCharaToUnit(string ch, string ud, int idx)
         {
+            DivisionData dd = _user.divisions.FindDivision(ch, DataSetDef.PLYER_DOMINION);
+            UnitData u = _user.unitData.equip.Find(a => a.unitDatas.id == ud && a.inbox != (int)DataSetDef.ENUM_INBOX.装備中);
+            if (dd != null && u != null)
+            {
+                SetUnit(dd, idx + 1, u);
+            }
         }
 
         /// <summary>
@@ -795,6 +836,11 @@ namespace FunctionSets
         /// </summary>
         public void RemoveCharaToUnit(string ch, string ud, int idx)
         {
+            DivisionData dd = _user.divisions.FindDivision(ch, DataSetDef.PLYER_DOMINION);
+            if (dd != null && dd.CheckUnits(idx) && (ud == "" || dd.units[idx].unitDatas.id == ud))
+            {
+                RemoveUnit(dd, idx);
+            }
         }
 
         /// <summary>
@@ -802,6 +848,14 @@ namespace FunctionSets
         /// </summary>
         public void SetCharaToEquip(string ch, string it)
         {
+            DivisionData dd = _user.divisions.FindDivision(ch, DataSetDef.PLYER_DOMINION);
+            UnitData ud = _user.unitData.equip.Find(a => a.unitDatas.id == it && a.inbox == (int)DataSetDef.ENUM_INBOX.バッグ);
+            if (dd != null && ud != null)
+            {
+                // 装備の部位の位置に付ける
+                FunctionDataSet.Instance.divisionDataF.GSESetUnit(ch, ud);
+                FunctionDataSet.Instance.calcStatusF.CalcStatusBase(dd, false, true);
+            }
         }
 
         /// <summary>
@@ -817,6 +871,14 @@ namespace FunctionSets
         /// </summary>
         public void RemoveCharaToEquip(string ch, string im)
         {
+            DivisionData dd = _user.divisions.FindDivision(ch, DataSetDef.PLYER_DOMINION);
+            if (dd != null)
+            {
+                for (int i = 1; i < DataSetDef.DIVISIONDATASET_UNITS; i++)
+                {
+                    RemoveCharaToUnit(ch, im, i);
+                }
+            }
         }
 
         /// <summary>

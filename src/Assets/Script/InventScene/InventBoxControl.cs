@@ -144,17 +144,40 @@ namespace InventScene
 
         public void OnItemMove(CoreSystem.Expander.ButtonEventData e)
         {
+            OnItemMoveDrop(_itemList1.itemInfo.Stacks, e.buttonIndex);
         }
 
         public void OnItemMoveDrop(List<object> ilst, int num)
         {
-        }
-        public void OnItemMoveDrop1(CoreSystem.Expander.ButtonEventData e)
-        {
+            ItemsJunctionFunction func = new ItemsJunctionFunction();
+            for (int i = 0; i < ilst.Count; i++)
+            {
+                func.MoveItem((ItemsData)ilst[i], num);
+            }
+            _itemList1.itemInfo.ClearStacks();
+            _itemList1.ViewUpdate();
+            SetApply();
         }
 
+        // 選択中(無ければドロップされた)アイテムをバッグへ
+        public void OnItemMoveDrop1(CoreSystem.Expander.ButtonEventData e)
+        {
+            OnItemMoveDrop(DropItems(e), (int)DataSetDef.ENUM_INBOX.バッグ);
+        }
+
+        // 選択中(無ければドロップされた)アイテムを倉庫へ
         public void OnItemMoveDrop2(CoreSystem.Expander.ButtonEventData e)
         {
+            OnItemMoveDrop(DropItems(e), (int)DataSetDef.ENUM_INBOX.倉庫);
+        }
+
+        private List<object> DropItems(CoreSystem.Expander.ButtonEventData e)
+        {
+            if (_itemList1.itemInfo.Stacks.Count > 0)
+            {
+                return new List<object>(_itemList1.itemInfo.Stacks);
+            }
+            return new List<object> { e.expanderData[1].Get<ItemsData>() };
         }
 
         // アイテムを捨てる
