@@ -94,7 +94,7 @@ namespace Host
 		}
 
 		/// A unit list (unitList, its blocks dragged as "unit" and showing their unit in unitInfo when clicked,
-		/// its five job switches).
+		/// its five job switches and its order toggle).
 		static UnitScene.UnitListHandler UnitList(Component c, string folder)
 		{
 			UnitScene.UnitListHandler units = Child<UnitScene.UnitListHandler>(c.transform, folder + "unitList");
@@ -104,6 +104,12 @@ namespace Host
 			var jobs = new ButtonExpander[5];
 			for (int i = 0; i < jobs.Length; i++) jobs[i] = Child<ButtonExpander>(units.transform, "modes/button" + i);
 			Hold(Child<ValueTabSwitchControl>(units.transform, "modes"), "_buttons", jobs);
+			// the ascending / descending toggle, the list drawn again from its first page
+			ValueToggleIconControl order = Child<ValueToggleIconControl>(units.transform, "modes/SortUp");
+			Child<ButtonExpander>(units.transform, "modes/SortUp").ResetControlComponents();
+			var changed = new ValueToggleIconControl.OnChangedEvent();
+			changed.AddListener(b => units.ItemsDataPage());
+			Hold(order, "_OnChanged", changed);
 			foreach (GameObject b in Places<UnitScene.UnitListBlockHandler>(units, "List", 12, "unit").block)
 			{
 				Receiver<UnitScene.UnitInfoReceiver>(b, units.dataInfo);
