@@ -871,13 +871,9 @@ namespace FunctionSets
         /// </summary>
         public void RemoveCharaToEquip(string ch, string im)
         {
-            DivisionData dd = _user.divisions.FindDivision(ch, DataSetDef.PLYER_DOMINION);
-            if (dd != null)
+            for (int i = 1; i < DataSetDef.DIVISIONDATASET_UNITS; i++)
             {
-                for (int i = 1; i < DataSetDef.DIVISIONDATASET_UNITS; i++)
-                {
-                    RemoveCharaToUnit(ch, im, i);
-                }
+                RemoveCharaToUnit(ch, im, i);
             }
         }
 
