@@ -291,29 +291,7 @@ public static class ExtraConstants
 	/// </summary>
 	public static string ConvertSkillInformation(ActiveSkillData data)
 	{
-		List<int> p = DataSetDef.SetInitialize<int>(5, 0);
-		List<int> a = DataSetDef.SetInitialize<int>(5, 0);
-
-		string ret = data.datas.comment;
-		for (int i = 0; i < data.datas.effect.Count; i++)
-		{
-			if (data.datas.effect[i] != null)
-			{
-				p[i] = data.datas.effect[i].power + (data.level * data.datas.effect[i].growth[0]);
-				a[i] = data.datas.effect[i].accuracy + (data.level * data.datas.effect[i].growth[1]);
-				ret = ret
-					.Replace("{" + i + ":P}", $"<color=#FF63A1> {p[i]} </color>")
-					.Replace("{" + i + ":A}", $"<color=#A9F1FF> {a[i]} </color>")
-					.Replace("{" + i + ":P%10}", $"<color=#FF63A1> {(p[i] / 10f).ToString()} </color>")
-					.Replace("{" + i + ":A%10}", $"<color=#A9F1FF> {(a[i] / 10f).ToString()} </color>")
-					.Replace("{" + i + ":P%100}", $"<color=#FF63A1> {(p[i] / 100f).ToString()} </color>")
-					.Replace("{" + i + ":A%100}", $"<color=#A9F1FF> {(a[i] / 100f).ToString()} </color>")
-					.Replace("{" + i + ":P%1000}", $"<color=#FF63A1> {(p[i] / 1000f).ToString()} </color>")
-					.Replace("{" + i + ":A%1000}", $"<color=#A9F1FF> {(a[i] / 1000f).ToString()} </color>")
-					;
-			}
-		}
-		return ret;
+		return FunctionSets.StatusJunctionFunction.ConvertSkillInformation(data);
 	}
 
 	/////////////////////////////////////////////////////////////////////////////////////////////

@@ -679,7 +679,7 @@ namespace FunctionSets
         /// <summary>
         /// アクティブスキルの説明文を加工
         /// </summary>
-        private string ConvertSkillInformation(ActiveSkillData data)
+        internal static string ConvertSkillInformation(ActiveSkillData data)
         {
             List<int> p = DataSetDef.SetInitialize<int>(
                 5, 0);
