@@ -23,7 +23,10 @@ namespace Host
 		/// the plates and the windows; "Main Camera" and "Directional Light" are found by name.
 		static void Battle()
 		{
-			new GameObject("Main Camera").AddComponent<Camera>();
+			// its GameStarter holds no dummy data: started alone, BattleControl builds its own test parties
+			Hold(GameObject.Find("GameStarter").GetComponent<CoreSystem.GameStarter>(), "_dummydata", null);
+			GameObject cameraRig = new GameObject("CameraRig");
+			GameObject mainCamera = Child<Camera>(cameraRig.transform, "Main Camera").gameObject;
 			new GameObject("Directional Light").AddComponent<Light>();
 			var system = new GameObject("System");
 			BattleView view = system.AddComponent<BattleView>();
@@ -33,6 +36,8 @@ namespace Host
 			Transform c = ctrl.transform;
 			UiHandler ui = Child<UiHandler>(c, "Commands");
 			Hold(ctrl, "auto", Child<Image>(c, "auto").gameObject);
+			Hold(view, "mainCamera", mainCamera);
+			Hold(view, "cameraObject", cameraRig);
 			Hold(view, "fadePanel", Child<Image>(c, "fadePanel").gameObject);
 			Hold(view, "backImage", Child<SpriteRenderer>(system.transform, "backImage").gameObject);
 			Child<InformationScroll>(c, "Explanation").text = Child<TMPro.TextMeshProUGUI>(c, "Explanation/text").gameObject;
@@ -46,6 +51,8 @@ namespace Host
 
 			// the units on the field and their status plates
 			GameObject panel = BattlePrefab<DamageView>("SkillPanel").gameObject;
+			panel.AddComponent<Image>();
+			Child<TMPro.TextMeshProUGUI>(panel.transform, "text");
 			var units = new List<UnitMotionControl>();
 			for (int i = 0; i < 10; i++)
 			{
@@ -56,8 +63,16 @@ namespace Host
 				u.shadow = Child<SpriteRenderer>(u.transform, "shadow");
 				u.guideBeacons = Objects<Transform>(u.transform, "GuideBeacon{0}", 9);
 				u.skillPanelPrefab = new List<GameObject> { panel };
+				u.viewTotalObject = Child<TMPro.TextMeshProUGUI>(u.transform, "total").gameObject;
+				u.viewHitNumberObject = Child<TMPro.TextMeshProUGUI>(u.transform, "hit").gameObject;
 				units.Add(u);
 			}
+			// the damage numbers' panel (its DamageNumber prefabs in the order of its modes: HP, MP, heal HP, heal MP)
+			DamageViewControl damage = BattlePrefab<DamageViewControl>("DamageView");
+			Hold(damage, "damagePrefabs", Enumerable.Range(0, 4).Select(i => BattlePrefab<DamageNumbersPro.DamageNumber>("DamageNumber" + i).gameObject).ToList());
+			ParticlePlayer particles = Child<ParticlePlayer>(system.transform, "particlePlayer");
+			Hold(particles, "playerDamagePrefabs", new List<GameObject> { damage.gameObject });
+			Hold(particles, "enemyDamagePrefabs", new List<GameObject> { damage.gameObject });
 			Hold(view, "unitSpritePlayer", units.Take(5).Select(u => u.gameObject).ToList());
 			Hold(view, "unitSpriteEnemy", units.Skip(5).Select(u => u.gameObject).ToList());
 			BattleCalc calc = system.GetComponent<BattleCalc>();
@@ -104,6 +119,17 @@ namespace Host
 			plate.gameObject.AddComponent<Button>().onClick.AddListener(plate.OnClick);
 			Hold(plate, "_button", plate.gameObject);
 			Hold(ui, "skillPlatePrefab", plate.gameObject);
+
+			// the result: its gauges, the plates of the members and the spoils, and the close button
+			BattleResultControl result = Child<BattleResultControl>(c, "result");
+			foreach (string g in new[] { "gold", "ether", "guild" }) Hold(result, g, Child<GaugeControl>(result.transform, g).gameObject);
+			ResultMainUnitControl member = BattlePrefab<ResultMainUnitControl>("ResultMember");
+			Hold(member, "proGauge", Child<Image>(member.transform, "proGauge"));
+			Child<GaugeControl>(member.transform, "proGauge");
+			Hold(result, "mainMemberPrefab", member.gameObject);
+			Hold(result, "itemPrefab", BattlePrefab<ResultItemControl>("ResultItem").gameObject);
+			BattlePrefab<DrugExpander>("ResultItem");
+			Click(result, "close", result.Close);
 
 			Link(system, ctrl.gameObject, GameObject.Find("Prefabs"));
 			GameObject.Find("Prefabs").SetActive(false);

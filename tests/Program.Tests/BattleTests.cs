@@ -10,44 +10,62 @@ namespace Program.Tests
 {
 	public class BattleTests
 	{
-		/// Starts BattleScene alone, as `dotnet run --project host BattleScene` does (the dummy data loads the
-		/// developer's slot 98: a new game saved there), and waits for the first command.
+		internal static BattleControl Ctrl { get { return GameObject.Find("BattleCanvas")?.GetComponent<BattleControl>(); } }
+
+		/// The battle waits for the command of its current member.
+		internal static bool Input(BattleControl c) { return c.battleProc == BattleControl.BattleProc.コマンド入力 && c.ui.rightClickPermit; }
+
+		/// The battle is over: its result shows, or it ended without one (a loss, an escape).
+		static bool Over(BattleControl c) { return c == null || c.view.viewResult.isShow || c.battleProc == BattleControl.BattleProc.戦闘結果; }
+
+		/// Clicks a command button for each member in turn, round after round, until the battle is over.
+		internal static void Fight(string button = "BattleCanvas/Commands/Attack")
+		{
+			BattleControl c = Ctrl;
+			for (int round = 0; round < 30 && !Over(c); round++)
+			{
+				Assert.True(Engine.RunUntil(() => Over(c) || Input(c), 6000));
+				for (int i = 0; i < 5 && !Over(c) && Input(c); i++)
+				{
+					Host.Player.Command("click " + button, TextWriter.Null);
+					Engine.RunUntil(() => Over(c) || Input(c) || c.battleProc != BattleControl.BattleProc.コマンド入力, 300);
+				}
+			}
+			Assert.True(Over(c));
+		}
+
+		/// Starts BattleScene alone, as `dotnet run --project host BattleScene` does: BattleControl builds its test
+		/// parties (CreateTestData), and the battle waits for the first command.
 		static BattleControl StartAlone()
 		{
-			GameRulesTests.NewGame();
-			CoreSystem.GameDatas.Instance.SaveUserDatasCall(98, "");
-			UserDataSet.Save = null;
-			CoreSystem.GameDataSaveSet.SetInstance(null);
 			Host.Player.Start("BattleScene");
-			File.Delete(CoreSystem.BinaryLoad.GetSaveUserPath(98));
-			BattleControl ctrl = GameObject.Find("BattleCanvas").GetComponent<BattleControl>();
-			Assert.True(Engine.RunUntil(() => ctrl.battleProc == BattleControl.BattleProc.コマンド入力 && ctrl.ui.rightClickPermit, 3000));
+			BattleControl ctrl = Ctrl;
+			Assert.True(Engine.RunUntil(() => Input(ctrl), 3000));
 			return ctrl;
 		}
 
 		[Fact]
-		public void BattleStartedAloneBuildsTheTestPartiesAndWaitsForCommands()
+		public void ABattleStartedAloneIsWonByAttacksAndItsResultGrantsGoldExpAndDrops()
 		{
 			BattleControl ctrl = StartAlone();
-
-			Assert.Equal("c1000", ctrl.calc.battleParty[0].division[0].units[0].unitDatas.id);	// the saved game's party
-			Assert.Equal(0, UserDataSet.Save.gameData.battleData.enemyData);
-			Assert.Contains(ctrl.calc.battleParty[1].division, d => d != null && !d.DEATH);
 			Assert.Equal(0, ctrl.currentCommander);
-			Assert.Empty(Engine.Exceptions);
-		}
+			Assert.Contains(ctrl.calc.battleParty[1].division, d => d != null && !d.DEATH);
+			int gold = UserDataSet.Save.gameData.resource[0];
+			UnitData hero = ctrl.calc.BTL_Player.division[0].units[0];
+			int exp = hero.levelData.exp;
+			int items = UserDataSet.Save.itemData.Sum(i => i.number);
 
-		[Fact]
-		public void AnAttackCommandOfThePartyStartsTheRound()
-		{
-			BattleControl ctrl = StartAlone();
-			for (int i = 0; i < 1; i++)
-			{
-				Assert.True(Engine.RunUntil(() => ctrl.ui.rightClickPermit, 600));
-				Host.Player.Command("click BattleCanvas/Commands/Attack", TextWriter.Null);
-				Assert.Equal("通常攻撃", ctrl.calc.playerInputSkills[i].datas.name);
-			}
-			Assert.True(Engine.RunUntil(() => ctrl.battleProc == BattleControl.BattleProc.ラウンド戦闘, 2000));
+			Fight();
+
+			Assert.True(Engine.RunUntil(() => ctrl.view.viewResult.isShow, 600));
+			Assert.All(ctrl.calc.battleParty[1].division.Where(d => d != null), d => Assert.True(d.DEATH));
+			Assert.Equal(-1, UserDataSet.Save.gameData.battleData.result);
+			Assert.True(UserDataSet.Save.gameData.resource[0] > gold);
+			Assert.True(hero.levelData.exp > exp);
+			Engine.Run(600);	// its gauges run
+			Host.Player.Command("click BattleCanvas/result/close", TextWriter.Null);
+			Assert.True(Engine.RunUntil(() => !ctrl.view.viewResult.isShow, 600));
+			Assert.True(UserDataSet.Save.itemData.Sum(i => i.number) > items);	// the spoils reach the bag
 			Assert.Empty(Engine.Exceptions);
 		}
 	}

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using BattleSystem.GEARSofDRAGOON3;
 using CoreSystem;
 using CoreSystem.RootManager;
 using DataSet;
@@ -49,14 +50,12 @@ namespace Program.Tests
 			Assert.Equal(5, Stay);
 		}
 
-		/// The battle's end as BattleControl ends a map battle: its result, then back to the map.
-		static void EndBattle(int result)
+		/// Fights the battle with attacks to its result, then closes the result as the player does.
+		static void WinBattle()
 		{
-			var battle = GameObject.Find("BattleCanvas")?.GetComponent<BattleSystem.GEARSofDRAGOON3.BattleControl>();	// its input waits
-			Assert.True(battle == null || Engine.RunUntil(() => battle.battleProc == BattleSystem.GEARSofDRAGOON3.BattleControl.BattleProc.コマンド入力, 3000));
-			UserDataSet.Save.gameData.battleData.result = result;
-			CoreModalControl.Instance.RestorModalGoScene("MapScene2");
-			Engine.RunUntil(() => Standby() || Node != "q0101_map", 600);
+			BattleTests.Fight();
+			Engine.Run(600);
+			Host.Player.Command("click BattleCanvas/result/close", TextWriter.Null);
 		}
 
 		static string Node { get { return RootManager.Instance.GetCurrentNode().Name; } }
@@ -139,8 +138,8 @@ namespace Program.Tests
 			Assert.False(s.gameData.battleData.events);
 			Assert.Equal(UIMapState.battle, s.mapData.mapstate);
 
-			EndBattle(-1);	// won: the map goes on where it was, the enemy gone
-			Assert.True(Standby());
+			WinBattle();	// the map goes on where it was, the enemy gone
+			Assert.True(Engine.RunUntil(Standby, 1200));
 			Assert.Equal(5, Stay);
 			Assert.Equal(-1, s.mapData.GetMapData(7).enemys);
 			Key("D");
@@ -150,15 +149,34 @@ namespace Program.Tests
 			Assert.True(Engine.RunUntil(() => Node != "q0101_map", 600));
 			Assert.Equal("q0101_boss", Node);	// node q0101_map's branch "win"
 			Assert.Equal(UIMapState.end, s.mapData.mapstate);
+			Assert.True(Engine.RunUntil(() => Scene == "BattleScene", 600));	// the boss: an event battle (enemy party 0)
+			Assert.True(s.gameData.battleData.events);
+			WinBattle();
+			Assert.True(Engine.RunUntil(() => Node == "MissionResult", 600));	// node q0101_boss's branch "win": MissionClear
 			Assert.Empty(Engine.Exceptions);
 		}
 
 		[Fact]
-		public void AFallInBattleLosesTheMap()
+		public void AnEscapeKeepsTheEnemyAndAFallInBattleLosesTheMap()
 		{
-			TakeQuest();
-			EndBattle(1);	// the party fell
-			Assert.True(Engine.RunUntil(() => Scene == "FrontScene", 300));
+			UserDataSet s = TakeQuest();
+			WalkToTheDoor();
+			Key("D");	// the enemy on point 7
+			BattleControl battle = BattleTests.Ctrl;
+			Assert.True(Engine.RunUntil(() => BattleTests.Input(battle), 3000));
+			Host.Player.Command("click BattleCanvas/Commands/Escape", TextWriter.Null);
+			Engine.Run(30);	// the dialog opens
+			Host.Player.Command("click CoreSystem/Dialog/Panel/Yes", TextWriter.Null);
+			Assert.True(Engine.RunUntil(Standby, 1200));	// back where the party stood, the enemy still there
+			Assert.Equal(2, s.gameData.battleData.result);
+			Assert.Equal(5, Stay);
+			Assert.NotEqual(-1, s.mapData.GetMapData(7).enemys);
+
+			s.partys.player.division.ForEach(d => { if (d != null) d.hp.now = 1; });	// a party at the end of its strength
+			Key("D");
+			BattleTests.Fight();
+			Assert.True(Engine.RunUntil(() => Scene == "FrontScene", 600));
+			Assert.Equal(1, s.gameData.battleData.result);
 			Assert.Equal("Town", Node);	// node q0101_map's branch "lose"
 		}
 	

@@ -7,8 +7,9 @@ namespace CoreSystem
 	/// <summary>
 	/// 演出タグ(キュー)を順に実行する View の基底。
 	/// タグは空白区切りの文字列("register name=... time=...")で、先頭が命令。
-	/// 命令ごとに OnExecCue が呼ばれ、StartCoroutineSynchronized で始めた演出の終了を待って次へ進む。
-	/// "waitunlock" は WaitReleaser が呼ばれるまで待つ。全て終わるとコールバックを呼ぶ。
+	/// 命令ごとに OnExecCue が呼ばれ、演出は並行して進む(BattleView の hierarchy や isAction が互いを待つ)。
+	/// "waitunlock" は WaitReleaser が呼ばれるまで待つ。
+	/// 全てのタグを実行し、StartCoroutineSynchronized で始めた演出が全て終わるとコールバックを呼ぶ。
 	/// 派生クラスは Update で isStandBy を設定して UpdateCall を呼ぶ。
 	/// </summary>
 	public abstract class ViewCueBase : ViewBase
@@ -55,7 +56,7 @@ namespace CoreSystem
 			_isWait = false;
 		}
 
-		/// 演出を始め、終わるまでキューを止める
+		/// 演出を始める。終わるまでキューは完了しない
 		public	void	StartCoroutineSynchronized(IEnumerator routine)
 		{
 			StartCoroutine(Synchronized(routine));
@@ -70,10 +71,10 @@ namespace CoreSystem
 			stakCounter--;
 		}
 
-		/// 毎フレーム呼ぶ。待ちがなければ次のタグを実行する
+		/// 毎フレーム呼ぶ。待ちがなければ残りのタグを実行する
 		public	void	UpdateCall()
 		{
-			while (_isExec && isStandBy && !_isWait && _synchronized == 0)
+			while (_isExec && isStandBy && !_isWait)
 			{
 				if (_index < _cue.Count)
 				{
@@ -87,7 +88,7 @@ namespace CoreSystem
 						OnExecCue(tag);
 					}
 				}
-				else
+				else if (_synchronized == 0)
 				{
 					_isExec = false;
 					CDebug.Logx(CDEnum.CORE, "{0}.ExecCue.End", name);
@@ -95,6 +96,10 @@ namespace CoreSystem
 					{
 						_callback();
 					}
+				}
+				else
+				{
+					break;
 				}
 			}
 		}

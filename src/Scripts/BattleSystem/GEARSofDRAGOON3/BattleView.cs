@@ -721,7 +721,7 @@ namespace BattleSystem.GEARSofDRAGOON3 {
     //"@WaitModal(0)"において再開時の処理
     IEnumerator OnPassiveWaitModal() {
       CDebug.Logx(CDEnum.BTL, "<color=#FF4444>--ウエイトモーダル解除-待機-(" + isClick + "/" + isClickSkip + ")--</color>");
-      yield return new WaitForSecondsSkipFunc(-1, () => !isClickSkip);
+      yield return new WaitForSecondsSkipFunc((isClick ? -1 : zWait), () => !isClickSkip);
       CoreModalControl.Instance.SetLock(true);
       CoreModalControl.Instance.RestorModal();
       if (skillCutinCtrl.isShow) {
