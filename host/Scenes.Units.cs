@@ -311,6 +311,7 @@ namespace Host
 			{
 				ItemListBlockHandler socket = Child<ItemListBlockHandler>(equip.transform, "panel/Sockets/Block" + i);
 				socket.gameObject.AddComponent<ExpanderData>().index = i;
+				Hold(socket, "_isview", true);	// a set stone shows though none of its kind is left free
 				Drop(socket, c.OnEquipStoneDropSet);
 				Click(socket, "Button", 1, c.OnEquipStoneReSet);
 				socket.transform.Find("Button").GetComponent<ButtonExpander>().buttonIndex = i;
@@ -329,7 +330,11 @@ namespace Host
 			var select = Done<ShopScene.MagicaSelectHandler>(c, panel + "Magica Select", c.OnMagicaSelect);
 			Hold(select, "_count", Count(select, "count", c.OnMagicaSelectUpdate));
 			ValueGameObjectListControl stones = Blocks(select, "List", 10, true);
-			foreach (GameObject b in stones.block) Click(b.GetComponent<ItemListBlockHandler>(), "Button", 1, c.OnSetStoneItem);
+			foreach (GameObject b in stones.block)
+			{
+				Click(b.GetComponent<ItemListBlockHandler>(), "Button", 1, c.OnSetStoneItem);
+				Drag(b.GetComponent<ExpanderData>(), "stone");	// onto a socket of the chosen equipment
+			}
 			Hold(select, "_blocks", stones);
 			Click(c, "MainCanvas/Window/chara{0}", 5, c.OnSetChara);
 			SystemMenu(c.transform, "MainCanvas/SceneBottom2");

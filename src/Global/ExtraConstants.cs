@@ -230,13 +230,13 @@ public static class ExtraConstants
 	/////////////////////////////////////////////////////////////////////////////////////////////
 	// 魔石
 
-	/// <summary>抽選される魔石ID（MSTONE_RANGE, MSTONE_PRICERATE と同じ並び）</summary>
-	public	static	readonly	string[]	STR_MSTONE_RANGE	= new string[] { "ms0000", "ms0001", "ms0002" };
-	/// <summary>魔石ID → 表示名</summary>
+	/// <summary>抽選される魔石の名前（socketInfo に入る値。MSTONE_RANGE, MSTONE_PRICERATE と同じ並び）</summary>
+	public	static	readonly	string[]	STR_MSTONE_RANGE	= new string[] { "炎", "雷", "氷" };
+	/// <summary>魔石の名前 → 魔石(アイテム)ID</summary>
 	public	static	readonly	Dictionary<string, string>	STR_MSTONE_RANGE_ID	= new Dictionary<string, string> {
-		{ "ms0000", "炎" },
-		{ "ms0001", "雷" },
-		{ "ms0002", "氷" },
+		{ "炎", "ms0000" },
+		{ "雷", "ms0001" },
+		{ "氷", "ms0002" },
 	};
 	/// <summary>魔石の抽選範囲 { 下限, 上限 }（抽選値は 0～limitIndex）</summary>
 	public	static	readonly	int[][]		MSTONE_RANGE		= new int[][] {

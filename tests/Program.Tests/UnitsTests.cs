@@ -157,6 +157,29 @@ namespace Program.Tests
 			Clean();
 		}
 
+		[Fact]
+		public void AtelierSetsAStoneDroppedOnASocketOfTheChosenEquipment()
+		{
+			// the weapon with one socket, one fire stone owned
+			Open("AtelierScene", s => { s.unitData.GetEquipId("w4003").socket = 1; s.mstoneData.GSEMStoneDataAddNumber("ms0000", 1); });
+			UserDataSet u = UserDataSet.Save;
+			const string window = "AtelierCanvas/MainCanvas/Window/";
+			Click(window + "item1/itemList/List/Block0/Button");
+			Click(window + "mode5");
+			Drag(window + "Panel/Magica Select/List/Block0", window + "Panel/unitequips/panel/Sockets/Block0");
+			Click(window + "mode4");
+			Click(window + "Panel/MagicaInstallHandler/_done");
+
+			// the socket holds the stone (by its name, which names the weapon), no fire stone is left free, the fee is paid
+			UnitData weapon = u.unitData.GetEquipId("w4003");
+			Assert.Equal("炎", weapon.socketInfo[0]);
+			Assert.Equal("炎の", weapon.suffix);
+			Assert.Equal(new[] { 1, 0 }, u.mstoneData.GetMStoneData("ms0000").number);
+			Assert.Equal(400, u.gameData.resource[0]);
+			Assert.Equal("炎の魔石", Text(window + "Panel/unitequips/panel/Sockets/Block0/panel/name"));
+			Clean();
+		}
+
 		/// The inventory opened from the shop's bottom menu, with one heart stone in the bag.
 		static InventScene.InventControl Invent()
 		{

@@ -1395,7 +1395,7 @@ namespace FunctionDataSets
                     int socketIndex = ud.socketInfo.FindIndex(a => StringExtensions.IsEmpty(a));
                     if (socketIndex < ud.socket)
                     {
-                        MStoneData mstone = UserDataSet.Save.mstoneData.GetMStoneData(ExtraConstants.STR_MSTONE_RANGE[index]);
+                        MStoneData mstone = UserDataSet.Save.mstoneData.GetMStoneData(ExtraConstants.STR_MSTONE_RANGE[index], 1);
 
                         if (mstone.IncUseNumber())
                         {
@@ -1433,7 +1433,7 @@ namespace FunctionDataSets
                 int index = ExtraConstants.STR_MSTONE_RANGE.ToList().FindIndex(a => a == mstoneId);
                 if (index > DataSetDef.NONINDEX)
                 {
-                    MStoneData mstone = UserDataSet.Save.mstoneData.GetMStoneData(ExtraConstants.STR_MSTONE_RANGE[index]);
+                    MStoneData mstone = UserDataSet.Save.mstoneData.GetMStoneData(ExtraConstants.STR_MSTONE_RANGE[index], 1);
 
                     if (mstone != null)
                     {
