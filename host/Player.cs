@@ -145,8 +145,24 @@ namespace Host
 		/// The active GameObject at a path such as "Canvas/Menu/Start" (the first segment is a root).
 		public static GameObject Find(string path)
 		{
-			GameObject go = GameObject.Find(path);
+			GameObject go = path.Contains("[") ? Walk(path) : GameObject.Find(path);
 			return go != null && go.activeInHierarchy ? go : null;
+		}
+
+		/// A path whose names may end with [n]: the n-th active object of that name (as `show` numbers them).
+		static GameObject Walk(string path)
+		{
+			Transform at = null;
+			foreach (string seg in path.Split('/'))
+			{
+				int open = seg.LastIndexOf('[');
+				string name = open > 0 && seg.EndsWith("]") ? seg.Substring(0, open) : seg;
+				int n = name == seg ? 0 : int.Parse(seg.Substring(open + 1, seg.Length - open - 2));
+				var level = at == null ? Engine.Roots().Select(r => r.transform) : at.Cast<Transform>();
+				at = level.Where(t => t.gameObject.activeInHierarchy && t.gameObject.name == name).Skip(n).FirstOrDefault();
+				if (at == null) return null;
+			}
+			return at.gameObject;
 		}
 
 		/// The active objects of the loaded scenes, one a line, with their texts.
@@ -166,7 +182,11 @@ namespace Host
 			if (!t.gameObject.activeSelf || t.gameObject.hideFlags != HideFlags.None) return;
 			string text = string.Join(" | ", t.gameObject.GetComponents<Component>().Select(TextOf).Where(s => !string.IsNullOrEmpty(s)));
 			sb.AppendLine("  " + path + (text.Length > 0 ? "  \"" + text + "\"" : ""));
-			foreach (Transform c in t) Show(c, path + "/" + c.gameObject.name, sb);
+			foreach (Transform c in t)
+			{
+				var same = t.Cast<Transform>().Where(o => o.gameObject.name == c.gameObject.name && o.gameObject.activeSelf).ToList();
+				Show(c, path + "/" + c.gameObject.name + (same.Count > 1 ? "[" + same.IndexOf(c) + "]" : ""), sb);
+			}
 		}
 
 		static string TextOf(Component c)

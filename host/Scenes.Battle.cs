@@ -92,7 +92,8 @@ namespace Host
 			List<SpecialGaugeControl> gauges = Objects<SpecialGaugeControl>(c, "Gauge{0}", 2);
 			Hold(view, "spGauges", gauges);
 			foreach (SpecialGaugeControl g in gauges) Hold(g, "stars", Objects<Image>(g.transform, "star{0}", 2));
-			Hold(Child<MemberChangeControl>(c, "MemberChange"), "playerGauge", gauges[0]);
+			MemberChangeControl change = Child<MemberChangeControl>(c, "MemberChange");
+			Hold(change, "playerGauge", gauges[0]);
 			view.SpriteShadowList = new List<Sprite>(new Sprite[4]);
 
 			// the command buttons, in the order of UiHandler's MENUs
@@ -107,6 +108,7 @@ namespace Host
 			Click(ui, "Skip", 1, ui.Skip);
 			Click(ui, "Escape", 1, ui.Escape);
 			Click(ui, "Change", 1, ui.ChangeMember);
+			Click(ui, "Change", 1, change.OnOpen);
 			Click(ui, "Option", 1, ui.Option);
 			Click(ui, "Auto", 1, ui.Auto);
 			Click(ui, "ReleaseAuto", 1, ui.ReleaseAuto);
@@ -119,6 +121,32 @@ namespace Host
 			plate.gameObject.AddComponent<Button>().onClick.AddListener(plate.OnClick);
 			Hold(plate, "_button", plate.gameObject);
 			Hold(ui, "skillPlatePrefab", plate.gameObject);
+			Click(plate, "selectAlly/ally{0}", 5, plate.SubmitSelsectAlly);	// an ally skill's target
+			Hold(plate, "allys", Objects<Transform>(plate.transform, "selectAlly/ally{0}", 5).ConvertAll(t => t.gameObject));
+
+			// the item window (UseItem): an item plate for each usable item, then its ally
+			ItemUseControl items = Child<ItemUseControl>(c, "itemUseCrtl");
+			UseItemPrefabControl item = BattlePrefab<UseItemPrefabControl>("UseItem");
+			Button itemButton = item.gameObject.AddComponent<Button>();
+			itemButton.onClick.AddListener(item.OnClick);
+			Hold(item, "_button", itemButton);
+			item.allysPosition = item.transform;
+			Hold(items, "itemPrefab", item.gameObject);
+			Click(items, "selectAlly/ally{0}", 5, items.OnAllyClick);
+			Hold(items, "allys", Objects<Transform>(items.transform, "selectAlly/ally{0}", 5).ConvertAll(t => t.gameObject));
+			Hold(items, "allyFace", Objects<Image>(items.transform, "selectAlly/ally{0}/face", 5));
+			Hold(items, "onMouseImage", Objects<Image>(items.transform, "selectAlly/ally{0}/onMouse", 5).ConvertAll(i => i.gameObject));
+
+			// the member change (Change): a box for each place of the party, two boxes clicked swap, then apply
+			MemberBoxControl box = BattlePrefab<MemberBoxControl>("MemberBox");
+			Click(box, "button", 1, box.OnClick);
+			Hold(box, "button", Child<Button>(box.transform, "button"));
+			Hold(change, "memberBoxPrefab", new List<GameObject> { box.gameObject, box.gameObject });
+			Hold(change, "memberBoxField", Objects<Transform>(change.transform, "panel/field{0}", 18).ConvertAll(t => t.gameObject));
+			Child<CanvasGroup>(change.transform, "panel");
+			Click(change, "panel/apply", 1, change.OnApply);
+			Hold(change, "apply", Child<Button>(change.transform, "panel/apply"));
+			Click(change, "panel/close", 1, change.OnClose);
 
 			// the result: its gauges, the plates of the members and the spoils, and the close button
 			BattleResultControl result = Child<BattleResultControl>(c, "result");

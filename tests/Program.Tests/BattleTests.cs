@@ -38,6 +38,9 @@ namespace Program.Tests
 		/// parties (CreateTestData), and the battle waits for the first command.
 		static BattleControl StartAlone()
 		{
+			UserDataSet.Save = null;	// a fresh player: no game nor story walk of an earlier test
+			CoreSystem.GameDataSaveSet.SetInstance(null);
+			CoreSystem.RootManager.RootManager.isStart = false;
 			Host.Player.Start("BattleScene");
 			BattleControl ctrl = Ctrl;
 			Assert.True(Engine.RunUntil(() => Input(ctrl), 3000));
@@ -66,6 +69,61 @@ namespace Program.Tests
 			Host.Player.Command("click BattleCanvas/result/close", TextWriter.Null);
 			Assert.True(Engine.RunUntil(() => !ctrl.view.viewResult.isShow, 600));
 			Assert.True(UserDataSet.Save.itemData.Sum(i => i.number) > items);	// the spoils reach the bag
+			Assert.Empty(Engine.Exceptions);
+		}
+	
+		static void Click(string path)
+		{
+			Host.Player.Command("click " + path, TextWriter.Null);
+			Engine.Run(5);
+		}
+
+		[Fact]
+		public void ASkillCardStrikesItsTargetAndAnItemHealsTheAllyChosen()
+		{
+			BattleControl ctrl = StartAlone();
+			DivisionData hero = ctrl.calc.BTL_Player.division[0], ally = ctrl.calc.BTL_Player.division[2], target = ctrl.calc.BTL_Enemy.division[1];
+			ItemData herb = UserDataSet.Save.itemData.Find(i => i.datas.name == "薬草");
+			int mp = hero.mp.now, herbs = herb.number, hp = target.hp.now;
+			ally.hp.now = 1;
+
+			Click("BattleCanvas/EnemyStatus/Enemy1");	// the target
+			Click("BattleCanvas/Commands/skillPlateArea/SkillPlate(Clone)[0]");	// the hero's first card: 強撃
+			Assert.True(Engine.RunUntil(() => Input(ctrl), 300));
+			Click("BattleCanvas/Commands/Item");	// the second member uses a herb on the third
+			Engine.Run(120);
+			Click("BattleCanvas/itemUseCrtl/layoutPanel/UseItem(Clone)[0]");
+			Click("BattleCanvas/itemUseCrtl/selectAlly/ally2");
+			Assert.Equal(1, herb.cost);	// held for the round
+			Assert.True(Engine.RunUntil(() => Input(ctrl), 300));
+			Click("BattleCanvas/Commands/Attack");
+			Assert.True(Engine.RunUntil(() => ctrl.battleProc == BattleControl.BattleProc.ラウンド終了判定, 3000));
+
+			Assert.Equal("強撃", ctrl.calc.playerInputSkills[0].datas.name);
+			Assert.Equal(mp - 10, hero.mp.now);
+			Assert.True(target.hp.now < hp);
+			Assert.Equal(herbs - 1, herb.number);
+			Assert.True(ally.hp.now > 1);
+			Assert.Empty(Engine.Exceptions);
+		}
+
+		[Fact]
+		public void AMemberChangeMovesAMemberForAStockOfTheGauge()
+		{
+			BattleControl ctrl = StartAlone();
+			UserDataSet.Save.partys.player.stock = 1;
+			string member = ctrl.calc.battleParty[0].division[1].units[0].unitDatas.id;
+			Assert.Null(ctrl.calc.battleParty[0].division[3]);
+
+			Click("BattleCanvas/Commands/Change");
+			Click("BattleCanvas/MemberChange/panel/field1/MemberBox(Clone)/button");	// the second place
+			Click("BattleCanvas/MemberChange/panel/field3/MemberBox(Clone)/button");	// with the empty fourth
+			Click("BattleCanvas/MemberChange/panel/apply");
+			Assert.True(Engine.RunUntil(() => Input(ctrl), 600));
+
+			Assert.Null(ctrl.calc.battleParty[0].division[1]);
+			Assert.Equal(member, ctrl.calc.battleParty[0].division[3].units[0].unitDatas.id);
+			Assert.Equal(0, UserDataSet.Save.partys.player.stock);
 			Assert.Empty(Engine.Exceptions);
 		}
 	}

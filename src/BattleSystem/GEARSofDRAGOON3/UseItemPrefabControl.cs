@@ -80,16 +80,16 @@ namespace BattleSystem.GEARSofDRAGOON3
 			itemUse.info.Init(comment);
 		}
 
-		/// 味方を選んで使う
+		/// 味方を選んでコマンドにする (仮消費: 取消で BattleControl が戻し、実行で BattleCalc が消費する)
 		public void SubmitSelsectAlly(int no)
 		{
 			ctrl.ui.rightClickPermit = false;
 			itemUse.info.ClearText();
 			itemUse.selectAlly.SetActive(false);
-			DivisionData atk = ctrl.calc.battleParty[0].division[ctrl.currentCommander];
-			DivisionData def = ctrl.calc.battleParty[0].division[no];
-			CDebug.Logx(CDEnum.BTL, "アイテム使用：" + DATA.datas.name + " → " + def.unique);
-			FunctionDataSet.Instance.itemDataF.ExecItem(DATA.datas.id, atk, def);
+			CDebug.Logx(CDEnum.BTL, "アイテム使用：" + DATA.datas.name + " → " + no);
+			ctrl.calc.p2pTargetList[ctrl.currentCommander] = no;
+			DATA.cost += 1;
+			ctrl.InputCommands(10, UserDataSet.Save.activeSkill.GetActiveSkill(DATA.datas.active.id), 1);
 			itemUse.HideWindow();
 		}
 
