@@ -148,6 +148,14 @@ namespace Host
 			Hold(change, "apply", Child<Button>(change.transform, "panel/apply"));
 			Click(change, "panel/close", 1, change.OnClose);
 
+			// the enemies' information (Information): a viewer for each enemy, and its close button
+			EnemyInformationController enemyInfo = Child<EnemyInformationController>(c, "enemyInfo");
+			EnemyStatusViewer viewer = BattlePrefab<EnemyStatusViewer>("EnemyStatusViewer");
+			Hold(viewer, "weakness", Objects<Image>(viewer.transform, "weakness{0}", 3));
+			Hold(viewer, "status", Objects<TMPro.TextMeshProUGUI>(viewer.transform, "status{0}", 6));
+			Hold(enemyInfo, "statusViewerPrefab", viewer.gameObject);
+			Click(enemyInfo, "close", 1, enemyInfo.HideEnemyInfo);
+
 			// the result: its gauges, the plates of the members and the spoils, and the close button
 			BattleResultControl result = Child<BattleResultControl>(c, "result");
 			foreach (string g in new[] { "gold", "ether", "guild" }) Hold(result, g, Child<GaugeControl>(result.transform, g).gameObject);

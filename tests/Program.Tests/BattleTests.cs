@@ -126,5 +126,44 @@ namespace Program.Tests
 			Assert.Equal(0, UserDataSet.Save.partys.player.stock);
 			Assert.Empty(Engine.Exceptions);
 		}
+	
+		[Fact]
+		public void TheInformationShowsEachEnemyAndASkipWinsWithoutSpoils()
+		{
+			BattleControl ctrl = StartAlone();
+			int gold = UserDataSet.Save.gameData.resource[0];
+			Click("BattleCanvas/Commands/Information");
+			Engine.Run(60);
+			string show = Host.Player.Show();
+			Assert.Contains("EnemyStatusViewer(Clone)[0]/unique  \"スライム\"", show);
+			Assert.Contains("EnemyStatusViewer(Clone)[0]/HP/textNow  \"300\"", show);
+			Click("BattleCanvas/enemyInfo/close");
+
+			Click("BattleCanvas/Commands/Skip");
+			Engine.Run(30);	// the dialog opens
+			Click("CoreSystem/Dialog/Panel/Yes");
+			Assert.True(Engine.RunUntil(() => ctrl.battleProc == BattleControl.BattleProc.戦闘結果, 3000));
+			Engine.Run(300);
+			Assert.Equal(-2, UserDataSet.Save.gameData.battleData.result);	// won, skipped
+			Assert.False(ctrl.view.viewResult.isShow);
+			Assert.Equal(gold, UserDataSet.Save.gameData.resource[0]);
+			Assert.Empty(Engine.Exceptions);
+		}
+
+		[Fact]
+		public void AutoFightsRoundAfterRoundUntilReleased()
+		{
+			BattleControl ctrl = StartAlone();
+			Click("BattleCanvas/Commands/Auto");
+			Assert.True(Engine.RunUntil(() => ctrl.battleProc == BattleControl.BattleProc.ラウンド戦闘, 3000));
+			Click("BattleCanvas/Commands/ReleaseAuto");	// the round under way ends, then the commands again
+			Assert.True(Engine.RunUntil(() => Input(ctrl), 6000));
+			Assert.Equal(2, UserDataSet.Save.gameData.battleData.round);
+
+			Click("BattleCanvas/Commands/Auto");
+			Assert.True(Engine.RunUntil(() => ctrl.view.viewResult.isShow, 20000));	// no click more
+			Assert.All(ctrl.calc.battleParty[1].division.Where(d => d != null), d => Assert.True(d.DEATH));
+			Assert.Empty(Engine.Exceptions);
+		}
 	}
 }
