@@ -1,6 +1,6 @@
-// The battle scenes: BattleScene (BattleControl's state machine, BattleView and its calc and exec, the command
-// buttons of UiHandler, the skill and item plates, the member change, the information views and the result)
-// and the debug start BattleSelector (BattleSelecter).
+// The battle scene: BattleScene (BattleControl's state machine, BattleView and its calc and exec, the command
+// buttons of UiHandler, the skill and item plates, the member change, the information views and the result);
+// its debug start BattleSelector is in Scenes.Selector.cs.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;

@@ -126,5 +126,36 @@ namespace Program.Tests
 			Assert.Equal(0, UserDataSet.Save.partys.player.stock);
 			Assert.Empty(Engine.Exceptions);
 		}
+
+		[Fact]
+		public void TheSelectorsMemberAndEnemyPartyAreFoughtAndTheSelectorComesBack()
+		{
+			UserDataSet.Save = null;
+			CoreSystem.GameDataSaveSet.SetInstance(null);
+			CoreSystem.RootManager.RootManager.isStart = false;
+			Host.Player.Start("BattleSelector");
+			BattleSelecter selector = GameObject.Find("SelectorCanvas").GetComponent<BattleSelecter>();
+			Assert.True(Engine.RunUntil(() => selector.IsShow, 300));
+			Click("SelectorCanvas/party/Place0");	// the first place takes 葵 from the member list
+			Click("SelectorCanvas/playerSelectorDropdown");
+			Click("SelectorCanvas/playerSelectorDropdown/Dropdown List/Viewport/Content/Item 2: [001]葵");
+			Click("SelectorCanvas/enemy");	// the enemy party ゴブリン隊 (index 1; テスト用 isn't listed)
+			Click("SelectorCanvas/enemy/Dropdown List/Viewport/Content/Item 1: [001]ゴブリン隊");
+			Click("SelectorCanvas/StartButton");
+			BattleControl ctrl = null;
+			Assert.True(Engine.RunUntil(() => (ctrl = Ctrl) != null && Input(ctrl), 3000));
+
+			Assert.Equal("c1001", ctrl.calc.BTL_Player.division[0].units[0].unitDatas.id);
+			Assert.Single(ctrl.calc.BTL_Player.division, d => d != null);
+			Assert.Equal(new[] { "m1001", "m1001" }, ctrl.calc.BTL_Enemy.division.Where(d => d != null).Select(d => d.units[0].unitDatas.id));
+			Fight();
+			Assert.True(Engine.RunUntil(() => ctrl.view.viewResult.isShow, 600));
+			Assert.Equal(-1, UserDataSet.Save.gameData.battleData.result);
+			Engine.Run(600);	// its gauges run
+			Click("BattleCanvas/result/close");
+			Assert.True(Engine.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "BattleSelector", 600));
+			Assert.NotNull(GameObject.Find("SelectorCanvas"));
+			Assert.Empty(Engine.Exceptions);
+		}
 	}
 }

@@ -1,5 +1,7 @@
 // Stand-in for uGUI's Dropdown: a list of options and the chosen index, onValueChanged called on each
-// change. There is no list to show, so a click does nothing. Written from the game's callers; not Unity's code.
+// change. A click shows the list as Unity's does, under the dropdown: "Dropdown List/Viewport/Content" with an
+// item "Item n: text" for each option, whose click picks it and closes the list. Written from the game's
+// callers; not Unity's code.
 using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
@@ -45,7 +47,30 @@ namespace UnityEngine.UI
 		/// Unity redraws the caption here; the stand-in has nothing to draw.
 		public void RefreshShownValue() { }
 
-		public virtual void OnPointerClick(PointerEventData eventData) { }
-		public virtual void OnSubmit(BaseEventData eventData) { }
+		public virtual void OnPointerClick(PointerEventData eventData) { Show(); }
+		public virtual void OnSubmit(BaseEventData eventData) { Show(); }
+
+		public void Show()
+		{
+			if (!IsActiveAndInteractable() || transform.Find("Dropdown List") != null) return;
+			var list = new GameObject("Dropdown List");
+			list.transform.SetParent(transform, false);
+			var content = new GameObject("Content");
+			content.transform.SetParent(new GameObject("Viewport").transform, false);
+			content.transform.parent.SetParent(list.transform, false);
+			for (int i = 0; i < m_Options.Count; i++)
+			{
+				var item = new GameObject("Item " + i + ": " + m_Options[i].text);
+				item.transform.SetParent(content.transform, false);
+				int n = i;
+				item.AddComponent<Toggle>().onValueChanged.AddListener(on => { value = n; Hide(); });
+			}
+		}
+
+		public void Hide()
+		{
+			Transform list = transform.Find("Dropdown List");
+			if (list != null) Destroy(list.gameObject);
+		}
 	}
 }

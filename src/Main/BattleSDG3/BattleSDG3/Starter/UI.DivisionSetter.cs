@@ -76,7 +76,7 @@ namespace BattleSystem.GEARSofDRAGOON3
             {
                 return;
             }
-            battleStarter.enemyPartyNumber = result - 1;
+            battleStarter.enemyPartyNumber = enemyPartyIndexList[result - 1];
 
             GetDivisionUnitList(enemyPartyIndexList[result - 1]);
 
