@@ -163,8 +163,11 @@ namespace Host
 			Hold(member, "proGauge", Child<Image>(member.transform, "proGauge"));
 			Child<GaugeControl>(member.transform, "proGauge");
 			Hold(result, "mainMemberPrefab", member.gameObject);
-			Hold(result, "itemPrefab", BattlePrefab<ResultItemControl>("ResultItem").gameObject);
-			BattlePrefab<DrugExpander>("ResultItem");
+			ResultItemControl spoil = BattlePrefab<ResultItemControl>("ResultItem");
+			spoil.gameObject.AddComponent<DrugExpander>();	// a spoil dragged to the bag or the trash
+			Child<ButtonExpander>(spoil.transform, "button");
+			Hold(spoil, "button", Child<Button>(spoil.transform, "button"));
+			Hold(result, "itemPrefab", spoil.gameObject);
 			Click(result, "close", result.Close);
 
 			Link(system, ctrl.gameObject, GameObject.Find("Prefabs"));

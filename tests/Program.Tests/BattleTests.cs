@@ -196,5 +196,15 @@ namespace Program.Tests
 			Assert.NotNull(GameObject.Find("SelectorCanvas"));
 			Assert.Empty(Engine.Exceptions);
 		}
+	
+		/// The master data that a round and its result read for every unit: the cut-in colour of each active
+		/// skill's icon and each character's battle lines (a party of any members fights to its result).
+		[Fact]
+		public void EverySkillHasItsCutinColourAndEveryCharacterItsBattleLines()
+		{
+			Host.Player.Start();	// the boot reads the master data
+			Assert.All(LDActiveSkillDataSet.Instance, a => Assert.True(ExtraConstants.ATTRIBUTE_NUMBER.ContainsKey(a.icon), a.id));
+			Assert.All(LDUnitDataSet.Instance.Where(u => u.type == "キャラクター"), u => Assert.Contains(LDUnitScriptDataSet.Instance, l => l.name == u.name));
+		}
 	}
 }
