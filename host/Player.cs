@@ -63,6 +63,10 @@ namespace Host
 					Engine.PressKey(key);
 					Engine.Run(FramesPerCommand);
 					return true;
+				case "rightclick":	// the right button, where the screen takes it (back, cancel)
+					Engine.PressMouse(1);
+					Engine.Run(FramesPerCommand);
+					return true;
 				case "click":
 					GameObject go = Reach(arg, output);
 					if (go == null) return true;
@@ -91,7 +95,7 @@ namespace Host
 			}
 		}
 
-		public const string Usage = "commands: click PATH | drag PATH (TARGET | DX DY) | scroll PATH D | key KEYCODE | frames N | show | quit";
+		public const string Usage = "commands: click PATH | rightclick | drag PATH (TARGET | DX DY) | scroll PATH D | key KEYCODE | frames N | show | quit";
 
 		static PointerEventData Pointer(Vector2 position)
 		{

@@ -100,6 +100,12 @@ namespace Host
 			HelpButton(s, "system/OnHelpManuScene", "town", s.OnHelpManuScene);
 			Buttons(s, "system/", s.OnUserStor, s.OnUserRestor);
 			Buttons(s, "", s.ToFront, s.ToInvent);
+			// the status bar's gold: a number shown up to the game's limit
+			ValueBarControl gold = Child<ValueBarControl>(s.transform, "_gameData/_gold");
+			Hold(gold, "m_max1", (double)DataSetDef.MAX_GAMEDATA_RESOURCE);
+			GameDataStatusHandler status = Child<GameDataStatusHandler>(s.transform, "_gameData");
+			Hold(status, "_gold", gold);
+			Hold(s, "_gameData", status);
 			return s;
 		}
 

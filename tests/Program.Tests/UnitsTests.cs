@@ -85,6 +85,7 @@ namespace Program.Tests
 			Assert.Equal(500, shop.totalcosts[0].totalprice);
 			Click("ShopCanvas/MainCanvas/Window/Buy");
 			Assert.Equal(0, s.gameData.resource[0]);
+			Assert.Equal("0", GameObject.Find("ShopCanvas/MainCanvas/SceneBottom2/_gameData/_gold/m_TextTarget").GetComponent<TMPro.TMP_Text>().text);	// the status bar
 			Assert.Equal(1, s.itemData.GetItem("it0044").number);
 
 			// selling from the bag pays the item's sale price
