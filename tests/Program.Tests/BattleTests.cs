@@ -79,7 +79,7 @@ namespace Program.Tests
 		}
 
 		[Fact]
-		public void ASkillCardStrikesItsTargetAndAnItemHealsTheAllyChosen()
+		public void ASkillCardStrikesItsTargetAnItemHealsTheAllyChosenAndDefenceGuards()
 		{
 			BattleControl ctrl = StartAlone();
 			DivisionData hero = ctrl.calc.BTL_Player.division[0], ally = ctrl.calc.BTL_Player.division[2], target = ctrl.calc.BTL_Enemy.division[1];
@@ -96,10 +96,11 @@ namespace Program.Tests
 			Click("BattleCanvas/itemUseCrtl/selectAlly/ally2");
 			Assert.Equal(1, herb.cost);	// held for the round
 			Assert.True(Engine.RunUntil(() => Input(ctrl), 300));
-			Click("BattleCanvas/Commands/Attack");
+			Click("BattleCanvas/Commands/Defence");	// the third guards
 			Assert.True(Engine.RunUntil(() => ctrl.battleProc == BattleControl.BattleProc.ラウンド終了判定, 3000));
 
 			Assert.Equal("強撃", ctrl.calc.playerInputSkills[0].datas.name);
+			Assert.Equal("防御", ctrl.calc.playerInputSkills[2].datas.name);
 			Assert.Equal(mp - 10, hero.mp.now);
 			Assert.True(target.hp.now < hp);
 			Assert.Equal(herbs - 1, herb.number);
