@@ -34,14 +34,8 @@ namespace Host
 			Hold(sb, "_control", c);
 			Hold(sb, "_ui", ui);
 			Click(c, "MessageWindow", 1, sb.OnClick);
-			Click(sb, "OnWindowHide", 1, sb.OnWindowHide);
-			Click(sb, "OnSaveShow", 1, sb.OnSaveShow);
-			Click(sb, "OnLoadShow", 1, sb.OnLoadShow);
-			Click(sb, "OnQuickSave", 1, sb.OnQuickSave);
-			Click(sb, "OnQuickLoad", 1, sb.OnQuickLoad);
-			Click(sb, "OnOptionShow", 1, sb.OnOptionShow);
-			Click(sb, "OnLogShow", 1, sb.OnLogShow);
-			Click(sb, "OnLogShowSelect", 1, sb.OnLogShowSelect);
+			Buttons(sb, "", sb.OnWindowHide, sb.OnSaveShow, sb.OnLoadShow, sb.OnQuickSave, sb.OnQuickLoad, sb.OnOptionShow,
+				sb.OnLogShow, sb.OnLogShowSelect);
 			HelpButton(sb, "OnHelpManuScene", "adv", sb.OnHelpManuScene);
 		}
 

@@ -24,7 +24,7 @@ namespace Host
 		static void Battle()
 		{
 			// its GameStarter holds no dummy data: started alone, BattleControl builds its own test parties
-			Hold(GameObject.Find("GameStarter").GetComponent<CoreSystem.GameStarter>(), "_dummydata", null);
+			DummyData(null);
 			GameObject cameraRig = new GameObject("CameraRig");
 			GameObject mainCamera = Child<Camera>(cameraRig.transform, "Main Camera").gameObject;
 			new GameObject("Directional Light").AddComponent<Light>();

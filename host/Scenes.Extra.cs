@@ -19,7 +19,14 @@ namespace Host
 			Add("FunctionTestScene", () => Canvas<FunctionTestSceneControl>("FunctionTestCanvas"));
 			Add("CreateOptionScene", CreateOption);
 			Beside("TitleScene", DammyJump);
-			Beside(Boot, () => Hold(GameObject.Find("GameStarter").GetComponent<CoreSystem.GameStarter>(), "_dummydata", ScriptableObject.CreateInstance<mapdummydata>()));
+			Beside(Boot, () => DummyData(ScriptableObject.CreateInstance<mapdummydata>()));
+		}
+
+		/// The dummy data that the boot's GameStarter runs for a start from another scene (null: the scene's
+		/// control builds its own data).
+		static void DummyData(CoreSystem.DummyDataSetBase data)
+		{
+			Hold(GameObject.Find("GameStarter").GetComponent<CoreSystem.GameStarter>(), "_dummydata", data);
 		}
 
 		/// More that a scene registered before held, built after its own.

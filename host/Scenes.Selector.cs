@@ -23,12 +23,11 @@ namespace Host
 		static void Selector()
 		{
 			// its GameStarter holds no dummy data: BattleSelecter builds the party it is given (CreateTestData)
-			Hold(GameObject.Find("GameStarter").GetComponent<CoreSystem.GameStarter>(), "_dummydata", null);
+			DummyData(null);
 			BattleSelecter s = Canvas<BattleSelecter>("SelectorCanvas");
 			Transform c = s.transform;
 			s.frontCanvas = GameObject.Find("CoreSystem/FrontView");
-			s.PlayerSelectorButton = new List<GameObject>();
-			for (int i = 0; i < 5; i++) s.PlayerSelectorButton.Add(Child<Image>(c, "party/Place" + i).gameObject);
+			s.PlayerSelectorButton = Objects<Image>(c, "party/Place{0}", 5).ConvertAll(i => i.gameObject);
 			Click(s, "party/Place{0}", 5, s.PlayerSelectCurrent);
 
 			Dropdown member = Child<Dropdown>(c, "playerSelectorDropdown");

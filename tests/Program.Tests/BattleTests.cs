@@ -34,13 +34,19 @@ namespace Program.Tests
 			Assert.True(Over(c));
 		}
 
+		/// A fresh player: no game nor story walk of an earlier test.
+		static void FreshPlayer()
+		{
+			UserDataSet.Save = null;
+			CoreSystem.GameDataSaveSet.SetInstance(null);
+			CoreSystem.RootManager.RootManager.isStart = false;
+		}
+
 		/// Starts BattleScene alone, as `dotnet run --project host BattleScene` does: BattleControl builds its test
 		/// parties (CreateTestData), and the battle waits for the first command.
 		static BattleControl StartAlone()
 		{
-			UserDataSet.Save = null;	// a fresh player: no game nor story walk of an earlier test
-			CoreSystem.GameDataSaveSet.SetInstance(null);
-			CoreSystem.RootManager.RootManager.isStart = false;
+			FreshPlayer();
 			Host.Player.Start("BattleScene");
 			BattleControl ctrl = Ctrl;
 			Assert.True(Engine.RunUntil(() => Input(ctrl), 3000));
@@ -170,9 +176,7 @@ namespace Program.Tests
 		[Fact]
 		public void TheSelectorsMemberAndEnemyPartyAreFoughtAndTheSelectorComesBack()
 		{
-			UserDataSet.Save = null;
-			CoreSystem.GameDataSaveSet.SetInstance(null);
-			CoreSystem.RootManager.RootManager.isStart = false;
+			FreshPlayer();
 			Host.Player.Start("BattleSelector");
 			BattleSelecter selector = GameObject.Find("SelectorCanvas").GetComponent<BattleSelecter>();
 			Assert.True(Engine.RunUntil(() => selector.IsShow, 300));
