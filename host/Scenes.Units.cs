@@ -77,6 +77,8 @@ namespace Host
 			ValueGameObjectListControl itemBlocks = Blocks(items, "List", 10, false);
 			foreach (GameObject b in itemBlocks.block) Drag(b.GetComponent<ExpanderData>(), "item");
 			Hold(items, "_blocks", itemBlocks);
+			Click(items, "PageUp", items.OnPageUp);
+			Click(items, "PageDown", items.OnPageDown);
 			UnitScene.CharaItemShiftHandler itemSet = Child<UnitScene.CharaItemShiftHandler>(c.transform, "EventCanvas/item/controlpanel");
 			Hold(itemSet, "_infoHandler", itemInfo);
 			Hold(itemSet, "_OnSetEvent", Event<UnitScene.CharaItemShiftHandler.HandlerEvent, object>(c.OnEquipSet));
@@ -93,7 +95,7 @@ namespace Host
 			UnitList(Canvas<UnitScene.StoneControl>("StoneCanvas"), "EventCanvas/");
 		}
 
-		/// A unit list (unitList, its blocks dragged as "unit" and showing their unit in unitInfo when clicked,
+		/// A unit list (unitList, its blocks dragged as "unit" and showing their unit in unitInfo when clicked, its pages,
 		/// its five job switches and its order toggle).
 		static UnitScene.UnitListHandler UnitList(Component c, string folder)
 		{
@@ -116,6 +118,8 @@ namespace Host
 				Hold(b.GetComponent<UnitScene.UnitListBlockHandler>(), "_favos", new Sprite[2]);	// the bookmark's off and on
 				for (int i = 0; i < 4; i++) Child<ValueControl>(b.transform, "panel/stat/skill" + i);	// its four skills
 			}
+			Click(units, "PageUp", units.OnPageUp);
+			Click(units, "PageDown", units.OnPageDown);
 			return units;
 		}
 

@@ -364,6 +364,22 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void UnitScreenPagesItsUnitListARowAtATime()
+		{
+			// more units than the list's twelve places
+			Open("UnitScene", s => { for (int i = 0; i < 8; i++) FunctionDataSet.Instance.unitDataF.GSECreateUnitDataEquip("w4002", 0, null, 1, 0); });
+			const string list = "UnitCanvas/EventCanvas/unit/unitList/";
+			Click("UnitCanvas/EventCanvas/modebutton/tab1");
+			Func<int, StatusData> unit = n => GameObject.Find(list + "List/Block" + n).GetComponent<CoreSystem.Expander.ExpanderData>().Get<StatusData>();
+			StatusData first = unit(0), seventh = unit(6);
+			Click(list + "PageUp");
+			Assert.Same(seventh, unit(0));
+			Click(list + "PageDown");
+			Assert.Same(first, unit(0));
+			Clean();
+		}
+
+		[Fact]
 		public void UnitScreenEquipsABagItemOnItsPartAndTakesTheEquipmentOff()
 		{
 			Open("UnitScene", s => FunctionDataSet.Instance.unitDataF.GSECreateUnitDataEquip("w4802", 0, null, 1, 0));
