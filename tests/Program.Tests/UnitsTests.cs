@@ -328,10 +328,17 @@ namespace Program.Tests
 		/// The unit list's block showing a unit (by its id).
 		static string UnitBlock(string id)
 		{
-			const string list = "UnitCanvas/EventCanvas/unit/unitList/List/Block";
 			int n = 0;
-			while (GameObject.Find(list + n).GetComponent<CoreSystem.Expander.ExpanderData>().Get<StatusData>()?.id != id) n++;
-			return list + n;
+			while (UnitAt(n)?.id != id) n++;
+			return UnitList + "List/Block" + n;
+		}
+
+		const string UnitList = "UnitCanvas/EventCanvas/unit/unitList/";
+
+		/// The unit that the unit list's n-th block shows.
+		static StatusData UnitAt(int n)
+		{
+			return GameObject.Find(UnitList + "List/Block" + n).GetComponent<CoreSystem.Expander.ExpanderData>().Get<StatusData>();
 		}
 
 		[Fact]
@@ -368,14 +375,12 @@ namespace Program.Tests
 		{
 			// more units than the list's twelve places
 			Open("UnitScene", s => { for (int i = 0; i < 8; i++) FunctionDataSet.Instance.unitDataF.GSECreateUnitDataEquip("w4002", 0, null, 1, 0); });
-			const string list = "UnitCanvas/EventCanvas/unit/unitList/";
 			Click("UnitCanvas/EventCanvas/modebutton/tab1");
-			Func<int, StatusData> unit = n => GameObject.Find(list + "List/Block" + n).GetComponent<CoreSystem.Expander.ExpanderData>().Get<StatusData>();
-			StatusData first = unit(0), seventh = unit(6);
-			Click(list + "PageUp");
-			Assert.Same(seventh, unit(0));
-			Click(list + "PageDown");
-			Assert.Same(first, unit(0));
+			StatusData first = UnitAt(0), seventh = UnitAt(6);
+			Click(UnitList + "PageUp");
+			Assert.Same(seventh, UnitAt(0));
+			Click(UnitList + "PageDown");
+			Assert.Same(first, UnitAt(0));
 			Clean();
 		}
 
