@@ -151,8 +151,13 @@ namespace Program.Tests
 			Assert.Equal(UIMapState.end, s.mapData.mapstate);
 			Assert.True(Engine.RunUntil(() => Scene == "BattleScene", 600));	// the boss: an event battle (enemy party 0)
 			Assert.True(s.gameData.battleData.events);
-			WinBattle();
+			BattleTests.Fight();
+			Engine.Run(600);
+			int gold = s.gameData.resource[0];	// with the battle's gold
+			Host.Player.Command("click BattleCanvas/result/close", TextWriter.Null);
 			Assert.True(Engine.RunUntil(() => Node == "MissionResult", 600));	// node q0101_boss's branch "win": MissionClear
+			Assert.Equal("", s.gameData.quest);	// the mission released, its reward paid
+			Assert.Equal(gold + 500, s.gameData.resource[0]);
 			Assert.Empty(Engine.Exceptions);
 		}
 

@@ -2353,6 +2353,8 @@ namespace CoreSystem.RootManager
         //ミッションクリア時
         public void MissionClear()
         {
+            FunctionSet.Instance.gameloop.OnMissionEnd(1);
+            new FunctionSets.MissionJunctionFunction().ResetMission();
         }
 
         public void SetProgress(int param)
