@@ -20,7 +20,8 @@ namespace Host
 		}
 
 		/// BattleScene: "System" holds the view, calc and exec; "BattleCanvas" the control, the command buttons,
-		/// the plates and the windows; "Main Camera" and "Directional Light" are found by name.
+		/// the plates and the windows; "waitCanvas" the round's wait modal; "Main Camera" and "Directional
+		/// Light" are found by name.
 		static void Battle()
 		{
 			// its GameStarter holds no dummy data: started alone, BattleControl builds its own test parties
@@ -48,6 +49,9 @@ namespace Host
 			ui.bossBattlePlate = Child<BattleSystem_DORREZO.UVScroll>(c, "bossBattlePlate").gameObject;
 			ui.bossBattlePlate.AddComponent<RawImage>();
 			Hold(view, "battleScript", Child<ScriptControl>(c, "Script").gameObject);
+			WaitCanvasControl wait = Canvas<WaitCanvasControl>("waitCanvas");	// the round's wait modal, which a click goes on from
+			Hold(view, "waitCanvas", wait.gameObject);
+			Hold(wait, "view", view);
 
 			// the units on the field and their status plates
 			GameObject panel = BattlePrefab<DamageView>("SkillPanel").gameObject;

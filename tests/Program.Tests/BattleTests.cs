@@ -173,6 +173,45 @@ namespace Program.Tests
 			Assert.Empty(Engine.Exceptions);
 		}
 
+		/// The option screen's click mode (クリックで進める): each wait of a round holds until a click on the
+		/// screen (the round's wait modal), then goes on; the stored option is set back for the other tests.
+		[Fact]
+		public void InClickModeARoundWaitsForAClickThenGoesOn()
+		{
+			BattleControl ctrl = StartAlone();
+			Click("BattleCanvas/Commands/Option");
+			Engine.Run(30);
+			Click("CoreSystem/Option/Panel/BattleTab");
+			Click("CoreSystem/Option/Panel/Battle/click/button1");
+			Click("CoreSystem/Option/Panel/Apply");
+			try
+			{
+				for (int i = 0; i < 3; i++)
+				{
+					Assert.True(Engine.RunUntil(() => Input(ctrl), 600));
+					Click("BattleCanvas/Commands/Attack");
+				}
+				Engine.Run(3000);	// no click: the round's first action waits
+				Assert.Equal(BattleControl.BattleProc.ラウンド戦闘, ctrl.battleProc);
+				Assert.True(ctrl.view.isWaitModal);
+				int clicks = 0;
+				for (; clicks < 10 && !Input(ctrl); clicks++)
+				{
+					Click("waitCanvas");
+					Engine.RunUntil(() => Input(ctrl), 300);
+				}
+				Assert.True(Input(ctrl));	// the next round's commands
+				Assert.True(clicks > 1);	// a click for each wait
+				Assert.Equal(2, UserDataSet.Save.gameData.battleData.round);
+				Assert.Empty(Engine.Exceptions);
+			}
+			finally
+			{
+				CoreSystem.OptionSaveSet.Save.battleOption.click = false;
+				CoreSystem.OptionSaveSet.SaveData();
+			}
+		}
+
 		[Fact]
 		public void TheSelectorsMemberAndEnemyPartyAreFoughtAndTheSelectorComesBack()
 		{
