@@ -172,7 +172,7 @@ namespace Host
 			}
 			SimpleListBaseExpander list = Child<SimpleListBaseExpander>(c.transform, "InfomationCanvas/missionclear/List");
 			for (int i = 0; i < 5; i++) Child<InfomationClearHandler>(list.transform, "block" + i);
-			SlgMenu(Child<BottomMenuHandler>(c.transform, "BottomCanvas"));
+			Hold(SlgMenu(Child<BottomMenuHandler>(c.transform, "BottomCanvas")), "_menuMode", BottomMenuHandler.MenuMode.infomation);	// its own entry off, Command back to the map
 		}
 
 		/// The strategy map's bottom menu (BottomMenuHandler) with its buttons at their paths.

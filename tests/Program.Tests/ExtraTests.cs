@@ -133,6 +133,21 @@ namespace Program.Tests
 			Assert.Empty(Engine.Exceptions);
 		}
 
+		/// The mission select (node Mission), which no screen of the code leads to, from the tool panel: on a
+		/// new save no scenario has ended yet, so no mission is open there.
+		[Fact]
+		public void TheToolPanelReachesTheMissionSelect()
+		{
+			ToolPanel();
+			Click("SettingCanvas/DammyJump/Block5");
+			Assert.True(Engine.RunUntil(() => SceneManagerName() == "MissionScene", 300));
+			Assert.Equal("Mission", Node());
+			Engine.Run(120);
+			Assert.True(Active("MissionCanvas/EventCanvas/eventlist/plate_list/List/block0"));
+			Assert.False(Active("MissionCanvas/EventCanvas/eventlist/plate_list/List/block0/Panel"));
+			Assert.Empty(Engine.Exceptions);
+		}
+
 		[Fact]
 		public void MissionClearSavesThenTheResultShowsWhatItsTagsGiveAndGoesOnToTown()
 		{

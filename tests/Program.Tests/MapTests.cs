@@ -224,6 +224,50 @@ namespace Program.Tests
 			Assert.Empty(Engine.Exceptions);
 		}
 
+		/// The board's last mission (q0201, open once q0102's scenario s0102 has ended, as EndAdv records it)
+		/// taken, its scenario s0201 played, its map won: the strategy map, whose records list it as cleared.
+		[Fact]
+		public void TheBoardsLastMissionWonReachesTheStrategyMapAndItsRecords()
+		{
+			TownTests.NewGameToTown();
+			GameDataSaveSet.Instance.userControlDataSet.Flg["lastMainScenario"] = "s0102";
+			TownTests.Click("FrontCanvas/ToOrder");
+			TownTests.Load("OrderScene");
+			TownTests.Click(TownTests.Board + "orderList/List/block2");
+			TownTests.Click(TownTests.Board + "orderInfo/panel/Apley");
+			TownTests.Load("FrontScene");
+			Assert.Equal("q0201", UserDataSet.Save.gameData.quest);
+			TownTests.Click("FrontCanvas/dungeon");
+			TownTests.ReachNode("s0201");
+			for (int i = 0; i < 20 && Node == "s0201"; i++)
+			{
+				Host.Player.Command("click AdvCanvas/MessageWindow", TextWriter.Null);
+				Engine.Run(60);
+			}
+			Assert.True(Engine.RunUntil(Standby, 600));
+			Assert.Equal("q0201_map", Node);
+			WalkToTheDoor();
+			Key("D");	// the enemy on point 7
+			WinBattle();
+			Assert.True(Engine.RunUntil(Standby, 1200));
+			Key("D");
+			Key("D");	// the goal
+			Host.Player.Command("click CoreSystem/InformationCutin/Stage/cutfix", TextWriter.Null);
+			Assert.True(Engine.RunUntil(() => Scene == "MapScene", 600));
+			Assert.Equal("q0201_slg", Node);	// q0201_map's branch "win"
+
+			Engine.Run(5);
+			Host.Player.Command("click MapCanvas/menu/Infomation", TextWriter.Null);
+			Assert.True(Engine.RunUntil(() => Scene == "InfomationScene", 300));
+			Engine.Run(120);
+			const string records = "Infomation/InfomationCanvas/missionclear/List/";
+			Assert.NotNull(Host.Player.Find(records + "block0/panel"));	// q0201, whose scenario was played
+			Assert.Null(Host.Player.Find(records + "block1/panel"));
+			Host.Player.Command("click Infomation/BottomCanvas/menu/Command", TextWriter.Null);
+			Assert.True(Engine.RunUntil(() => Scene == "MapScene", 300));
+			Assert.Empty(Engine.Exceptions);
+		}
+
 		/// The strategy map of the walk's SLG node q0201_slg (where q0201's win leads).
 		static void Slg()
 		{

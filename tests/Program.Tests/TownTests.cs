@@ -9,7 +9,7 @@ namespace Program.Tests
 {
 	public class TownTests
 	{
-		const string Board = "OrderCanvas/MainCanvas/";
+		internal const string Board = "OrderCanvas/MainCanvas/";
 
 		/// A new game from the title (at a difficulty; above 2 by a player who has cleared the game) and the
 		/// walk to its Town node: the prologue's ADV scene ends as AdventureControl ends it; from the next one
@@ -42,13 +42,13 @@ namespace Program.Tests
 
 		static string Quest() { return UserDataSet.Save.gameData.quest; }
 
-		static void Load(string scene)
+		internal static void Load(string scene)
 		{
 			Assert.True(Engine.RunUntil(() => Scene() == scene, 2000), Scene());
 			Engine.Run(120);
 		}
 
-		static void Click(string path)
+		internal static void Click(string path)
 		{
 			Engine.Run(30);
 			var w = new StringWriter();
@@ -57,7 +57,7 @@ namespace Program.Tests
 			Engine.Run(30);
 		}
 
-		static void ReachNode(string node)
+		internal static void ReachNode(string node)
 		{
 			Assert.True(Engine.RunUntil(() => Node() == node, 2000), Node());
 		}
