@@ -50,12 +50,15 @@ namespace Program.Tests
 			Assert.Equal(5, Stay);
 		}
 
-		/// Fights the battle with attacks to its result, then closes the result as the player does.
-		static void WinBattle()
+		/// Fights the battle with attacks to its result, then closes the result as the player does; gives the
+		/// gold that the result showed (the battle's own included).
+		static int WinBattle()
 		{
 			BattleTests.Fight();
 			Engine.Run(600);
+			int gold = UserDataSet.Save.gameData.resource[0];
 			Host.Player.Command("click BattleCanvas/result/close", TextWriter.Null);
+			return gold;
 		}
 
 		static string Node { get { return RootManager.Instance.GetCurrentNode().Name; } }
@@ -151,10 +154,7 @@ namespace Program.Tests
 			Assert.Equal(UIMapState.end, s.mapData.mapstate);
 			Assert.True(Engine.RunUntil(() => Scene == "BattleScene", 600));	// the boss: an event battle (enemy party 0)
 			Assert.True(s.gameData.battleData.events);
-			BattleTests.Fight();
-			Engine.Run(600);
-			int gold = s.gameData.resource[0];	// with the battle's gold
-			Host.Player.Command("click BattleCanvas/result/close", TextWriter.Null);
+			int gold = WinBattle();
 			Assert.True(Engine.RunUntil(() => Node == "MissionResult", 600));	// node q0101_boss's branch "win": MissionClear
 			Assert.Equal("", s.gameData.quest);	// the mission released, its reward paid
 			Assert.Equal(gold + 500, s.gameData.resource[0]);
