@@ -204,7 +204,7 @@ namespace Program.Tests
 			Assert.True(Engine.RunUntil(() => Player.Find("FrontCanvas").GetComponent<UnityEngine.UI.GraphicRaycaster>().enabled, 300));	// the town takes input
 			File.Delete(BinaryLoad.GetSaveUserPath(98));
 
-			Assert.True(GameStarter.dummydataFirst);
+			Assert.False(GameStarter.dummydataFirst);	// the save's node stands: the town goes on by nodes
 			Assert.Equal(0, UserDataSet.Save.partys.player.leader);	// the saved game's party
 			Assert.True(RootManager.isStart);
 			Assert.Equal(400, UserDataSet.Save.gameData.resource[0]);

@@ -145,12 +145,19 @@ namespace Program.Tests
 			}
 		}
 
+		/// The mission select started from its scene, as the editor starts it: the dummy data loads the
+		/// developer's slot 98 (a game in the town), whose node the chosen mission leaves by its branch.
 		[Fact]
-		public void MissionScreenListsOnlyOpenMissionsAndSetsTheChosenOne()
+		public void MissionScreenStartedOnAPlayedSaveListsOnlyOpenMissionsAndPlaysTheChosenOne()
 		{
 			NewGameToTown();
-			CoreModalControl.Instance.RestorModalGoNode("mission");
+			GameDatas.Instance.SaveUserDatasCall(98, "");
+			UserDataSet.Save = null;
+			GameDataSaveSet.SetInstance(null);
+			Host.Player.Start("MissionScene");
 			Load("MissionScene");
+			File.Delete(BinaryLoad.GetSaveUserPath(98));
+			Assert.Equal("Town", Host.Player.Find("RootManager").GetComponent<CoreSystem.RootManager.RootManager>().GetCurrentNode().Name);
 			const string list = "MissionCanvas/EventCanvas/eventlist/plate_list/List/";
 			Assert.Contains(list + "block0/Panel/name  \"はじまりの森\"", Host.Player.Show());
 			Assert.Null(Host.Player.Find(list + "block1/Panel"));

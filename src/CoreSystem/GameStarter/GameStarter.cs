@@ -10,13 +10,13 @@ namespace CoreSystem
 	/// 起動オブジェクト。
 	/// マスターデータ、ロジックのシングルトン、セーブのルートを用意し、シーンの IGameStarterCallback を呼ぶ。
 	/// ブートシーンから始めた時はストーリーグラフ(rootnode)を最初のノードから辿り、
-	/// タイトル以外のシーンから始めた時はダミーデータで始める(dummydataFirst)。
+	/// タイトル以外のシーンから始めた時はダミーデータで始め、そのセーブのノードに立つ(無ければ dummydataFirst)。
 	/// 読み込まれたシーンの CoreModalControl を開始する。
 	/// </summary>
 	[DefaultExecutionOrder(-900)]
 	public class GameStarter : MonoBehaviour
 	{
-		/// ブートシーン以外から始めた(ダミーデータで始めた)
+		/// ブートシーン以外から始め、ダミーデータのセーブにノードが無い(ノードで進まない)
 		public	static	bool	dummydataFirst	= false;
 
 		/// タイトル以外のシーンから始めた時のダミーデータ
@@ -55,8 +55,10 @@ namespace CoreSystem
 			if (dummydataFirst && _dummydata != null)
 			{
 				_dummydata.StartCallBack();
+				// 読み込んだセーブにノードがあれば、そこに立って本編と同じくノードで進む
+				dummydataFirst = !new GameObject("RootManager").AddComponent<CoreSystem.RootManager.RootManager>().StandSaveNode();
 			}
-			if (!dummydataFirst)
+			else if (!dummydataFirst)
 			{
 				new GameObject("RootManager").AddComponent<CoreSystem.RootManager.RootManager>();
 				CoreSystem.RootManager.RootManager.GoToNode(0, CoreSystem.RootManager.RootManager.rootFile);

@@ -147,6 +147,20 @@ namespace CoreSystem.RootManager
 
 		#endregion
 
+		/// ダミーデータで始めた時 : 読み込んだセーブのノードに立つ (シーンは開いているので入り直さない)。ノードが無ければ false
+		public bool StandSaveNode()
+		{
+			if (string.IsNullOrEmpty(_savenode.file))
+			{
+				return false;
+			}
+			_current	= _savenode.currentNode;
+			_file		= _savenode.file;
+			GameDatas.isLoaded = false;	// 読み込んだノードのスターターは済んでいる
+			CDebug.Logx(CDEnum.ROOT, "RootManager.StandSaveNode {0}:{1}", _file, _current.Name);
+			return true;
+		}
+
 		public RootNode GetCurrentNode()
 		{
 			return _current;
