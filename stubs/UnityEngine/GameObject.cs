@@ -99,11 +99,13 @@ namespace UnityEngine
 				Transform t = root.transform.Find(string.Join("/", parts, 1, parts.Length - 1));
 				if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
 			}
-			if (parts.Length == 1)
+			if (!name.StartsWith("/"))	// without a leading '/', the path may begin at a child
 			{
 				foreach (GameObject go in Engine.AllSceneObjects())
 				{
-					if (go.name == name && go.activeInHierarchy) return go;
+					if (go.name != parts[0] || !go.activeInHierarchy) continue;
+					Transform t = parts.Length == 1 ? go.transform : go.transform.Find(string.Join("/", parts, 1, parts.Length - 1));
+					if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
 				}
 			}
 			return null;

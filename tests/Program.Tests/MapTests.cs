@@ -225,7 +225,8 @@ namespace Program.Tests
 		}
 
 		/// The board's last mission (q0201, open once q0102's scenario s0102 has ended, as EndAdv records it)
-		/// taken, its scenario s0201 played, its map won: the strategy map, whose records list it as cleared.
+		/// taken, its scenario s0201 played, its map won: the strategy map, whose records list it as cleared and
+		/// go back to it by the right click.
 		[Fact]
 		public void TheBoardsLastMissionWonReachesTheStrategyMapAndItsRecords()
 		{
@@ -263,7 +264,7 @@ namespace Program.Tests
 			const string records = "Infomation/InfomationCanvas/missionclear/List/";
 			Assert.NotNull(Host.Player.Find(records + "block0/panel"));	// q0201, whose scenario was played
 			Assert.Null(Host.Player.Find(records + "block1/panel"));
-			Host.Player.Command("click Infomation/BottomCanvas/menu/Command", TextWriter.Null);
+			Host.Player.Command("rightclick", TextWriter.Null);	// as the menu's Command (InfomationControl.OnRightClick)
 			Assert.True(Engine.RunUntil(() => Scene == "MapScene", 300));
 			Assert.Empty(Engine.Exceptions);
 		}
