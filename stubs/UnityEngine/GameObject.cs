@@ -90,23 +90,15 @@ namespace UnityEngine
 		public static GameObject Find(string name)
 		{
 			if (string.IsNullOrEmpty(name)) return null;
-			string path = name.TrimStart('/');
-			string[] parts = path.Split('/');
-			foreach (GameObject root in Engine.SceneRoots())
+			string[] parts = name.TrimStart('/').Split('/');
+			string rest = string.Join("/", parts, 1, parts.Length - 1);
+			// the roots first; without a leading '/', the path may begin at a child too
+			IEnumerable<GameObject> starts = name.StartsWith("/") ? Engine.SceneRoots() : Engine.SceneRoots().Concat(Engine.AllSceneObjects());
+			foreach (GameObject go in starts)
 			{
-				if (!root.activeInHierarchy || root.name != parts[0]) continue;
-				if (parts.Length == 1) return root;
-				Transform t = root.transform.Find(string.Join("/", parts, 1, parts.Length - 1));
+				if (!go.activeInHierarchy || go.name != parts[0]) continue;
+				Transform t = parts.Length == 1 ? go.transform : go.transform.Find(rest);
 				if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
-			}
-			if (!name.StartsWith("/"))	// without a leading '/', the path may begin at a child
-			{
-				foreach (GameObject go in Engine.AllSceneObjects())
-				{
-					if (go.name != parts[0] || !go.activeInHierarchy) continue;
-					Transform t = parts.Length == 1 ? go.transform : go.transform.Find(string.Join("/", parts, 1, parts.Length - 1));
-					if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
-				}
 			}
 			return null;
 		}
