@@ -33,7 +33,7 @@ namespace Program.Tests
 		static string Node() { return RootManager.Instance.GetCurrentNode().Name; }
 
 		/// Starts from a scene, as the host's argument does, with new save roots.
-		static void StartAt(string scene)
+		internal static void StartAt(string scene)
 		{
 			UserDataSet.Save = null;
 			GameDataSaveSet.SetInstance(null);

@@ -152,9 +152,7 @@ namespace Program.Tests
 		{
 			NewGameToTown();
 			GameDatas.Instance.SaveUserDatasCall(98, "");
-			UserDataSet.Save = null;
-			GameDataSaveSet.SetInstance(null);
-			Host.Player.Start("MissionScene");
+			ExtraTests.StartAt("MissionScene");
 			Load("MissionScene");
 			File.Delete(BinaryLoad.GetSaveUserPath(98));
 			Assert.Equal("Town", Host.Player.Find("RootManager").GetComponent<CoreSystem.RootManager.RootManager>().GetCurrentNode().Name);
