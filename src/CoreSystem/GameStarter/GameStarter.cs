@@ -50,7 +50,6 @@ namespace CoreSystem
 		void Start()
 		{
 			dummydataFirst = SceneManager.GetActiveScene().name != _bootScene;
-			CDebug.Logx(CDEnum.CORE, "GameStarter.Start dummydataFirst = {0}", dummydataFirst);
 			CallBacks().ForEach(c => c.StartCallBack());
 			if (dummydataFirst && _dummydata != null)
 			{
@@ -63,6 +62,7 @@ namespace CoreSystem
 				new GameObject("RootManager").AddComponent<CoreSystem.RootManager.RootManager>();
 				CoreSystem.RootManager.RootManager.GoToNode(0, CoreSystem.RootManager.RootManager.rootFile);
 			}
+			CDebug.Logx(CDEnum.CORE, "GameStarter.Start dummydataFirst = {0}", dummydataFirst);
 		}
 
 		void OnDestroy()
