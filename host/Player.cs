@@ -28,6 +28,9 @@ namespace Host
 			throw new DirectoryNotFoundException("Program.sln not found above " + Directory.GetCurrentDirectory());
 		}
 
+		/// The folder of saves, options and PlayerPrefs; when not set, the player's own, one a checkout.
+		public static string DataFolder;
+
 		/// Resets the stand-in and starts the game from the given scene (the boot scene by default).
 		public static void Start(string scene = Scenes.Boot)
 		{
@@ -35,7 +38,7 @@ namespace Host
 			Engine.Reset();
 			Engine.SetDataPath(Path.Combine(root, "src", "Assets"));
 			// the player's own folder (saves, options, PlayerPrefs), one a checkout
-			string data = Path.Combine(Path.GetTempPath(), "game" + root.Replace(Path.DirectorySeparatorChar, '-').Replace(':', '-'));
+			string data = DataFolder ?? Path.Combine(Path.GetTempPath(), "game" + root.Replace(Path.DirectorySeparatorChar, '-').Replace(':', '-'));
 			Directory.CreateDirectory(data);
 			Engine.SetPersistentDataPath(data);
 			Engine.SetPlayerPrefsFile(Path.Combine(data, "playerprefs.json"));

@@ -9,6 +9,14 @@ namespace Program.Tests
 {
 	public static class Game
 	{
+		/// The tests keep their saves in a fresh folder of their own for the run, not in the player's.
+		[System.Runtime.CompilerServices.ModuleInitializer]
+		internal static void OwnSaveFolder()
+		{
+			Player.DataFolder = Path.Combine(Path.GetTempPath(), "game-tests-" + System.Guid.NewGuid().ToString("N"));
+			System.AppDomain.CurrentDomain.ProcessExit += (s, e) => { if (Directory.Exists(Player.DataFolder)) Directory.Delete(Player.DataFolder, true); };
+		}
+
 		/// The log written since the last Boot.
 		public static StringWriter Log { get; private set; }
 
