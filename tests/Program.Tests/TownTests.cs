@@ -155,7 +155,7 @@ namespace Program.Tests
 			ExtraTests.StartAt("MissionScene");
 			Load("MissionScene");
 			File.Delete(BinaryLoad.GetSaveUserPath(98));
-			Assert.Equal("Town", Host.Player.Find("RootManager").GetComponent<CoreSystem.RootManager.RootManager>().GetCurrentNode().Name);
+			Assert.Equal("Town", Node());
 			const string list = "MissionCanvas/EventCanvas/eventlist/plate_list/List/";
 			Assert.Contains(list + "block0/Panel/name  \"はじまりの森\"", Host.Player.Show());
 			Assert.Null(Host.Player.Find(list + "block1/Panel"));
