@@ -164,7 +164,8 @@ namespace Host
 			{
 				int open = seg.LastIndexOf('[');
 				string name = open > 0 && seg.EndsWith("]") ? seg.Substring(0, open) : seg;
-				int n = name == seg ? 0 : int.Parse(seg.Substring(open + 1, seg.Length - open - 2));
+				int n = 0;
+				if (name != seg && !int.TryParse(seg.Substring(open + 1, seg.Length - open - 2), out n)) return null;
 				var level = at == null ? Engine.Roots().Select(r => r.transform) : at.Cast<Transform>();
 				at = level.Where(t => t.gameObject.activeInHierarchy && t.gameObject.name == name).Skip(n).FirstOrDefault();
 				if (at == null) return null;
