@@ -266,7 +266,9 @@ public class InformationCutinControl : ControlBase
     {
         if (endDialogEvent != null)
         {
-            endDialogEvent ();
+            var ev = endDialogEvent;
+            endDialogEvent = null;
+            ev ();
         }
     }
     //-------------------------------------------------
