@@ -38,6 +38,7 @@ namespace BattleSystem.GEARSofDRAGOON3 {
       text.GetComponent<RectTransform>().sizeDelta = size;
       isPlay = true;
       // 座標の初期化
+      text.GetComponent<RectTransform>().DOKill(false);
       text.GetComponent<RectTransform>().localPosition = new Vector2(14, 5);
       if (scrolls != null) {
         StopCoroutine(scrolls);
