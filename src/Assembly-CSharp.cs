@@ -20,12 +20,12 @@ public class DOUBLE : IComparable
 
     public static bool operator ==(DOUBLE a, DOUBLE b)
     {
-        if ((object)a == null || (object)b == null) return false;
-        else if ((object)a == (object)b) return true;
+        if ((object)a == (object)b) return true;
+        else if ((object)a == null || (object)b == null) return false;
         else return a.val == b.val;
     }
 
-    public static bool operator !=(DOUBLE a, DOUBLE b) { return !(a.val == b.val); }
+    public static bool operator !=(DOUBLE a, DOUBLE b) { return !(a == b); }
     public static bool operator >(DOUBLE a, DOUBLE b) { return a.val > b.val; }
     public static bool operator <(DOUBLE a, DOUBLE b) { return a.val < b.val; }
     public static bool operator >=(DOUBLE a, DOUBLE b) { return a.val >= b.val; }
@@ -158,7 +158,7 @@ public class DOUBLE : IComparable
 
     public static DOUBLE operator ++(DOUBLE dat)
     {
-        DOUBLE a = dat;
+        DOUBLE a = new DOUBLE(dat);
         double c = a.val + 1;
         a.val = c;
         return new DOUBLE(c);
@@ -166,7 +166,7 @@ public class DOUBLE : IComparable
 
     public static DOUBLE operator --(DOUBLE dat)
     {
-        DOUBLE a = dat;
+        DOUBLE a = new DOUBLE(dat);
         var c = a.val - 1;
         a.val = c;
         return new DOUBLE(c);
@@ -250,6 +250,7 @@ public static class MyStringExtensions
         {
             foreach (string s in lst)
             {
+                if (s == "") continue;
                 chkLen = rst.Length;
                 rst = rst.Replace(s, "");
                 if (rst.Length < chkLen) charCount += (chkLen - rst.Length) / s.Length;
