@@ -238,7 +238,7 @@ namespace FunctionDataSets
 											}
 											else
 											{
-												ProcSkillB0601B0602(skillBase, deflst[j].units[0].skills.skills, deflst[j].units[0].work);
+												ProcSkillB0601B0602(skillBase, pdlst[j].skills.skills, pdlst[j].work);
 											}
 										}
 										else
