@@ -382,14 +382,14 @@ namespace FunctionDataSets
 				unitData.work.com.defDataList[0].defData[0].hit = true;
 				unitData.work.com.attackType = 2;
 				unitData.work.com.defDataList[0].defData[0].damageSuicideType = num;
-				SkillBase infoSkillBase;
+				SkillBase infoSkillBase = null;
 				if (activeSkillData.datas.category == 0 && !_funcDS.skillsControlF.CheckMuteki1(null, unitData.work.com.defDataList[0].defData[0].def, out infoSkillBase))
 				{
 					CalcDamageAtk(unitData.work.com, 0, 0);
 					CalcDamageDef(unitData.work.com, 0, 0);
 					unitData.work.com.defDataList[0].defData[0].damageSuicide[0] += CalcDamage(unitData.work.com, 0, 0, false, skillBase.power, 0, false)[0];
 				}
-				else if (!_funcDS.skillsControlF.CheckMuteki2(null, unitData.work.com.defDataList[0].defData[0].def, out infoSkillBase))
+				else if (activeSkillData.datas.category != 0 && !_funcDS.skillsControlF.CheckMuteki2(null, unitData.work.com.defDataList[0].defData[0].def, out infoSkillBase))
 				{
 					CalcDamageAtk(unitData.work.com, 0, 0);
 					CalcDamageDef(unitData.work.com, 0, 0);

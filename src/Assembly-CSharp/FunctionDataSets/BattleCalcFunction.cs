@@ -19,7 +19,7 @@ namespace FunctionDataSets
 			DataSet.DivisionData def = com.defDataList[effIndex].defData[defIndex].def;
 			DataSet.PartyData pddef = com.pddef;
 			int num = 0;
-			if (com.atk.units[0].work.com.defDataList[effIndex].defData[defIndex].attri > 0 && com.atk.units[0].work.com.defDataList[effIndex].defData[defIndex].attri < DataSetDef.STR_ATTRIBUTE.Count)
+			if (com.atk.units[0].work.com.defDataList[effIndex].defData[defIndex].attri >= 0 && com.atk.units[0].work.com.defDataList[effIndex].defData[defIndex].attri < DataSetDef.STR_ATTRIBUTE.Count)
 			{
 				num += def.units[0].unitDatas.attribute[com.atk.units[0].work.com.defDataList[effIndex].defData[defIndex].attri];
 			}
