@@ -72,6 +72,8 @@ namespace DataSet
 		{
 			get
 			{
+				if (battleMax == 0)
+				{ return base.Per; }
 				return (float)((FLOAT)(float)now / (FLOAT)(float)battleMax);
 			}
 		}
