@@ -72,7 +72,7 @@ namespace DataSet
 		{
 			get
 			{
-				return (float)((FLOAT)(float)now / (FLOAT)(float)limitedMax);
+				return (float)((FLOAT)(float)now / (FLOAT)(float)(limitedMax != 0 ? limitedMax : max));
 			}
 		}
 
