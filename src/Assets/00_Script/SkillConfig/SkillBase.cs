@@ -399,7 +399,7 @@ namespace SkillConfig
 
         public int SetUseCount(int c,UnitData ud = null, bool flgplayer = true)
         {
-            useCount = c > -1 ? c : useCount;
+            _useCount = c > -1 ? c : _useCount;
             if (id.Contains("AB"))
             {
                 useCountIndex = ud != null && flgplayer? ud.index : -1;//どの部隊のカウンターを操作するかインデックス
@@ -652,6 +652,7 @@ namespace SkillConfig
                 case SkillType.Active2: return SkillHierarchy.Active2;
                 case SkillType.Active3: return SkillHierarchy.Active3;
                 case SkillType.Active4: return SkillHierarchy.Active4;
+                case SkillType.InitPassive: return SkillHierarchy.InitPassive;
                 case SkillType.Passive0: return SkillHierarchy.Passive0;
                 case SkillType.Passive1: return SkillHierarchy.Passive1;
                 case SkillType.Passive2: return SkillHierarchy.Passive2;
