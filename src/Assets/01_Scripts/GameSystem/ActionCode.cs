@@ -136,6 +136,20 @@ namespace BattleSystem_DORREZO
             cutin = dat.cutin;
             ailment = DataSetDef.ListCopy(dat.ailment);
             hp = DataSetDef.ListCopy(dat.hp);
+            locate = dat.locate;
+            division = dat.division;
+            image = dat.image;
+            mode2 = dat.mode2;
+            attack = dat.attack;
+            protect = dat.protect;
+            particle = dat.particle;
+            sound = dat.sound;
+            typeExplosion = dat.typeExplosion;
+            life = dat.life;
+            friendlyFire = dat.friendlyFire;
+            dawn = dat.dawn;
+            selfExp = dat.selfExp;
+            delay = dat.delay;
         }
         public string Encode() {
             _options.Clear();
@@ -316,7 +330,7 @@ namespace BattleSystem_DORREZO
 						foreach(string s in p[1].Split('/'))
 							recovery.Add(int.Parse(s));
 					} else if(p[0].Contains("status")) {
-						foreach(string s in p[1].Split('/'))
+						foreach(string s in p[1].Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
 							status.Add(int.Parse(s));
 					} else if(p[0].Contains("ailment")) {
 						foreach(string s in p[1].Split('/'))
