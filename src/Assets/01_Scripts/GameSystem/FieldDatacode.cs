@@ -116,7 +116,7 @@ namespace BattleSystem_DORREZO
 					} else if(p[0].Contains("cutin")) {
 						cutin = true;
 					} else if(p[0].Contains("division")) {
-						foreach(string s in p[1].Split('/')) {
+						foreach(string s in p[1].Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries)) {
 							FieldDivisionData d = new FieldDivisionData();
 							d.Split(s);
 							division.Add(d);
