@@ -82,7 +82,7 @@ namespace BattleSystem_DORREZO
                     } else if(p[0].Contains("delete")) {
                         delete = true;
                     } else if(p[0].Contains("units")) {
-                        foreach(string s in p[1].Split('/')) {
+                        foreach(string s in p[1].Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries)) {
                             VsUnitInfo i = new VsUnitInfo();
                             i.Split(s);
                             units.Add(i);
