@@ -66,6 +66,10 @@ public class InformationLogControl : ComponentsBase
         if (coroutine != null)
         {
             StopCoroutine(coroutine);
+            // 止めたモーションの途中状態を戻す
+            isMotion = false;
+            m_LogLines.GetComponent<RectTransform>().DOKill();
+            m_LogLines.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, 0);
         }
 
         coroutine = null;
@@ -85,6 +89,10 @@ public class InformationLogControl : ComponentsBase
         if (coroutine != null)
         {
             StopCoroutine(coroutine);
+            // 止めたモーションの途中状態を戻す
+            isMotion = false;
+            m_LogLines.GetComponent<RectTransform>().DOKill();
+            m_LogLines.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, 0);
         }
 
         coroutine = null;
@@ -120,7 +128,7 @@ public class InformationLogControl : ComponentsBase
         if (coroutine == null && Logs[0].GetComponent<InformationLogHandler>().isTimeOut)
         {
             coroutine = LogTimeOutMotion();
-            StartCoroutine(LogTimeOutMotion());
+            StartCoroutine(coroutine);
         }
     }
 
