@@ -346,7 +346,7 @@ namespace DataSet
         #endregion
 
         #region プロパティ
-        public int InitNow { get { return now = _basic + _add; } }
+        public int InitNow { get { return now = basic + add; } }
         public int DecNow { get { return --now; } }
         #endregion
     }
