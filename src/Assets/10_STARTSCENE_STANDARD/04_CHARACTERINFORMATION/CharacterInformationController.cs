@@ -316,11 +316,13 @@ namespace BattleSystem.GEARSofDRAGOON3
 
             panel.SetActive(true);
 
+            skillEditButton.GetComponent<Button>().interactable = true;
             if (battleView)
             {
                 skillEditButton.GetComponent<Button>().interactable = false;
             }
 
+            reserve.interactable = true;
             if (UserDataSet.Save.partys.player.stock == 0)
             {
                 reserve.interactable = false;
