@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.Serialization;
 
 namespace DataSet
@@ -122,10 +123,14 @@ namespace DataSet
 		{
 			_player = new PartyData(dat._player);
 			_enemy = new List<PartyData>();
-			foreach (PartyData enemy in dat._enemy)
+			foreach (PartyData enemy in dat.enemy)
 			{
 				_enemy.Add(new PartyData(enemy));
 			}
+			_currentDivsSet = dat._currentDivsSet == null ? null : new List<int>(dat._currentDivsSet);
+			_divsSet = dat._divsSet == null ? null
+				: dat._divsSet.Select(a => a.Select(b => b.Select(c => c == null ? null : new List<int>(c)).ToList()).ToList()).ToList();
+			_enemyPartyPos = dat._enemyPartyPos;
 		}
 
 		/// <summary>
