@@ -446,7 +446,8 @@ namespace FunctionDataSets
                         if (!CheckCount(lstsf_sc[idx], dd.units[0], dd.dominion == (int)DataSetDef.DOMINION.味方 ? true : false))
                             lstsf_sc.RemoveAt(idx);
                     }
-                    return lstsf_sc;
+                    return lstsf_sc.FindAll(a => ((checkActive && a.execActive) || !checkActive) &&
+                        ((checkCount && (a.id.Contains("AB") || a.count > 0)) || !checkCount));
                 }
                 else
                 {
@@ -2946,6 +2947,7 @@ namespace FunctionDataSets
                             }
                         }
                     }
+                    lstdel = lstdel.Distinct().OrderBy(a => a).ToList();
                     // スキルの削除（この時に選択される事が無いようにスペシャル統御の選択情報削除）
                     for (int cnt4 = lstdel.Count - 1; cnt4 >= 0; cnt4--)
                     {
@@ -3095,6 +3097,7 @@ namespace FunctionDataSets
             List<DataSet.SkillData> lstsddd = new List<DataSet.SkillData>();
             for (int cnt = 1; cnt < DataSetDef.DIVISIONDATASET_UNITS; cnt++)
             {
+                if (dd.units[cnt] == null) continue;
                 List<DataSet.SkillData> lstpassive = new List<DataSet.SkillData>();
                 for (int cnt2 = 0; cnt2 < DataSetDef.UNITDATASET_PASSIVE; cnt2++)
                 {
@@ -3339,11 +3342,11 @@ namespace FunctionDataSets
                         {
                             if (cnt2 == typeIdx && !StringExtensions.IsEmpty(msds.effect[typeIdx].id))
                             {
-                                lstret.Add(new DataSet.SkillData() { id = msds.effect[typeIdx].id, name = msds.effect[typeIdx].name, power = msds.effect[typeIdx].power });
+                                lstret[cnt * DataSetDef.MSTONEDATASET_EFFECT + cnt2] = new DataSet.SkillData() { id = msds.effect[typeIdx].id, name = msds.effect[typeIdx].name, power = msds.effect[typeIdx].power };
                             }
                             else if (cnt2 == commonIdx && !StringExtensions.IsEmpty(msds.effect[commonIdx].id))
                             {
-                                lstret.Add(new DataSet.SkillData() { id = msds.effect[commonIdx].id, name = msds.effect[commonIdx].name, power = msds.effect[commonIdx].power });
+                                lstret[cnt * DataSetDef.MSTONEDATASET_EFFECT + cnt2] = new DataSet.SkillData() { id = msds.effect[commonIdx].id, name = msds.effect[commonIdx].name, power = msds.effect[commonIdx].power };
                             }
                         }
                     }
