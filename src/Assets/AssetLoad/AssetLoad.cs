@@ -392,11 +392,11 @@ namespace CoreSystem {
                 if (callback.error!=0)
                 {
                 	yield return AssetLoadeStreamingAssets_local(tpath,callback);
-                } else
+                }
                 if (callback.error!=0 && LoadHTTP)
                 {
 					string path = assetURL + "/" + callback.bundle;
-                    yield return AssetLoadeStreamingAssets_local(path,callback);
+                    yield return AssetLoadeStreamingAssets_http(path,callback);
                 }
 	        }
 	        else
