@@ -636,7 +636,7 @@ namespace FunctionDataSets
                 deathFlg && pd.division[i].DEATH ? -1 : pd.division[i].units[0].LEVEL;
                 if (level > -1) levels.Add(level);
             }
-            return (int)levels.Average();
+            return levels.Count > 0 ? (int)levels.Average() : 0;
         }
         /// <summary>
         /// ランキング(attack)に記録する
@@ -1247,7 +1247,7 @@ namespace FunctionDataSets
 
             if (dd != null)
             {
-                locate = UserDataSet.Save.partys.player.division.FindIndex(a => a.index == dd.index);
+                locate = UserDataSet.Save.partys.player.division.FindIndex(a => a != null && a.index == dd.index);
             }
 
             return GSESetLeader(locate);
