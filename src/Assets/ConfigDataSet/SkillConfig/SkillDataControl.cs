@@ -437,7 +437,7 @@ namespace SkillConfig
             {
                 AddSkills(sv_skillType[i],-1);
                 skills.LoadSet(i, sv_skillBase[i]);
-                sv_skillBase.Add(new SkillSaveData());
+                sv_skillBase[i] = new SkillSaveData();
                 sv_skillBase[i].SetDataObject(skills.skill[i]);
             }
         }
@@ -600,13 +600,13 @@ namespace SkillConfig
             sb.powered = int.Parse(restr[(int)ENUM_Locate.powered]);
             sb.scope = int.Parse(restr[(int)ENUM_Locate.scope]);
 
-            sb.SetRecastBase(int.Parse(restr[(int)ENUM_Locate.recastBase]));
-            sb.SetRecast(int.Parse(restr[(int)ENUM_Locate.recast]));
+            sb.SetRecastBase(int.Parse(restr[(int)ENUM_Locate.recastBase - 1]));
+            sb.SetRecast(int.Parse(restr[(int)ENUM_Locate.recast - 1]));
 
-            sb.SetChargeBase(int.Parse(restr[(int)ENUM_Locate.chargeBase]));
-            sb.SetCharge(int.Parse(restr[(int)ENUM_Locate.charge]));
+            sb.SetChargeBase(int.Parse(restr[(int)ENUM_Locate.chargeBase - 1]));
+            sb.SetCharge(int.Parse(restr[(int)ENUM_Locate.charge - 1]));
 
-            sb.SetEffectIndex(int.Parse(restr[(int)ENUM_Locate.effectIndex]));
+            sb.SetEffectIndex(int.Parse(restr[(int)ENUM_Locate.effectIndex - 1]));
         }
 
         //***********************************************************************************
