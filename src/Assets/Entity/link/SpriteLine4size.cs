@@ -53,6 +53,7 @@ public class SpriteLine4size : MonoBehaviour
 		Vector2 siz = obj.sprite.size;
 		siz.x = sa3;
 		obj.sprite.size = siz;
+		obj.SetflipX(flp);
 		Vector3 direction = v2 - v1;
 		if (direction != Vector3.zero)
 		{
