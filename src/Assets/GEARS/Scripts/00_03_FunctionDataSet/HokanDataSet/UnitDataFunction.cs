@@ -975,8 +975,8 @@ namespace FunctionDataSets
 
                 if (ud != null)
                 {
-                    _funcDS.calcStatusF.SetExp(ud.levelData, lvl);
                     GetSkillPoint(ud, lvl);
+                    _funcDS.calcStatusF.SetExp(ud.levelData, lvl);
                 }
             }
         }
@@ -1393,7 +1393,7 @@ namespace FunctionDataSets
                 if (index > DataSetDef.NONINDEX)
                 {
                     int socketIndex = ud.socketInfo.FindIndex(a => StringExtensions.IsEmpty(a));
-                    if (socketIndex < ud.socket)
+                    if (socketIndex > DataSetDef.NONINDEX && socketIndex < ud.socket)
                     {
                         MStoneData mstone = UserDataSet.Save.mstoneData.GetMStoneData(ExtraConstants.STR_MSTONE_RANGE[index], 1);
 
