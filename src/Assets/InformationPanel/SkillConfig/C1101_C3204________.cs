@@ -185,7 +185,7 @@ namespace SkillConfig
         }
         public override void SetCountProc()
         {
-            SetCount(SkillBase.MAXCOUNT, null, true);
+            SetCount(value, null, true);
         }
         public override List<string> execCalac()
         {
