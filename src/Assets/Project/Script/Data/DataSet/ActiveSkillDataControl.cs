@@ -136,6 +136,7 @@ namespace DataSet {
                     var sk = skills.Find((a) => { return ((a.datas.id == dat.datas.premise[i].id) && (a.datas.character == dat.datas.character));});
                     if( (sk == null) || (sk.open == false))
                     {
+                        flg = false;
                         break;
                     }
 
@@ -227,7 +228,7 @@ namespace DataSet {
             if( id != null && id != "")
             {
                 var sk = skills.Find((a) => { return a.datas.id == id; });
-                SubRecastChargeProc(sk, subRecast, subCharge, 0);
+                SubRecastChargeProc(sk, subRecast, subCharge, limit);
             }
         }
         public void SubRecastCharge(int index, int subRecast, int subCharge, int limit = 0)
