@@ -264,7 +264,7 @@ namespace BattleSystem_DORREZO
                 }
                 else if (opt[0].Contains("divine"))
                 {
-                    var divss = opt[1].Split('/');
+                    var divss = opt[1].Split(new[] { '/' }, System.StringSplitOptions.RemoveEmptyEntries);
                     foreach (var div in divss)
                     {
                         divine.Add(int.Parse(div));
@@ -272,7 +272,7 @@ namespace BattleSystem_DORREZO
                 }
                 else if (opt[0].Contains("hp"))
                 {
-                    var divss = opt[1].Split('/');
+                    var divss = opt[1].Split(new[] { '/' }, System.StringSplitOptions.RemoveEmptyEntries);
                     foreach (var div in divss)
                     {
                         hp.Add(int.Parse(div));
@@ -280,7 +280,7 @@ namespace BattleSystem_DORREZO
                 }
                 else if (opt[0].Contains("status"))
                 {
-                    var divss = opt[1].Split('/');
+                    var divss = opt[1].Split(new[] { '/' }, System.StringSplitOptions.RemoveEmptyEntries);
                     foreach (var div in divss)
                     {
                         status.Add(int.Parse(div));
