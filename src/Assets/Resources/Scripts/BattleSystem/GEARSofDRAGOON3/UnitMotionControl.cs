@@ -244,7 +244,7 @@ namespace BattleSystem.GEARSofDRAGOON3
             if (enemy)
             {
                 CDebug.Logx(CDEnum.BTL, "停止モーション：" + name);
-                transform.DOKill();
+                sprite.transform.DOKill();
                 sprite.transform.localScale = new Vector3(1, 1, 1);
                 state = "Stop";
             }
