@@ -58,7 +58,6 @@ public class LineDrawer : MonoBehaviour
 		Camera.main.transform.DOKill();
 		Vector3 v = Camera.main.transform.position;
 		v.x = l.position.x;
-		v.y = l.position.y;
 		v.z = l.position.z;
 		Camera.main.transform.DOMove( v, 1.0f ).SetEase(Ease.OutQuart).SetDelay(dl);
 	}
