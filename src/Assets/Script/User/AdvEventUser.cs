@@ -59,7 +59,7 @@ namespace CoreSystem.AdvSystem
                 case "chaos":
                     UserDataSet.Save.gameData.chaos += value;
                     break;
-                case "love":
+                default:
                     var love = UserDataSet.Save.heroineData.Find(a => a.SetStatusData(0).advId == param.Replace("love_", ""));
                     if (love != null)
                     {
