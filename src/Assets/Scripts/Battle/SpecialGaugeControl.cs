@@ -174,7 +174,7 @@ namespace BattleSystem.GEARSofDRAGOON3
             else
             {
                 // 通常
-                gauge.DOFillAmount(gaugeValue / 100f, 0.5f).SetEase(Ease.Linear).OnComplete(() => Flash());
+                gauge.DOFillAmount(gaugeValue / 1000f, 0.5f).SetEase(Ease.Linear).OnComplete(() => Flash());
             }
 
             SetStarMark();
