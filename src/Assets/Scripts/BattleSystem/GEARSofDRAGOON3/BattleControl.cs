@@ -1115,7 +1115,7 @@ namespace BattleSystem.GEARSofDRAGOON3
             }
 
             // 味方全滅時の先頭キャラ入れ替え
-            if( calc.battleParty[0].division[UserDataSet.Save.partys.player.leader].DEATH || UserDataSet.Save.partys.player.leader > 4 ){
+            if( UserDataSet.Save.partys.player.leader < 0 || UserDataSet.Save.partys.player.leader > 4 || calc.battleParty[0].division[UserDataSet.Save.partys.player.leader] == null || calc.battleParty[0].division[UserDataSet.Save.partys.player.leader].DEATH ){
                 UserDataSet.Save.partys.player.SetLeader( -1 );
             }
             //交換状態の解除
