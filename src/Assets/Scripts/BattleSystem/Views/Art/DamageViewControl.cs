@@ -104,9 +104,7 @@ namespace BattleSystem.GEARSofDRAGOON3 {
       CDebug.Logx(CDEnum.BTL, $"※吸収変換 [{mode}]");
       for (var i = 0; i < ac.recovery.Count; i++)
       {
-        damages.Clear();
-        damages.Add(0);
-        damages.Add(int.Parse(ac.recovery[i]));
+        damages = new List<int> { 0, int.Parse(ac.recovery[i]) };
         mode = 2 + i;
         soundFile = ac.sound;
         parents = p;
@@ -116,7 +114,7 @@ namespace BattleSystem.GEARSofDRAGOON3 {
         totalPrefab.text = "";
         hitPrefab.text = "";
         // ダメージナンバーを表示する
-        if (damages[0] > 0) StartCoroutine(ViewDamageNumbers(0.75f));
+        if (damages[1] > 0) StartCoroutine(ViewDamageNumbers(0.75f));
       }
     }
     // MPダメージ数値を作成
@@ -231,6 +229,9 @@ namespace BattleSystem.GEARSofDRAGOON3 {
     // ダメージ数値を表示
     private IEnumerator ViewDamageNumbers(float delay = 0.0f, ActionCode ac = null)
     {
+      // 回復値ごとに始まるので、待つ前にその値を持つ
+      int mode = this.mode;
+      List<int> damages = this.damages;
       CDebug.Logx(CDEnum.BTL, " [" + code.index + "]＋＋ダメージ表示[" + unitMotion.name + "][Mode:" + mode + "]");
       yield return new WaitForSecondsRealtime(delay * view.xWait);
       // ダメージナンバーを格納するリストを初期化
