@@ -85,7 +85,7 @@ namespace BattleSystem.GEARSofDRAGOON3
 
             int i = dd.current == 0 ? 0 : dd.current == 1 ? 10 : 20;
 
-            for (; i < 10; i++)
+            for (int end = i + 10; i < end; i++)
             {
                 skillIndexs.Add(dd.pallet[i]);
             }
