@@ -2,6 +2,8 @@ using UnityEngine;
 using System.IO;
 using System.Text;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Runtime.Serialization;
+using System.Reflection;
 using System;
 using Newtonsoft;
 using Newtonsoft.Json;
@@ -325,9 +327,42 @@ namespace CoreSystem
 			using (var ms = new MemoryStream(byt))
 			{
 				var bf = new BinaryFormatter();
+				bf.Binder = new SaveBinder(typeof(T).Assembly);
 				obj = bf.Deserialize(ms);
 			}
 			return obj as T;
+		}
+
+		// 読み込み可能な型を制限する
+		private sealed class SaveBinder : SerializationBinder
+		{
+			readonly Assembly allowed;
+			public SaveBinder(Assembly a) { allowed = a; }
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				Type t = Type.GetType(typeName + ", " + assemblyName);
+				if (t == null || !IsAllowed(t))
+				{
+					throw new SerializationException("Type not permitted: " + typeName);
+				}
+				return t;
+			}
+			bool IsAllowed(Type t)
+			{
+				if (t.IsArray) { return IsAllowed(t.GetElementType()); }
+				if (t.IsGenericType)
+				{
+					foreach (var a in t.GetGenericArguments())
+					{
+						if (!IsAllowed(a)) { return false; }
+					}
+					t = t.GetGenericTypeDefinition();
+					if (t.Namespace == "System.Collections.Generic") { return true; }
+				}
+				if (t.Assembly == allowed) { return true; }
+				return t.IsPrimitive || t.IsEnum || t == typeof(string) || t == typeof(decimal)
+					|| t == typeof(DateTime) || t == typeof(TimeSpan) || t == typeof(Guid);
+			}
 		}
 
 		// バイナリを変換
