@@ -95,7 +95,7 @@ namespace DataSet
         //-----------------------------------------
         public void BackUpDivsSetAll()
         {
-            for (int i = 0; i < DataSetDef.DIVISIONDATASET_UNITS; i++)
+            for (int i = 0; i < DataSetDef.PARTYDATA_DIVISION; i++)
             {
                 this.BackUpDivsSet(i);
             }
@@ -294,7 +294,7 @@ namespace DataSet
         /// <param name="idx2">部隊番号</param>
         public void ExchangeDivs1to5(int dom, int page, int idx1, int idx2)
         {
-            List<int> setIndex1 = this.GetDivs(dom, idx2);
+            List<int> setIndex1 = this.GetDivs(dom, page, idx2);
             List<int> setIndex2 = this.GetDivs(dom, page, idx1);
             //部隊装備と支援は交換
             for (int i = 1; i < DataSetDef.DIVISIONDATASET_UNITS; i++)
@@ -528,11 +528,11 @@ namespace DataSet
         /// <param name="n">部隊</param>
         public DivisionData GetPlayer(int n)
         {
-            if (_player.Count <= n)
+            if (player.Count <= n)
             {
                 return null;
             }
-            return _player[n];
+            return player[n];
         }
 
 
@@ -561,7 +561,7 @@ namespace DataSet
         }
         public DivisionData GetEnemy(int n)
         {
-            return _enemy.Find(a => a.index == n);
+            return enemy.Find(a => a.index == n);
         }
 
         /// <summary>
@@ -577,7 +577,7 @@ namespace DataSet
             {
                 CDebug.Logx(CDEnum.DATASET, "index = " + ix);
             }
-            foreach (DivisionData dd in _enemy)
+            foreach (DivisionData dd in enemy)
             {
                 CDebug.Logx(CDEnum.DATASET, "index = " + dd.index + "    " + dd.unique);
             }
