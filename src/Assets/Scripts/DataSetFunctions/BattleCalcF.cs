@@ -314,6 +314,8 @@ namespace FunctionDataSets
                             result.val[attr] = pddef.work.CalcC0604[0] + def.units[0].work.CalcC0604[0];
                             cond = def.attribute[attr];
                             break;
+                        default:
+                            continue;
                     }
                     cond = Math.Min(ExtraConstants.MAX_ATTRIBUTE_REDUCTION, Math.Max(ExtraConstants.MIN_ATTRIBUTE_REDUCTION, cond));
                     result.val[attr] = result.val[attr] - (ExtraConstants.MAX_ATTRIBUTE_REDUCTION - cond) / 100;
@@ -607,6 +609,8 @@ namespace FunctionDataSets
                                 SubUseCountYobouMuteki(wk.com.defDataList[i].defData[j].negateSkill, bdegs[i].defData[j].def, flgsub.ToArray());
                                 posidx[0] = -1;
                                 posidx[1] = -1;
+                                flgsub[1] = false;
+                                flgsub[2] = false;
                             }
 
                         }
