@@ -50,7 +50,7 @@ namespace DataSet {
 		}
 		[IgnoreDataMember]
 		public string	name {
-			get { return datas.name ?? DataSetDef.NULL; }
+			get { ItemDataSet d = datas; return (d != null ? d.name : null) ?? DataSetDef.NULL; }
 		}
 		[IgnoreDataMember]
 		public bool	open {
@@ -59,7 +59,7 @@ namespace DataSet {
 		}
 		[IgnoreDataMember]
 		public int	number {
-			get { return _number = Math.Min(datas.limit, Math.Max(0, _number)); }
+			get { ItemDataSet d = datas; if (d == null) { return _number; } return _number = Math.Min(d.limit, Math.Max(0, _number)); }
 			set { _number = value; }
 		}
 		[IgnoreDataMember]
