@@ -124,7 +124,7 @@ namespace DataSet {
 
 		public int SetGrowthExp(int lv) {
 			_growth		= GetExp(lv);
-			return _exp	= growth;
+			return _exp	= _growth;
 		}
 
 		public int NowExpPer() { 
