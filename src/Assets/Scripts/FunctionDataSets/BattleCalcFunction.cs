@@ -66,8 +66,8 @@ namespace FunctionDataSets
 			// 整数(桁数指定丸め)
 			int	i, j, k;
 			i =	val / (int)System.Math.Pow(10, digit - 1);
-			j = ( i % 10 > 4 ) ? i + 1 : i;
-			k = j * (int)System.Math.Pow(10, digit - 1);
+			j = ( i % 10 > 4 ) ? i / 10 + 1 : i / 10;
+			k = j * (int)System.Math.Pow(10, digit);
 			return k;
 		}
 		
