@@ -229,7 +229,7 @@ namespace FunctionSets{
 		/// </summary>
 		public void OnPlayerHealPoint(DataSet.MapData m, double addperhp = 0.0, double addpermp = 0.0)
 		{
-			PlayerHealPoint(m);
+			PlayerHealPoint(m, addperhp, addpermp);
 		}
 		public void PlayerHealPoint(DataSet.MapData m, double addperhp = 0.0, double addpermp = 0.0)
 		{
