@@ -111,6 +111,7 @@ namespace FunctionDataSets
 		public int GSESetMStone(DataSet.UnitData ud, List<string> MStone, int socket = -1)
 		{
 			int count = 0;
+			if (ud == null) return count;
 			ud.socketInfo = SetInitialize(UNITDATA_SOCKETINFO, NULL);
 
 			if (ud != null && MStone != null && MStone.Count > 0)
