@@ -93,7 +93,7 @@ namespace MapScene
                         if (Door2 != null)
                         {
                             r6 = _door2.position.x;
-                            r6 = r6 - slidv;
+                            r6 = r6 + slidv;
                             Vector3 az = _door2.position;
                             az.x = r6;
                             Door2.transform.localPosition = az;
