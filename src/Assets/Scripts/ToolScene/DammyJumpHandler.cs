@@ -78,6 +78,7 @@ public class DammyJumpHandler : CoreMonoBehaviour
             {
                 var controldata = routes[this.buttons[i].name];
                 this.buttons[i].transform.Find("Text").GetComponent<Text>().text = controldata.name;
+                this.buttons[i].GetComponent<Button>().onClick.RemoveAllListeners();
                 this.buttons[i].GetComponent<Button>().onClick.AddListener(() =>
                 {
                     OnJumpBlocks(controldata.node, controldata.file, controldata.mission);
