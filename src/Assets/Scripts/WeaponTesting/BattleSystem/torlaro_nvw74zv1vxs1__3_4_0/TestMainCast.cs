@@ -315,6 +315,7 @@ namespace BattleSystem.GEARSofDRAGOON3
             }
 
             Debug.Log("[no:" + no + "] numbers.Count=" + numbers.Count);
+            if (numbers.Count == 0) return;
             Debug.Log("numbers[no:" + no + "]=" + numbers[no]);
             effects.text = particleObject[numbers[no]].name;
         }
@@ -1195,7 +1196,7 @@ namespace BattleSystem.GEARSofDRAGOON3
             ActionCode ac = new ActionCode
             {
                 side = side,
-                index = side == (int)DataSetDef.GroupSide.party ? "P" : "E" + centerIndex,
+                index = (side == (int)DataSetDef.GroupSide.party ? "P" : "E") + centerIndex,
                 hierarchy = 0,
                 type = 0,
                 // 攻撃ならsub：属性、sub[0]:攻撃ダメージに属性ダメージを加算、sub[1]:属性攻撃
@@ -1240,8 +1241,8 @@ namespace BattleSystem.GEARSofDRAGOON3
                 combo[targetIndex[j]]++;
 
                 ac = new ActionCode();
-                ac.index = ac.side == (int)DataSetDef.GroupSide.party ? "P" : "E" + targetIndex[j];
                 ac.side = side == (int)DataSetDef.GroupSide.party ? (int)DataSetDef.GroupSide.enemy : (int)DataSetDef.GroupSide.party;
+                ac.index = (ac.side == (int)DataSetDef.GroupSide.party ? "P" : "E") + targetIndex[j];
                 ac.hierarchy = 0;
                 ac.type = 1;
                 // 攻撃ならsub：属性、main:物理・魔法・ブレスの順、一番大きい値が優先
