@@ -495,7 +495,7 @@ namespace DataSet
                 skills = new SkillConfig.SkillDataControl();
                 effectProc = DataSetDef.SetInitialize<int>(DataSetDef.ACTIVESKILLDATASET_EFFECT, 0);
                 effectProcIndex = DataSetDef.SetInitialize<int>(DataSetDef.ACTIVESKILLDATASET_EFFECT, -1);
-                pdatk = atk.PLAYER ? UserDataSet.Save.partys.player : UserDataSet.Save.partys.enemy[defDiv.partyIndex];
+                pdatk = atk.PLAYER ? UserDataSet.Save.partys.player : UserDataSet.Save.partys.enemy[atk.partyIndex];
                 pddef = def.PLAYER ? UserDataSet.Save.partys.player : UserDataSet.Save.partys.enemy[defDiv.partyIndex];
                 flgSB001003 = false;
                 flgSB002 = false;
@@ -539,8 +539,8 @@ namespace DataSet
                 skills = ((cmd.skills != null) ? cmd.skills : new SkillConfig.SkillDataControl());
                 effectProc = (((cmd.effectProc != null) && (cmd.effectProc.Count > 0)) ? cmd.effectProc:DataSetDef.SetInitialize<int>(DataSetDef.ACTIVESKILLDATASET_EFFECT, 0));
                 effectProcIndex = ((cmd.effectProcIndex != null) ? cmd.effectProcIndex : DataSetDef.SetInitialize<int>(DataSetDef.ACTIVESKILLDATASET_EFFECT, -1));
-                pdatk = ((cmd.pdatk != null) ? cmd.pdatk : (atk.PLAYER ? UserDataSet.Save.partys.player : UserDataSet.Save.partys.enemy[defDiv.partyIndex]));
-                pddef = ((cmd.pddef != null) ? cmd.pddef : ((def.PLAYER ? UserDataSet.Save.partys.player : UserDataSet.Save.partys.enemy[defDiv.partyIndex])));
+                pdatk = ((cmd.pdatk != null) ? cmd.pdatk : (atk.PLAYER ? UserDataSet.Save.partys.player : UserDataSet.Save.partys.enemy[atk.partyIndex]));
+                pddef = ((cmd.pddef != null) ? cmd.pddef : ((def.PLAYER ? UserDataSet.Save.partys.player : UserDataSet.Save.partys.enemy[def.partyIndex])));
                 flgSB001003 = cmd.flgSB001003;
                 flgSB002 = cmd.flgSB002;
                 flgSC018 = cmd.flgSC018;
