@@ -237,7 +237,7 @@ namespace InventScene
 				for (int i = 0; i < datas.skillunitlist.Count; i++)
 				{
 					StatusSkillData s = datas.skillunitlist[i];
-					if (s.isactive)
+					if (s.isactive && s != ss)
 					{
 						s.active = false;
 					}
