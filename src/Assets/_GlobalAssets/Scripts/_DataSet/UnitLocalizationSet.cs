@@ -81,6 +81,7 @@ namespace DataSet {
 		///	Copy
 		///	</summary>
 		public void Set( UnitLocalizationSet dat ) {
+			index		= dat.index;									// 0
 			id			= dat.id;										// 1
 			name		= new LocalizeData( dat.name );					// 2
 			comment		= new LocalizeData( dat.comment );				// 3
