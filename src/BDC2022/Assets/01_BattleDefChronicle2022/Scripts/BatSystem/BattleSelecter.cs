@@ -241,6 +241,7 @@ namespace BattleSystem.GEARSofDRAGOON3
 
             StartCoroutine(Init());
             StartCoroutine(UseItemInit());
+            StartCoroutine(FieldInit());
             selected = false;
 
         }
@@ -1164,6 +1165,7 @@ namespace BattleSystem.GEARSofDRAGOON3
                 memberID = pd.memberID;
                 location = n;
                 equipsID = pd.equipsID;
+                equipDatas = pd.equipDatas;
             }
             /// <summary>
             /// メンバIDと位置を設定する
