@@ -175,7 +175,9 @@ namespace CoreSystem.AdvSystem
 			DrawImages(cut);
 			if (cut.wait > 0)
 			{
+				_selecting = true;
 				yield return new WaitForSeconds(cut.wait);
+				_selecting = false;
 			}
 
 			ViewTextData w = cut.window;
