@@ -337,6 +337,7 @@ public class CoreModalControl : MonoBehaviour
 		}
 
 		// 待機状態
+		ModalState = State.Standby;
 		CDebug.Sys("CoreModalControl.Stanby");
 
         // モーダル
@@ -803,8 +804,8 @@ public class CoreModalControl : MonoBehaviour
 
     public bool IsActive(string str)
     {
-        GameObject obj = _controlList.First(a => a.name == str);
-        return (obj != null && avtiveGameObject.name == obj.name);
+        GameObject obj = _controlList.FirstOrDefault(a => a.name == str);
+        return (obj != null && avtiveGameObject != null && avtiveGameObject.name == obj.name);
     }
 
 
