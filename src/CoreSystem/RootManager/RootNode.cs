@@ -47,7 +47,11 @@ namespace CoreSystem.RootManager
 		/// 進行中のノード (イベントが書き換えてもファイルのノードは変えない)
 		public RootNode Clone()
 		{
-			return (RootNode)MemberwiseClone();
+			RootNode node = (RootNode)MemberwiseClone();
+			node.option	= option != null ? (string[])option.Clone() : null;
+			node.param	= param != null ? new Dictionary<string, object>(param) : null;
+			node.branch	= branch != null ? new Dictionary<string, string>(branch) : null;
+			return node;
 		}
 	}
 }
