@@ -38,6 +38,9 @@ namespace ItemListInfo {
                     var item = new AssetBundleNames($"itemresource@" + im.image);
                     _itemImage.sprite = AssetLoad.Load<Sprite>(item);
                 }
+                else {
+                    _itemImage.gameObject.SetActive(false);
+                }
                 if (_name != null) {
                     _name.text = im.name;
                 }
