@@ -27,6 +27,12 @@ namespace CoreSystem.Expander
             navigation = nav;
             coreSimpleList = c;
         }
+
+        private System.Collections.IEnumerator SelectNext(GameObject obj)
+        {
+            yield return null;
+            EventSystem.current.SetSelectedGameObject(obj);
+        }
         //選択されたとき
         public override void OnSelect(BaseEventData eventData)
         {
@@ -38,6 +44,7 @@ namespace CoreSystem.Expander
 					if(coreSimpleList.IsStart)
 					{
 						nextObj = coreSimpleList.NavigationUp != null ? coreSimpleList.NavigationUp : nextObj;
+						StartCoroutine(SelectNext(nextObj));
 						return;
 					}
 					else
@@ -51,6 +58,7 @@ namespace CoreSystem.Expander
 					if(coreSimpleList.IsEnd)
 					{
 						nextObj = coreSimpleList.NavigationDown != null ? coreSimpleList.NavigationDown : nextObj;
+						StartCoroutine(SelectNext(nextObj));
 						return;
 					}
 					else
