@@ -225,6 +225,7 @@ namespace DataSet
 		public void Set(MapBaseDataSet d)
 		{
 			id = d.id;
+			ids = d.ids;
 			name = d.name;
 			posX = d.posX;
 			posY = d.posY;
@@ -250,6 +251,7 @@ namespace DataSet
 			condition = d.condition;
 			memo = d.memo;
 			admin = d.admin;
+			difficulty = d.difficulty;
 			option = d.option;
 			code = d.code;
 			overposition = d.overposition;
