@@ -236,7 +236,7 @@ namespace DataSet
 			UnitData ud = GetEquipUid(uid);
 			if (ud != null)
 			{
-				equip.Remove(ud);
+				DelEquip(ud);
 				used.Add(ud);
 			}
 		}
