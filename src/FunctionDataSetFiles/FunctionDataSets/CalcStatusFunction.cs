@@ -960,7 +960,8 @@ namespace FunctionDataSets
 				for(;i<searchedSDList.Count;i++){
 					if(searchedSDList[i]==null||searchedSDList[i].id==DataSetDef.NULL){break;}
 				}
-				searchedSDList[i]=new DataSet.SkillData(ABL);
+				if(i<searchedSDList.Count){searchedSDList[i]=new DataSet.SkillData(ABL);}
+				else{searchedSDList.Add(new DataSet.SkillData(ABL));}
 			}
 			return searchedSDList;
 		}
