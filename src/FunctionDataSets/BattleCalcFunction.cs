@@ -252,14 +252,14 @@ namespace FunctionDataSets
 					if (!unitData.work.com.defDataList[0].defData[i].def.DEATH)
 					{
 						unitData.work.com.defDataList[0].defData[i].hit = true;
-						SkillBase infoSkillBase;
+						SkillBase infoSkillBase = null;
 						if (activeSkillData.datas.category == 0 && !_funcDS.skillsControlF.CheckMuteki1(null, unitData.work.com.defDataList[0].defData[i].def, out infoSkillBase))
 						{
 							CalcDamageAtk(unitData.work.com, 0, i);
 							CalcDamageDef(unitData.work.com, 0, i);
 							unitData.work.com.defDataList[0].defData[i].def.units[0].work.preDamage[0] += CalcDamage(unitData.work.com, 0, i, false, sb.power, 0, true)[0];
 						}
-						else if (!_funcDS.skillsControlF.CheckMuteki2(null, unitData.work.com.defDataList[0].defData[i].def, out infoSkillBase))
+						else if (activeSkillData.datas.category != 0 && !_funcDS.skillsControlF.CheckMuteki2(null, unitData.work.com.defDataList[0].defData[i].def, out infoSkillBase))
 						{
 							CalcDamageAtk(unitData.work.com, 0, i);
 							CalcDamageDef(unitData.work.com, 0, i);
@@ -296,7 +296,7 @@ namespace FunctionDataSets
 				UnitData unitData = ((dd != null) ? dd.units[0] : skillBase.CheckFrom());
 				if (unitData.work.com == null)
 				{
-					unitData.work.com.def.work.com = null;
+					unitData.work.com = null;
 					break;
 				}
 				DivisionData def = unitData.work.com.def;
