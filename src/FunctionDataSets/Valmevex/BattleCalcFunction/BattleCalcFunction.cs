@@ -198,7 +198,6 @@ namespace FunctionDataSets
 
                         cri = (DOUBLE)cri / 1000;
                         dam *= (1D + cri - blo - res);
-                        dam *= slpDamRate;
 
                         if (checkAdd && atk.work.CalcB0205[0] > 0)
                         {
