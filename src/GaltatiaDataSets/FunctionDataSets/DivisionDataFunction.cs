@@ -646,8 +646,8 @@ namespace FunctionDataSets
 		/// </summary>
 		public List<int> GetActiveSkillIndex(DataSet.DivisionData dd, out List<int> level, bool checkChargeRecast = false)
 		{
-            List<int> ret = DataSetDef.SetInitialize(10, -1);
-            level = DataSetDef.SetInitialize(10, 1);
+            List<int> ret = new List<int>();
+            level = new List<int>();
             for (int i = 0; i < 8; i++)
             {
                 int sidx = dd.pallet[dd.PALLETCURRENTSTART + i];
@@ -685,7 +685,7 @@ namespace FunctionDataSets
 
             for (int i = 0; i < 2; i++)
             {
-                int sidx = dd.pallet[dd.PALLETCURRENTSTART + i];
+                int sidx = dd.pallet[30 + i];
                 DataSet.ActiveSkillData asd = UserDataSet.Save.activeSkill.skills.Find(a => a.index == sidx);
                 if (asd != null)
                 {
