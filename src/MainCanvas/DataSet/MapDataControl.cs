@@ -211,7 +211,7 @@ namespace DataSet
         /// </summary>
         public void LoadMapHeader(string ms, int md, int od)
         {
-            CoreSystem.AssetLoad.ReadDataSet<MapHeadData>("dataset/map/" + ms);
+            _headData = CoreSystem.AssetLoad.ReadDataSet<MapHeadData>("dataset/map/" + ms);
         }
 
         /// <summary>
