@@ -329,6 +329,17 @@ namespace UnitScene
             {
                 _skillList.ViewData(null);
             }
+            for(int i = 0; i < 7; i++)
+            {
+                _mats[i].SetActive(false);
+            }
+            for(int i = 0; i < _charas.Length; i++)
+            {
+                if(_charas[i] != null)
+                {
+                    _charas[i].gameObject.SetActive(false);
+                }
+            }
             if(_comment != null)
             {
                 _comment.text = "";
