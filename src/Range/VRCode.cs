@@ -96,7 +96,7 @@ namespace BattleSystem.GEARSofDRAGOON3
         }
 
         //複製
-        public ActionCode(ActionCode dat)
+        public ActionCode(ActionCode dat) : this()
         {
             Set(dat);
         }
@@ -212,6 +212,7 @@ namespace BattleSystem.GEARSofDRAGOON3
                     else if (str[0].Contains("relative")) { relative = int.Parse(str[1]); }
                     else if (str[0].Contains("hierarchy")) { hierarchy = int.Parse(str[1]); }
                     else if (str[0].Contains("type")) { type = int.Parse(str[1]); }
+                    else if (str[0].Contains("attack")) { attack = int.Parse(str[1]); }
                     else if (str[0].Contains("category")) { category = str[1]; }
                     else if (str[0].Contains("panelNumber")) { panelNumber = int.Parse(str[1]); }
                     else if (str[0].Contains("local")) { local = int.Parse(str[1]); }
@@ -329,7 +330,7 @@ namespace BattleSystem.GEARSofDRAGOON3
             if (0 < recovery.Count) { _options.Add(string.Format("recovery={0}", string.Join("/", recovery.ConvertAll(a => a.ToString()).ToArray()))); }
             if (0 < ailment.Count) { _options.Add(string.Format("ailment={0}", string.Join("/", ailment.ToArray()))); }
             if (0 < face.Count) _options.Add(string.Format("face={0}", string.Join("/", face.ConvertAll((int a) => { return a.ToString(); }).ToArray())));
-            if (0 < face.Count) _options.Add(string.Format("file=faces@bf_{0}:E{1}", face[0].ToString("0000"), face[1].ToString("00")));
+            if (1 < face.Count) _options.Add(string.Format("file=faces@bf_{0}:E{1}", face[0].ToString("0000"), face[1].ToString("00")));
             if (!pattern.IsEmpty()) _options.Add(string.Format("pattern={0}", pattern));
             if (!life.IsEmpty()) { _options.Add("life=" + life); }
             if (cutin) { _options.Add("cutin"); }
@@ -625,10 +626,10 @@ namespace BattleSystem.GEARSofDRAGOON3
                 face = ss[1];
                 level = int.Parse(ss[2]);
                 exp = int.Parse(ss[3]);
-                string[] sss = ss[4].Split('@');
+                string[] sss = ss[4].Split(new char[] { '@' }, StringSplitOptions.RemoveEmptyEntries);
                 proficiency = new List<int>();
                 for (int i = 0; i < sss.Length; i++) { proficiency.Add(int.Parse(sss[i])); }
-                sss = ss[5].Split('@');
+                sss = ss[5].Split(new char[] { '@' }, StringSplitOptions.RemoveEmptyEntries);
                 percent = new List<float>();
                 for (int i = 0; i < sss.Length; i++) { percent.Add(float.Parse(sss[i])); }
                 levelUp = bool.Parse(ss[6]);
