@@ -513,7 +513,7 @@ namespace CoreSystem.AdvSystem
 					ViewImageData dir_eimg = null;
 					for (int i = 0; i < window.mainimage.Count; i++) {
 						ViewImageData img = window.mainimage [i];
-						if (img.tag != "" && img.tag == tag) {
+						if (img != null && img.tag != "" && img.tag == tag) {
 							dir_eimg = window.mainimage [i];
 							scale_dir = (window.mainimage [i].transform.scale.x > 0.0f);
 							break;
