@@ -323,7 +323,7 @@ namespace BattleSystem.GEARSofDRAGOON3
 
             if (timeSpawn <= 0)
             {
-                for (int i = 0; i < (count - 1); i++)
+                for (int i = 0; i < count; i++)
                 {
                     if (useObjectForward) directionTemp = transform.forward;
                     if (this.orbit == Orbit.Forward) directionTemp = (defender.GetComponent<UnitMotionControl>().guideBeacons[1].transform.position - transform.position).normalized;
@@ -334,8 +334,11 @@ namespace BattleSystem.GEARSofDRAGOON3
                         transform.forward = this.directionType == DirectionType.Right ? transform.right : -transform.right;
                     }
                     DirectionSpawn(transform.forward + (directionTemp * frequency * counter));
+                    counter++;
                 }
+                isHit = true;
                 StartCoroutine(LifetimeDestroy());
+                particlePlayer.isPlayParticle -= 1;
             }
             else
             {
@@ -403,8 +406,8 @@ namespace BattleSystem.GEARSofDRAGOON3
             if (multiLaser) laserPositon.Add(defender.GetComponent<UnitMotionControl>().guideBeacons[12]);
             else laserPositon.Add(defender.GetComponent<UnitMotionControl>().guideBeacons[6]);
             var roatetTemp = Quaternion.LookRotation(laserPositon[1].position - laserPositon[0].position + new Vector3(0, 0, 0));
-            first.AddRange(CreateSubParticle(SubEffects.firing, laserPositon[0].position, roatetTemp));
-            end.AddRange(CreateSubParticle(SubEffects.landing, laserPositon[1].position, this.transform.rotation));
+            first.AddRange(CreateSubParticle(SubEffects.firing, laserPositon[0].position, roatetTemp) ?? new List<GameObject>());
+            end.AddRange(CreateSubParticle(SubEffects.landing, laserPositon[1].position, this.transform.rotation) ?? new List<GameObject>());
             if (multiLaser)
             {
                 foreach (var e in end) EffectData.SetSortingOrderMinus(4, e);
@@ -1044,7 +1047,7 @@ namespace BattleSystem.GEARSofDRAGOON3
                 if (timing == e.type)
                 {
                     //リセットの値で作成
-                    if (rote == Quaternion.identity) rote = e.@object.transform.rotation;
+                    if (rote == Quaternion.identity && e.@object) rote = e.@object.transform.rotation;
                     if (e.@object)
                     {
                         //Obj入力
@@ -1061,8 +1064,8 @@ namespace BattleSystem.GEARSofDRAGOON3
                         {
                             TempObj = Instantiate(Resources.Load<GameObject>("Particle/" + e.particle), pos, rote);
                             EffectData.SetSortingOrder(0, TempObj);
-                            if (TempObj) CDebug.Logx(CDEnum.BTL, "(String)SubPrticle生成:".Green() + e.@object.name);
-                            else CDebug.Logx(CDEnum.BTL, "(String)SubPrticle失敗:".Red() + e.@object.name);
+                            if (TempObj) CDebug.Logx(CDEnum.BTL, "(String)SubPrticle生成:".Green() + e.particle);
+                            else CDebug.Logx(CDEnum.BTL, "(String)SubPrticle失敗:".Red() + e.particle);
                         }
                         else
                         {
