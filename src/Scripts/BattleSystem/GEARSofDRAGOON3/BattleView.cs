@@ -794,7 +794,7 @@ namespace BattleSystem.GEARSofDRAGOON3 {
       if (particle.GetComponent<ParticleSetter>().subParticles.Count > 0) {
         var sub = particle.GetComponent<ParticleSetter>().subParticles;
         for (int i = 0; i < sub.Count; i++) {
-          if (sub[i].@object) {
+          if (!sub[i].@object) {
             CDebug.Logx(CDEnum.BTL, string.Format("{0}のサブパーティクルにオブジェクトがない！？：{1}", particle.name, sub[i].@object.IsNull()));
             continue;
           }
