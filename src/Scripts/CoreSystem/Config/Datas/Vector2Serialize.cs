@@ -51,8 +51,6 @@ namespace CoreSystem{
             return d;
         }
         public static float Magnitude(Vector2 from,Vector2 dest) {
-            from = GetAbs(from);
-            dest = GetAbs(dest);
             float x = dest.x - from.x;
             float y = dest.y - from.y;
             return Mathf.Sqrt(x*x+y*y);
