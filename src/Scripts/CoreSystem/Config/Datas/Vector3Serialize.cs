@@ -48,8 +48,8 @@ namespace CoreSystem{
             return a;
         }
         public static float Magnitude(Vector3 from, Vector3 dest) {
-            from = GetAbs(from);
-            dest = GetAbs(dest);
+            dest = GetAbs(dest - from);
+            from = Vector3.zero;
             float x = dest.x - from.x;
             float y = dest.y - from.y;
             float z = dest.z - from.z;
