@@ -26,7 +26,9 @@ namespace BattleSystem.GEARSofDRAGOON3
                 return effectCache.Find(a => { return a.name == fn; });
             } else {
                 var res = AssetLoad.Resource<GameObject>("Particle/" + fn);
-                SetEffectCache(res);
+                if (res != null) {
+                    SetEffectCache(res);
+                }
                 return res;
             }
         }
