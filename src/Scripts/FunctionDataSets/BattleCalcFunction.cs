@@ -88,6 +88,8 @@ namespace FunctionDataSets
                 CDebug.Logx(CDEnum.DATASET, "ddlst[" + i + "] = " + dMem[i].unique);
                 List<DropDataSet> dds = GetDropItem(dMem[i]);
                 BattleSkillWork workA = pdatk.work;
+                int startItem = setItem.Count;
+                int startEqip = setEqip.Count;
                 for (int j = 0; j < dds.Count; j++)
                 {
                     CDebug.Logx(CDEnum.DATASET, "dds[" + j + "] = " + dds[j].id + "    exp = " + dds[j].exp + "    gold = " + dds[j].gold + "    resource = " + dds[j].resource);
@@ -123,7 +125,7 @@ namespace FunctionDataSets
                 {
                     CDebug.Logx(CDEnum.DATASET, "窃盗スキル（C0704）あり    valC0704 = " + val0704);
                     int cnt = setItem.Count;
-                    for (int ic = 0; ic < cnt; ic++)
+                    for (int ic = startItem; ic < cnt; ic++)
                     {
                         int rnd = DataSetDef.Rand1000();
                         CDebug.Logx(CDEnum.DATASET, "アイテム追加チェック　rnd = " + rnd);
@@ -136,7 +138,7 @@ namespace FunctionDataSets
                         }
                     }
                     cnt = setEqip.Count;
-                    for (int ic = 0; ic < cnt; ic++)
+                    for (int ic = startEqip; ic < cnt; ic++)
                     {
                         int rnd = DataSetDef.Rand1000();
                         CDebug.Logx(CDEnum.DATASET, "装備追加チェック　rnd = " + rnd);
