@@ -158,10 +158,11 @@ PlayEffect(13);
 Debug.LogFormat("OnExecSkillUsed({0},{1},{2},{3},{4})", id, cnt, udf, udd, turn);
             DataSet.DivisionData selfDDat = _user.divisions.FindDivision(udf, DataSetDef.PLYER_DOMINION);
             DataSet.DivisionData targetDDat = _user.divisions.FindDivision(udd, DataSetDef.PLYER_DOMINION);
-            FunctionDataSet.Instance.itemDataF.ExecSkill(id, selfDDat, targetDDat);
             switch (id)
             {
-                default: break;
+                default:
+                    FunctionDataSet.Instance.itemDataF.ExecSkill(id, selfDDat, targetDDat);
+                    break;
                 case "T0230":   // ネブラスカの癒し	2.500D
 Debug.Log("ネブラスカの癒し");
                     FunctionDataSet.Instance.itemDataF.ExecSkill(id, selfDDat, targetDDat);
