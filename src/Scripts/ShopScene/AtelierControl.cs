@@ -476,7 +476,7 @@ namespace ShopScene
 					UserDataSet.Save.gameData.resource[0] -= totalcosts[0].totalprice;
 
 					// 素材
-					ItemData dataid = UserDataSet.Save.itemData.Find(a => a.datas.id == totalcosts[0].mates[0].id);
+					ItemData dataid = totalcosts[0].mates.Count >= 1 ? UserDataSet.Save.itemData.Find(a => a.datas.id == totalcosts[0].mates[0].id) : null;
 					if ( dataid!= null ) dataid.number -= totalcosts[0].mates[0].numbercost;
 
 
@@ -545,7 +545,7 @@ namespace ShopScene
 					UserDataSet.Save.gameData.resource[0] -= totalcosts[1].totalprice;
 
 					// 素材
-					ItemData dataid = UserDataSet.Save.itemData.Find(aa => aa.datas.id == totalcosts[1].mates[0].id);
+					ItemData dataid = totalcosts[1].mates.Count >= 1 ? UserDataSet.Save.itemData.Find(aa => aa.datas.id == totalcosts[1].mates[0].id) : null;
 					if ( dataid!= null ) dataid.number -= totalcosts[1].mates[0].numbercost;
 
 
@@ -693,7 +693,7 @@ namespace ShopScene
 		}
 
 		public void OnMagicaUninstall(ButtonEventData e) {
-			if ( MagicaUninstallCheck() == 0 ) {
+			if ( unitequip != null && MagicaUninstallCheck() == 0 ) {
 				DialogControl.QueueDialog("",TextResource.Get("scene_atelier","extbroken"),(b) => {
 					if ( b ) {
 						MagicaUninstall();
