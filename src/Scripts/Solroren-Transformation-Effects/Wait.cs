@@ -24,7 +24,7 @@ public class WaitForSecondsSkip : CustomYieldInstruction {
 
 			bool b = (_wait < 0 || Time.realtimeSinceStartup < _wait);
 			if( b==false ){
-				_waitForSecondsCounter--;
+				if( _waitForSecondsCounter>0 ) _waitForSecondsCounter--;
 				Debug.Log ("WaitForSecondsCounter= " + _waitForSecondsCounter.ToString ());
 			}
 			return b;
@@ -42,7 +42,7 @@ public class WaitForSecondsSkip : CustomYieldInstruction {
 		}
 	}
 	public void OnSkip(){
-		if (_wait > 0) {
+		if (_wait != 0) {
 			if( _call!=null ) _call();
 
 			_wait=0;
