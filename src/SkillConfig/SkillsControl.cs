@@ -201,8 +201,8 @@ namespace SkillConfig
                 //同値かどうか
                 if (sbl != null && sbl.Count > 0)
                 {
-                    int pow = (args[0] > -1) ? args[0] : dat.power;
-                    int cnt = (args[4] > -1) ? args[4] : dat.count;
+                    int pow = (args != null && args.Length > 0 && args[0] > -1) ? args[0] : dat.power;
+                    int cnt = (args != null && args.Length > 4 && args[4] > -1) ? args[4] : dat.count;
                     for (int i = 0; i < sbl.Count; i++)
                     {
                         if (sbl[i].power > pow || (sbl[i].power == pow
