@@ -447,7 +447,7 @@ public static readonly int NON_TACTICALDATA_USER = DataSetDef.NON_DIVISIONDATASE
 
 public static readonly int MIN_TACTICALDATA_USER = DataSetDef.MIN_DIVISIONDATASET_POSITION;
 
-public static readonly int MAX_TACTICALDATA_USER = DataSetDef.NON_DIVISIONDATASET_POSITION;
+public static readonly int MAX_TACTICALDATA_USER = DataSetDef.MAX_DIVISIONDATASET_POSITION;
 
 
 		public static readonly int MIN_TACTICALDATA_TIMING = 0;
@@ -456,7 +456,7 @@ public static readonly int MAX_TACTICALDATA_USER = DataSetDef.NON_DIVISIONDATASE
 		public static readonly int MIN_EQUIPDATA_EQUIPID = 0;
 		public static readonly int MAX_EQUIPDATA_EQUIPID = 13;
 		public static readonly int MIN_LEVELDATA_LEVEL = 0;
-		public static readonly int MAX_LEVELDATA_LEVEL = 999;
+		public const int MAX_LEVELDATA_LEVEL = 999;
 		public static readonly int MIN_LEVELDATA_RANK = 0;
 		public static readonly int MAX_LEVELDATA_RANK = 999;
 		public static readonly int TRIAL_MAX_LEVELDATA_GROWTH_LEVEL = 20;
@@ -482,9 +482,9 @@ public static readonly int MAX_TACTICALDATA_USER = DataSetDef.NON_DIVISIONDATASE
 				("防衛"),
 				("支援"),
 				};
-		public static readonly int NON_DIVISIONDATASET_POSITION = -1;
+		public const int NON_DIVISIONDATASET_POSITION = -1;
 		public static readonly int MIN_DIVISIONDATASET_POSITION = 0;
-		public static readonly int MAX_DIVISIONDATASET_POSITION = 6;
+		public const int MAX_DIVISIONDATASET_POSITION = 6;
 		public static readonly int MIN_DOMINION = -1;
 		public static readonly int MAX_DOMINION = 1;
 
@@ -528,13 +528,13 @@ public static readonly int MAX_DIVISIONDATASET_LEADER = DataSetDef.MAX_DIVISIOND
 		public static readonly int MAX_DIVISIONDATA_ATTRIBUTE = 999;
 		public static readonly int MIN_DIVISIONDATA_DIVSSET = 0;
 		public static readonly int MIN_DIVISIONDATA_LIFEPOINT = 0;
-		public static readonly int MAX_DIVISIONDATA_LIFEPOINT = 9;
+		public const int MAX_DIVISIONDATA_LIFEPOINT = 9;
 		public static readonly int MIN_DIVISIONDATA_FREQUENCY = 0;
 		public static readonly int MAX_DIVISIONDATA_FREQUENCY = 9;
 		public static readonly int MIN_DIVISIONDATA_CURRENT = 0;
 		public static readonly int MAX_DIVISIONDATA_CURRENT = 2;
 		public static readonly int DIVISIONDATA_UNIT = 9;
-		public static readonly int DIVISIONDATA_EQUIPS = 3;
+		public const int DIVISIONDATA_EQUIPS = 3;
 		public static readonly int DIVISIONDATA_DIVSSET = 10;
 		public static readonly int DIVISIONDATA_PALLET = 32;
 		public static readonly int DIVISIONDATA_PALLET2 = 32;
@@ -591,7 +591,7 @@ public static readonly int NON_DIVISIONDATA_POSITION = DataSetDef.NON_DIVISIONDA
 
 public static readonly int MIN_DIVISIONDATA_POSITION = DataSetDef.MIN_DIVISIONDATASET_POSITION;
 
-public static readonly int MAX_DIVISIONDATA_POSITION = DataSetDef.NON_DIVISIONDATASET_POSITION;
+public static readonly int MAX_DIVISIONDATA_POSITION = DataSetDef.MAX_DIVISIONDATASET_POSITION;
 
 
 		public static readonly int MIN_DIVISIONDATA_REINFORCEMENTS = -1;
