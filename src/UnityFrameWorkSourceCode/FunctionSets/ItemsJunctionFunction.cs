@@ -708,7 +708,7 @@ namespace FunctionSets
 
                 if (im != null)
                 {
-                    if (im.open == false)
+                    if (im.open == false && rd != null)
                     {
                         if (rd.open == true)
                         {
