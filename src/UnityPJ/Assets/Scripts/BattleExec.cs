@@ -1088,7 +1088,7 @@ namespace BattleSystem
                                     allMembers.AddRange((IEnumerable<DataSet.DivisionData>) secondaryMembers);
                                 CDEnum.BTL.Logx("環境＋＋");
                                 divisionData = allMembers[targetIndex];
-                                btlDefData = data.atk.units[0].work.com.defDataList[effectIndex].defData[0];
+                                btlDefData = data.atk.units[0].work.com.defDataList[effectIndex].defData[!primaryMembers.IsNull() && targetIndex < primaryMembers.Count ? 0 : 1];
                             }
                             else
                             {
@@ -1507,10 +1507,10 @@ namespace BattleSystem
                                                     };
                                                     for (int tribeIndex = 0; tribeIndex < tribeNames.Length; ++tribeIndex)
                                                     {
-                                                        CDEnum.BTL.Logx(string.Format("[EFF-ID:{0}][DEF-Unit:{1}][{2}] ({3})特攻パネル表示チェック[{4}]：{5}", (object) effectIndex, (object) targetIndex, (object) data.atk.units[0].work.com.defDataList[effectIndex].defData[targetIndex].def.unique, (object) tribeIndex, (object) tribeNames[tribeIndex], (object) data.atk.units[0].work.com.defDataList[effectIndex].defData[targetIndex].tribeFlg[tribeIndex]));
-                                                        if (data.atk.units[0].work.com.defDataList[effectIndex].defData[targetIndex].tribeFlg[tribeIndex])
+                                                        CDEnum.BTL.Logx(string.Format("[EFF-ID:{0}][DEF-Unit:{1}][{2}] ({3})特攻パネル表示チェック[{4}]：{5}", (object) effectIndex, (object) targetIndex, (object) btlDefData.def.unique, (object) tribeIndex, (object) tribeNames[tribeIndex], (object) btlDefData.tribeFlg[tribeIndex]));
+                                                        if (btlDefData.tribeFlg[tribeIndex])
                                                         {
-                                                            CDEnum.BTL.Logx("！！種族特攻 発生[main-DM:" + defCode.main[1] + "]！！\u3000[" + btlDefData.def.unique + "]-[スキル:" + effectId + "]-[ユニット:" + targetIndex.ToString() + "]-[回数:" + hitIndex.ToString() + "]：" + data.atk.units[0].work.com.defDataList[effectIndex].defData[targetIndex].tribeFlg[tribeIndex].ToString());
+                                                            CDEnum.BTL.Logx("！！種族特攻 発生[main-DM:" + defCode.main[1] + "]！！\u3000[" + btlDefData.def.unique + "]-[スキル:" + effectId + "]-[ユニット:" + targetIndex.ToString() + "]-[回数:" + hitIndex.ToString() + "]：" + btlDefData.tribeFlg[tribeIndex].ToString());
                                                             CDEnum.BTL.Logx(string.Format("[{0}]特攻パネル表示：{1}", (object) tribeIndex, (object) tribeNames[tribeIndex]));
                                                             if (tribeIndex >= 8)
                                                             {
@@ -1565,13 +1565,13 @@ namespace BattleSystem
                                             }
                                             if (btlDefData.ListCri[hitIndex] && mainHp > 0)
                                             {
-                                                CDEnum.BTL.Logx("！！クリティカル 発生[main-DM:" + defCode.main[1] + "]！！\u3000[" + btlDefData.def.unique + "]-[スキル:" + effectId + "]-[ユニット:" + targetIndex.ToString() + "]-[回数:" + hitIndex.ToString() + "]：" + data.atk.units[0].work.com.defDataList[effectIndex].defData[targetIndex].ListCri[hitIndex].ToString());
+                                                CDEnum.BTL.Logx("！！クリティカル 発生[main-DM:" + defCode.main[1] + "]！！\u3000[" + btlDefData.def.unique + "]-[スキル:" + effectId + "]-[ユニット:" + targetIndex.ToString() + "]-[回数:" + hitIndex.ToString() + "]：" + btlDefData.ListCri[hitIndex].ToString());
                                                 defCode.critical = true;
                                                 criticalText = "クリティカル！";
                                             }
                                             if (btlDefData.weaknessFlg && mainHp > 0)
                                             {
-                                                CDEnum.BTL.Logx("！！弱点攻撃 発生[main-DM:" + defCode.main[1] + "]！！\u3000[" + btlDefData.def.unique + "]-[スキル:" + effectId + "]-[ユニット:" + targetIndex.ToString() + "]-[回数:" + hitIndex.ToString() + "]：" + data.atk.units[0].work.com.defDataList[effectIndex].defData[targetIndex].weaknessFlg.ToString());
+                                                CDEnum.BTL.Logx("！！弱点攻撃 発生[main-DM:" + defCode.main[1] + "]！！\u3000[" + btlDefData.def.unique + "]-[スキル:" + effectId + "]-[ユニット:" + targetIndex.ToString() + "]-[回数:" + hitIndex.ToString() + "]：" + btlDefData.weaknessFlg.ToString());
                                                 defCode.weakness = true;
                                                 weaknessText = "弱点";
                                             }
@@ -1638,7 +1638,8 @@ namespace BattleSystem
                                                     CDEnum.BTL.Logx("死亡音声： ユニット[" + divisionData.units[0].unitDatas.name + "]");
                                                     int deadScript = this.view.LDunitScriptDataSet.FindIndex((Predicate<UnitScriptDataSet>) (a => a.name == divisionData.units[0].unitDatas.name));
                                                     CDEnum.BTL.Logx(string.Format("死亡音声： ユニット[{0}] 乱数[{1}]", (object) deadScript, (object) deadVoice));
-                                                    defCode.voice = this.view.LDunitScriptDataSet[deadScript].dead[deadVoice];
+                                                    if (deadScript > -1)
+                                                        defCode.voice = this.view.LDunitScriptDataSet[deadScript].dead[deadVoice];
                                                 }
                                             }
                                             int autoHeal = totalDamage > 0 ? FunctionDataSet.Instance.battleCalcF.CheckF07030704(divisionData.PLAYER ? this.calc.BTL_Player : this.calc.BTL_Enemy, divisionData) : 0;
@@ -2261,7 +2262,7 @@ namespace BattleSystem
                                     division.hp.now = 0;
                                 if (division.DEATH)
                                 {
-                                    if (FunctionDataSet.Instance.battleCalcF.DelB1206(division.units[0].work.com.pddef, division))
+                                    if (FunctionDataSet.Instance.battleCalcF.DelB1206(this.calc.battleParty[index1], division))
                                         actionCode.panels.Add("自動蘇生");
                                     else
                                     {
