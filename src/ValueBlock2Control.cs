@@ -74,7 +74,10 @@ namespace CoreSystem.Expander
         {
             for (int i = 0; i < this._blocks.Length; i++)
             {
-                blocks[i].gameObject.SetActive(b);
+                if (blocks[i] != null)
+                {
+                    blocks[i].gameObject.SetActive(b);
+                }
             }
         }
 
