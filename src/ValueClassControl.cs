@@ -58,6 +58,7 @@ namespace CoreSystem.Expander
                         {
                             color = this.m_ClassColor[i];
                         }
+                        break;
                     }
                 }
 
