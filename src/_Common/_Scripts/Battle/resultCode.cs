@@ -143,7 +143,7 @@ namespace BattleSystem_DORREZO
                 }
                 else if (array[0].Contains("reward"))
                 {
-                    string[] array2 = array[1].Split('/', StringSplitOptions.None);
+                    string[] array2 = array[1].Split('/', StringSplitOptions.RemoveEmptyEntries);
                     foreach (string text1 in array2)
                     {
                         reward.Add(int.Parse(text1));
@@ -168,6 +168,7 @@ namespace BattleSystem_DORREZO
                 else if (array[0].Contains("difference"))
                 {
                     string[] array5 = array[1].Split('/', StringSplitOptions.None);
+                    difference.Clear();
                     foreach (string text2 in array5)
                     {
                         difference.Add(int.Parse(text2));
@@ -176,6 +177,7 @@ namespace BattleSystem_DORREZO
                 else if (array[0].Contains("maxHP"))
                 {
                     string[] array7 = array[1].Split('/', StringSplitOptions.None);
+                    maxHP.Clear();
                     foreach (string text4 in array7)
                     {
                         maxHP.Add(int.Parse(text4));
@@ -184,6 +186,7 @@ namespace BattleSystem_DORREZO
                 else if (array[0].Contains("HP"))
                 {
                     string[] array6 = array[1].Split('/', StringSplitOptions.None);
+                    HP.Clear();
                     foreach (string text3 in array6)
                     {
                         HP.Add(int.Parse(text3));
