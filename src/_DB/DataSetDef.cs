@@ -195,7 +195,7 @@ public partial class DataSetDef
 
 	public static List<int> CompListInt(List<int> s, int packCount, params int[] compVal)
 	{
-		if (packCount == compVal.Length)
+		if (packCount * 2 == compVal.Length)
 		{
 			for (int i = 0; i < s.Count;)
 			{ 
