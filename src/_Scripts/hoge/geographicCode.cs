@@ -73,7 +73,7 @@ namespace BattleSystem_DORREZO
                 var a = item.Split('=', StringSplitOptions.None);
                 if (a[0].Contains("cell"))
                 {
-                    foreach (var s in a[1].Split('/', StringSplitOptions.None))
+                    foreach (var s in a[1].Split('/', StringSplitOptions.RemoveEmptyEntries))
                     {
                         var b = s.Split(';', StringSplitOptions.None);
                         name.Add(b[0]);
