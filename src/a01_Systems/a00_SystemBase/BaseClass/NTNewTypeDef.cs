@@ -43,7 +43,7 @@ public class FLOAT : System.IComparable
     {
         bool ret;
         if (a is null || b is null)
-            ret = false;
+            ret = (a is null && b is null);
         else if (ReferenceEquals(a, b))
             ret = true;
         else
@@ -52,7 +52,7 @@ public class FLOAT : System.IComparable
     }
     public static bool operator !=(FLOAT a, FLOAT b)
     {
-        return (a.val != b.val) ? true : false;
+        return !(a == b);
     }
     public static bool operator >(FLOAT a, FLOAT b)
     {
@@ -243,13 +243,11 @@ public class FLOAT : System.IComparable
     public static FLOAT operator ++(FLOAT dat)
     {
         float tmp = dat.val + 1;
-        dat.val = tmp;
         return new FLOAT(tmp);
     }
     public static FLOAT operator --(FLOAT dat)
     {
         float tmp = dat.val - 1;
-        dat.val = tmp;
         return new FLOAT(tmp);
     }
 
