@@ -139,9 +139,9 @@ namespace DataSet
             set { _statusList = value; }
         }
         [IgnoreDataMember]
-        public AbilityBase status1 { get { return _statusList[0]; } set { _statusList[0] = value; } }
+        public AbilityBase status1 { get { return statusList[0]; } set { statusList[0] = value; } }
         [IgnoreDataMember]
-        public AbilityBase status2 { get { return _statusList[1]; } set { _statusList[1] = value; } }
+        public AbilityBase status2 { get { return statusList[1]; } set { statusList[1] = value; } }
         [IgnoreDataMember]
         public AbilityBase addStatus
         {
