@@ -983,7 +983,7 @@ namespace FunctionSets
                 int i = _user.partys.player.division.FindIndex(a => a != null && a.units[0].unitDatas.id == ss.id);
                 _user.partys.player.leader = i;
             }
-            CDebug.Logx(CDEnum.DATA, "SetChangeCharaLeader ss={0}:{1} leader={2}", ss.index, ss.id, _user.partys.player.leader);
+            CDebug.Logx(CDEnum.DATA, "SetChangeCharaLeader ss={0}:{1} leader={2}", ss?.index, ss?.id, _user.partys.player.leader);
         }
 
         /// <summary>
@@ -1029,7 +1029,7 @@ namespace FunctionSets
                 Debug.Log("im.uid= " + im.uid);
                 Debug.Log("dd.units= " + d.units);
                 int index = d.units.FindIndex(a => a != null && a.uid == im.uid);
-                if (index > 1) {
+                if (index >= 1) {
                     FunctionDataSet.Instance.divisionDataF.RemoveUnit(d, index);
                     // パラメータを計算し直す
                     FunctionDataSet.Instance.calcStatusF.CalcStatusBase(d, false, true);
@@ -1176,8 +1176,10 @@ namespace FunctionSets
         {
             List<StatusSkillData> ret = new List<StatusSkillData>();
             for (int ix = 0; ix < db.Count; ix++) {
-                StatusSkillData d = db.Find(a => a.used && a.open && a.level > 0);
-                ret.Add(d);
+                StatusSkillData d = db[ix];
+                if (d.used && d.open && d.level > 0) {
+                    ret.Add(d);
+                }
             }
             return ret;
         }
