@@ -502,10 +502,10 @@ namespace FunctionDataSets
 					}
 					parties.Add(party);
 					changeParties.Add(party);
-					tardiv.Add(mainTarget);
+					if (mainTarget != null) tardiv.Add(mainTarget);
 					int subIdx = DataSetDef.NONINDEX;
 					List<int> candidates = new List<int>();
-					switch (mainTarget.legion)
+					switch (mainTarget?.legion)
 					{
 					case 1:
 						if (parties[0].division[3] != null && !parties[0].division[3].DEATH)
@@ -562,7 +562,7 @@ namespace FunctionDataSets
 						}
 						break;
 					}
-					if (subIdx > DataSetDef.NONINDEX)
+					if (subIdx > DataSetDef.NONINDEX && mainTarget != null)
 					{
 						tardiv.Add(parties[0].division[subIdx]);
 					}
