@@ -83,11 +83,11 @@ namespace MapScene {
 
 
         private void OnBecameInvisible() {
-            gameObject.SetActive(false);
+            _objs.gameObject.SetActive(false);
         }
 
         private void OnBecameVisible() {
-            gameObject.SetActive(true);
+            _objs.gameObject.SetActive(true);
         }
 
         public void SetEnemy(int n) {
