@@ -90,7 +90,7 @@ namespace MissionScene {
             if(md != null) {
                 string spkey;
                 // 立ち絵の有無表示
-                if(!StringExtensions.IsEmpty(md.missionFace)){
+                if(!StringExtensions.IsEmpty(md.image)){
                     string key=StringExtensions.Params("missionimage@{0}", md.image);
                     _image.sprite = AssetLoad.Load<Sprite>(key);
                     _image.enabled = true;
