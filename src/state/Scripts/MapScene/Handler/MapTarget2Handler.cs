@@ -27,12 +27,18 @@ namespace MapScene{
 		{
 		}
 		void OnBecameInvisible () {
-			gameObject.SetActive (false);
+			SetChildrenActive (false);
 		}
 
 		void OnBecameVisible () {
-			gameObject.SetActive (true);
+			SetChildrenActive (true);
 		}	
+
+		void SetChildrenActive (bool b) {
+			foreach (Transform c in transform) {
+				c.gameObject.SetActive (b);
+			}
+		}
 
 
 		public override void SetMap(DataSet.MapData m)
