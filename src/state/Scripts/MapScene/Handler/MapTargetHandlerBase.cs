@@ -56,11 +56,11 @@ namespace MapScene{
 		{
 		}
 		void OnBecameInvisible () {
-			gameObject.SetActive (false);
+			foreach (Transform child in transform) child.gameObject.SetActive (false);
 		}
 
 		void OnBecameVisible () {
-			gameObject.SetActive (true);
+			foreach (Transform child in transform) child.gameObject.SetActive (true);
 		}	
 
 		/// <summary>
