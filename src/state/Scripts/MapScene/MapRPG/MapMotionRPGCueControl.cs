@@ -455,7 +455,7 @@ namespace MapScene
 						float sp = (float)obj.option[0];
 						float fr = (float)obj.option[1];
 						float dy = (float)obj.option[2];
-						float wa = (float)obj.option[2];
+						float wa = (float)obj.option[3];
 						bool toc = (bool)obj.option[4];
 						Ease ea = (Ease)obj.option[5];
 						yield return _MapMoveCameraHandler.FovCameraWait(sp,fr,dy,wa,toc,ea);
