@@ -847,7 +847,7 @@ namespace CoreSystem.RootManager
                     _Flg["openIndeviScenario"] = false;
                     break;
 
-                case "ｓ0909":
+                case "s0909":
                     if (!FunctionDataSet.Instance.unitDataF.CheckRelease(7))
                     {
                         FunctionDataSet.Instance.partyDataF.GSESetPartyData(UserDataSet.Save.divisions.player[7], 1);
@@ -865,7 +865,7 @@ namespace CoreSystem.RootManager
                     }
                     break;
 
-                case "ｓ0912":
+                case "s0912":
                     RemoveUnit(7);
                     _Flg["openIndeviScenario"] = true;
                     break;
