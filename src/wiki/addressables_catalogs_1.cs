@@ -485,6 +485,21 @@ namespace DataSet
 				"E0203",
 				"E0204"
 			};
+			this.CopyFields(dat);
+		}
+
+		private void CopyFields(BattleSkillWork dat)
+		{
+			foreach (FieldInfo field in typeof(BattleSkillWork).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+			{
+				// 命令は呼び出し側が作り直す
+				if (field.Name == "com") continue;
+				object value = field.GetValue(dat);
+				if (value is List<int> list) value = new List<int>(list);
+				else if (value is AbilityBaseLP lp) { AbilityBaseLP copy = new AbilityBaseLP(); copy.Set(lp); value = copy; }
+				else if (value is AbilityData ad) value = new AbilityData(ad);
+				field.SetValue(this, value);
+			}
 		}
 
 		public void Init()
