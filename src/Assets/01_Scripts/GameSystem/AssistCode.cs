@@ -42,7 +42,7 @@ namespace BattleSystem_DORREZO
                         foreach(string s in p[1].Split('/'))
                             id.Add(s);
                     } else if(p[0].Contains("unit")) {
-                        foreach(string s in p[1].Split('/'))
+                        foreach(string s in p[1].Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
                             unit.Add(int.Parse(s));
                     } else if(p[0].Contains("image")) {
                         foreach(string s in p[1].Split('/'))

@@ -42,8 +42,8 @@ namespace BattleSystem_DORREZO
                 string[] v = s.Split(';');
                 job = int.Parse(v[0]);
                 unique = v[1];
-                var h = v[2].Split('&').ToList();
-                var k = v[3].Split('&').ToList();
+                var h = v[2].Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+                var k = v[3].Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries).ToList();
                 hp = h.ConvertAll(a => int.Parse(a));
                 status = k.ConvertAll(a => int.Parse(a));
             }
