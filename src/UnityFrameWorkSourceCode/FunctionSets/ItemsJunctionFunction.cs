@@ -638,7 +638,7 @@ namespace FunctionSets
             {
                 case 0:
                     UnitData ud = _user.unitData.equip.Find(a => a.uid == ims.uid);
-                    _user.unitData.equip.Remove(ud);
+                    _user.unitData.DelEquip(ud);
                     break;
                 case 1:
                     ItemData id = _user.itemData.Find(a => a.uid == ims.uid);
