@@ -76,7 +76,6 @@ public class EnemyDrawer : MonoBehaviour
         Camera.main.transform.DOKill();
         var v = Camera.main.transform.position;
         v.x = p.position.x;
-        v.y = p.position.y;
         v.z = p.position.z;
         Camera.main.transform.DOMove ( v , 1.0f).SetEase(Ease.OutQuart ).SetDelay(dl);
     }
