@@ -119,6 +119,22 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void SellingAnEquipmentKeepsTheDivisionsOnWhatTheyWear()
+		{
+			Game.Boot();
+			UnitDataControl units = UserDataSet.Save.unitData;
+			UnitData sword = units.GetEquipId("w4001");
+			UnitData armor = units.GetEquipId("w4201");
+			FunctionDataSet.Instance.divisionDataF.GSESetUnit("c1000", armor);
+			Assert.Equal(new[] { 0, -1, -1, 1, -1, -1, -1, -1, -1 }, Divs.GetDivs(PLAYER, 0));
+
+			// the shop's sale (ShopControl.Saling) of the sword, before the armor in the equip list
+			units.ReplaceEquipToUsed(sword.uid);
+			Assert.Equal(new[] { 0, -1, -1, 0, -1, -1, -1, -1, -1 }, Divs.GetDivs(PLAYER, 0));
+			Assert.Same(armor, units.equip[0]);
+		}
+
+		[Fact]
 		public void RestoringADivisionBringsBackItsBackedUpFormationAndStatus()
 		{
 			Game.Boot();

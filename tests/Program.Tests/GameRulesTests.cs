@@ -204,6 +204,21 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void ASkillUsedFromTheInventoryHealsOnceForItsMP()
+		{
+			UserDataSet s = NewGame();
+			Engine.LoadFirstScene("InventScene");
+			DivisionData hero = s.partys.player.division[0];
+			hero.hp.now = 100;
+
+			// as InventControl.SkillUseEvent: T0303 (リペアー, MP 8) from c1000 on c1000
+			FunctionSet.Instance.itemUse.inventControl = GameObject.Find("InventScene").GetComponent<InventScene.InventControl>();
+			FunctionSet.Instance.itemUse.OnExecSkillUsed("T0303", 1, "c1000", "c1000", s.gameData.QuestTurn);
+			Assert.Equal(hero.mp.max - 8, hero.mp.now);
+			Assert.InRange(hero.hp.now, 101, hero.hp.max);
+		}
+
+		[Fact]
 		public void MapVoicesArePickedByMonsterAndLevel()
 		{
 			Game.Boot();

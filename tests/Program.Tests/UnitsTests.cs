@@ -136,6 +136,32 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void AtelierEnhancesAnEquipmentWithoutARecipeAndTakesTheWornWeaponOffItsUnit()
+		{
+			// the worn gloves have no recipe: a point costs gold and an enchant point, no material
+			Open("AtelierScene", s => s.unitData.GetEquipId("w4601").enchant = 1);
+			UserDataSet u = UserDataSet.Save;
+			const string window = "AtelierCanvas/MainCanvas/Window/";
+			UnitData gloves = u.unitData.GetEquipId("w4601");
+			Assert.Equal("<color=#FFFFFF>装備4601</color>", Text(window + "item1/itemList/List/Block2/panel/name"));
+			Click(window + "item1/itemList/List/Block2/Button");
+			Click(window + "mode1");
+			Click(window + "Panel/Enchant1Handler/_done");
+			Assert.Equal(1, gloves.prefix);
+			Assert.Equal(0, gloves.enchant);
+			Assert.Equal(495, u.gameData.resource[0]);
+
+			// the worn weapon taken apart leaves the hero's weapon slot
+			Click(window + "item1/itemList/List/Block0/Button");
+			Click(window + "mode3");
+			Click(window + "Panel/DisassemblyHandler/_done");
+			Click("CoreSystem/Dialog/Panel/Yes");
+			Assert.Null(u.unitData.GetEquipId("w4003"));
+			Assert.Null(u.partys.player.division[0].units[1]);
+			Clean();
+		}
+
+		[Fact]
 		public void AtelierCraftsAStoneFromItsRecipeConsumingTheMaterials()
 		{
 			// ms0000's recipe: two iron ores, one crystal shard and 100 gold
