@@ -42,8 +42,8 @@ namespace BattleSystem_DORREZO
                 string[] v = s.Split(';');
                 job = int.Parse(v[0]);
                 unique = v[1];
-                var h = v[2].Split('&').ToList();
-                var k = v[3].Split('&').ToList();
+                var h = v[2].Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+                var k = v[3].Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries).ToList();
                 hp = h.ConvertAll(a => int.Parse(a));
                 status = k.ConvertAll(a => int.Parse(a));
             }
@@ -82,7 +82,7 @@ namespace BattleSystem_DORREZO
                     } else if(p[0].Contains("delete")) {
                         delete = true;
                     } else if(p[0].Contains("units")) {
-                        foreach(string s in p[1].Split('/')) {
+                        foreach(string s in p[1].Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries)) {
                             VsUnitInfo i = new VsUnitInfo();
                             i.Split(s);
                             units.Add(i);
