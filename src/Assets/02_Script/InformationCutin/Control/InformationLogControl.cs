@@ -66,10 +66,7 @@ public class InformationLogControl : ComponentsBase
         if (coroutine != null)
         {
             StopCoroutine(coroutine);
-            // 止めたモーションの途中状態を戻す
-            isMotion = false;
-            m_LogLines.GetComponent<RectTransform>().DOKill();
-            m_LogLines.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, 0);
+            ResetLogMotion();
         }
 
         coroutine = null;
@@ -89,16 +86,22 @@ public class InformationLogControl : ComponentsBase
         if (coroutine != null)
         {
             StopCoroutine(coroutine);
-            // 止めたモーションの途中状態を戻す
-            isMotion = false;
-            m_LogLines.GetComponent<RectTransform>().DOKill();
-            m_LogLines.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, 0);
+            ResetLogMotion();
         }
 
         coroutine = null;
 
         DialogQueue.Clear();
 
+    }
+    //--------------------------------------------
+
+    // 止めたモーションの途中状態を戻す
+    void ResetLogMotion()
+    {
+        isMotion = false;
+        m_LogLines.GetComponent<RectTransform>().DOKill();
+        m_LogLines.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, 0);
     }
     //------------------------------------------------------------------
     public void QueueDialog(string t)
