@@ -69,9 +69,9 @@ namespace FunctionDataSets
 		/// <param name="ex">引数の値をルート計算しプラス1して返します。</param>
 		public int GetLevel(int ex)
 		{
-			int hoge= (int)((DOUBLE)(float)(ex/ExtraConstants.LEVELUP_COEFFICIENT)).Sqrt+1;
-			hoge=Mathf.Min(DataSetDef.MAX_LEVELDATA_LEVEL, Mathf.Max(DataSetDef.MIN_LEVELDATA_LEVEL, hoge));
-			return hoge;
+			int level= (int)((DOUBLE)(float)(ex/ExtraConstants.LEVELUP_COEFFICIENT)).Sqrt+1;
+			level=Mathf.Min(DataSetDef.MAX_LEVELDATA_LEVEL, Mathf.Max(DataSetDef.MIN_LEVELDATA_LEVEL, level));
+			return level;
 		}
 		
 		public int GetLevelEnemy(int lv)

@@ -114,11 +114,11 @@ public class InformationLogControl : ComponentsBase
     
     public void ShowDialog(DialogQueueData eq)
     {
-        GameObject aaa = Instantiate(m_LogLine);
-        aaa.transform.SetParent(m_LogLines.transform);
-        aaa.name = "log" + Logs.Count.ToString();
-        Logs.Add(aaa);
-        InformationLogHandler ac = aaa.GetComponent<InformationLogHandler>();
+        GameObject logLine = Instantiate(m_LogLine);
+        logLine.transform.SetParent(m_LogLines.transform);
+        logLine.name = "log" + Logs.Count.ToString();
+        Logs.Add(logLine);
+        InformationLogHandler ac = logLine.GetComponent<InformationLogHandler>();
         ac.isRight = isRight;
         ac.TimeOut = TimeOut;
         ac.Show(eq, Logs.Count);

@@ -270,35 +270,35 @@ public class MapMoveHandler : MonoBehaviour, IScrollHandler, IBeginDragHandler, 
     public Vector3 GetOffsetOrig(Vector3 v)
     {
         // y / tan(角度ラジアンに変換) 
-        float hoge = GetZOffset(v.y, _camera.localEulerAngles.x);
+        float zOffset = GetZOffset(v.y, _camera.localEulerAngles.x);
 
-        v.z += hoge;
+        v.z += zOffset;
         return v;
     }
 
     public Vector3 GetOffset(Vector3 v)
     {
         // y / tan(角度ラジアンに変換) 
-        float hoge = GetZOffset(v.y, _camera.localEulerAngles.x);
+        float zOffset = GetZOffset(v.y, _camera.localEulerAngles.x);
 
-        v.z -= hoge;
+        v.z -= zOffset;
         return v;
     }
 
     public Vector3 GetOffset(Vector3 v, float d, float a)
     {
         // y / tan(角度ラジアンに変換) 
-        float hoge0 = GetZOffset(v.y, d);
-        float hoge1 = GetZOffset(v.y + a, d );
+        float zOffset = GetZOffset(v.y, d);
+        float raisedZOffset = GetZOffset(v.y + a, d );
 
-        v.z = v.z + hoge0 - hoge1;
+        v.z = v.z + zOffset - raisedZOffset;
         return v;
     }
 
     public float GetZOffset(float y, float d)
     {
-        float hoge = d * Mathf.Deg2Rad;
-        return y / Mathf.Tan(hoge);
+        float radian = d * Mathf.Deg2Rad;
+        return y / Mathf.Tan(radian);
     }
 
     public Vector3 GetZPos( Vector3 v )
@@ -314,15 +314,15 @@ public class MapMoveHandler : MonoBehaviour, IScrollHandler, IBeginDragHandler, 
     public float GetZPos(float y)
     {
         // y / tan(角度ラジアンに変換) 
-        float hoge = 66 * Mathf.Deg2Rad;
-        return y / Mathf.Tan(hoge);
+        float radian = 66 * Mathf.Deg2Rad;
+        return y / Mathf.Tan(radian);
     }
 
     public float GetZPos(float y, float d)
     {
         // y / tan(角度ラジアンに変換) 
-        float hoge = (90 - d) * Mathf.Deg2Rad;
-        return y / Mathf.Tan(hoge);
+        float radian = (90 - d) * Mathf.Deg2Rad;
+        return y / Mathf.Tan(radian);
     }
 
     public void OnPointerClick(PointerEventData ev)
