@@ -612,6 +612,7 @@ namespace DataSet
             }
 
             this.CreateEnemyUnits(ldsd, enemyAddLevel);
+            this.enemy.AddRange(ldsd);
 
         }
 

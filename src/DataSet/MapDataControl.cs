@@ -637,7 +637,7 @@ namespace DataSet
             {
                 if (!string.IsNullOrEmpty(eny[i]))
                 {
-                    UserDataSet.Save.divisions.CreateDivisionData(-1, eny[i]);
+                    UserDataSet.Save.divisions.enemy.Add(UserDataSet.Save.divisions.CreateDivisionData(-1, eny[i]));
                 }
             }
         }

@@ -413,13 +413,13 @@ namespace FunctionDataSets
 			List<string> collection = ExecCalcBattlePreSkillProc(pddef, list, prePostSkillCheck, battleMember[0]);
 			for (int i = 0; i < battleMember.Count; i++)
 			{
-				list = _funcDS.skillsControlF.GetPreSkill(battleMember[i].units[0].skills.skills, battleMember[i]);
+				list = _funcDS.skillsControlF.GetSuicideSkill(battleMember[i].units[0].skills.skills);
 				List<bool> prePostSkillCheck2 = _funcDS.skillsControlF.GetPrePostSkillCheck(battleMember[i].units[0].skills.skills);
 				for (int j = 1; j < DataSetDef.DIVISIONDATASET_UNITS; j++)
 				{
 					if (battleMember[i].units[j] != null && battleMember[i].units[j].index != DataSetDef.NONINDEX)
 					{
-						list.AddRange(_funcDS.skillsControlF.GetPreSkill(battleMember[i].units[j].skills.skills, battleMember[i]));
+						list.AddRange(_funcDS.skillsControlF.GetSuicideSkill(battleMember[i].units[j].skills.skills));
 					}
 				}
 				List<string> list2 = ExecCalcBattlePreSkillProc(pddef, list, CalcBoolList(prePostSkillCheck, prePostSkillCheck2, CalcBoolListMode.論理和), battleMember[i]);

@@ -755,15 +755,6 @@ namespace FunctionDataSets
         // スキル情報取得処理、属性防御力上昇量の総量獲得
         public int GetAttributeDef1(DataSet.PartyData pd, DataSet.DivisionData dd)
         {
-            string[] pdc = new string[] { "AC041", "AC048", "B1001", "B1102" };
-            string[] ddb = new string[] { "AC041", "AC048", "B1001", "B1102" };
-            string[] ddc = new string[] { "AC041", "AC048", "B1001", "B1102" };
-            List<SkillConfig.SkillBase> lstsf_sc = CheckSkillPartyDivisionRetSBAll(pd, dd, pdc, ddb, ddc, true, true);
-            return lstsf_sc != null && lstsf_sc.Count > 0 ? lstsf_sc.Select(a => a.power).Sum() : 0;
-        }
-        // スキル情報取得処理、属性防御力上昇量の総量獲得
-        public int GetAttributeDef2(DataSet.PartyData pd, DataSet.DivisionData dd)
-        {
             string[] pdc = new string[] { "AC042", "AC048", "B1002", "B1102" };
             string[] ddb = new string[] { "AC042", "AC048", "B1002", "B1102" };
             string[] ddc = new string[] { "AC042", "AC048", "B1002", "B1102" };
@@ -771,7 +762,7 @@ namespace FunctionDataSets
             return lstsf_sc != null && lstsf_sc.Count > 0 ? lstsf_sc.Select(a => a.power).Sum() : 0;
         }
         // スキル情報取得処理、属性防御力上昇量の総量獲得
-        public int GetAttributeDef3(DataSet.PartyData pd, DataSet.DivisionData dd)
+        public int GetAttributeDef2(DataSet.PartyData pd, DataSet.DivisionData dd)
         {
             string[] pdc = new string[] { "AC043", "AC048", "B1003", "B1102" };
             string[] ddb = new string[] { "AC043", "AC048", "B1003", "B1102" };
@@ -780,7 +771,7 @@ namespace FunctionDataSets
             return lstsf_sc != null && lstsf_sc.Count > 0 ? lstsf_sc.Select(a => a.power).Sum() : 0;
         }
         // スキル情報取得処理、属性防御力上昇量の総量獲得
-        public int GetAttributeDef4(DataSet.PartyData pd, DataSet.DivisionData dd)
+        public int GetAttributeDef3(DataSet.PartyData pd, DataSet.DivisionData dd)
         {
             string[] pdc = new string[] { "AC044", "AC048", "B1004", "B1102" };
             string[] ddb = new string[] { "AC044", "AC048", "B1004", "B1102" };
@@ -789,7 +780,7 @@ namespace FunctionDataSets
             return lstsf_sc != null && lstsf_sc.Count > 0 ? lstsf_sc.Select(a => a.power).Sum() : 0;
         }
         // スキル情報取得処理、属性防御力上昇量の総量獲得
-        public int GetAttributeDef5(DataSet.PartyData pd, DataSet.DivisionData dd)
+        public int GetAttributeDef4(DataSet.PartyData pd, DataSet.DivisionData dd)
         {
             string[] pdc = new string[] { "AC045", "AC048", "B1005", "B1102" };
             string[] ddb = new string[] { "AC045", "AC048", "B1005", "B1102" };
@@ -798,11 +789,20 @@ namespace FunctionDataSets
             return lstsf_sc != null && lstsf_sc.Count > 0 ? lstsf_sc.Select(a => a.power).Sum() : 0;
         }
         // スキル情報取得処理、属性防御力上昇量の総量獲得
-        public int GetAttributeDef6(DataSet.PartyData pd, DataSet.DivisionData dd)
+        public int GetAttributeDef5(DataSet.PartyData pd, DataSet.DivisionData dd)
         {
             string[] pdc = new string[] { "AC046", "AC048", "B1006", "B1102" };
             string[] ddb = new string[] { "AC046", "AC048", "B1006", "B1102" };
             string[] ddc = new string[] { "AC046", "AC048", "B1006", "B1102" };
+            List<SkillConfig.SkillBase> lstsf_sc = CheckSkillPartyDivisionRetSBAll(pd, dd, pdc, ddb, ddc, true, true);
+            return lstsf_sc != null && lstsf_sc.Count > 0 ? lstsf_sc.Select(a => a.power).Sum() : 0;
+        }
+        // スキル情報取得処理、属性防御力上昇量の総量獲得
+        public int GetAttributeDef6(DataSet.PartyData pd, DataSet.DivisionData dd)
+        {
+            string[] pdc = new string[] { "AC047", "AC048", "B1007", "B1102" };
+            string[] ddb = new string[] { "AC047", "AC048", "B1007", "B1102" };
+            string[] ddc = new string[] { "AC047", "AC048", "B1007", "B1102" };
             List<SkillConfig.SkillBase> lstsf_sc = CheckSkillPartyDivisionRetSBAll(pd, dd, pdc, ddb, ddc, true, true);
             return lstsf_sc != null && lstsf_sc.Count > 0 ? lstsf_sc.Select(a => a.power).Sum() : 0;
         }

@@ -76,7 +76,7 @@ namespace MapScene
                             r4 = r4 - slidv;
                             Vector3 ax = _door1.position;
                             ax.x = r4;
-                            Door1.transform.localPosition = ax;
+                            Door1.transform.position = ax;
                         }
                         break;
                     case 11:
@@ -88,7 +88,7 @@ namespace MapScene
                             r5 = r5 - slidv;
                             Vector3 ay = _door1.position;
                             ay.x = r5;
-                            Door1.transform.localPosition = ay;
+                            Door1.transform.position = ay;
                         }
                         if (Door2 != null)
                         {
@@ -96,7 +96,7 @@ namespace MapScene
                             r6 = r6 + slidv;
                             Vector3 az = _door2.position;
                             az.x = r6;
-                            Door2.transform.localPosition = az;
+                            Door2.transform.position = az;
                         }
                         break;
                     case 20:
@@ -107,7 +107,7 @@ namespace MapScene
                             r7 = r7 - slidv;
                             Vector3 ax = _door1.position;
                             ax.y = r7;
-                            Door1.transform.localPosition = ax;
+                            Door1.transform.position = ax;
                         }
                         break;
                 }

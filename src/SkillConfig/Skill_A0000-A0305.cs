@@ -139,6 +139,7 @@ namespace SkillConfig
                 {
                     FunctionDataSet.Instance.skillsControlF.CheckSkillB0205(from.DIVISION);
                     int n = 0;
+                    flgMiss = true;
                     //通常攻撃で一気に行きます
                     for (n = 0; n < from.work.com.defDataList[effectIndex].defData.Count; n++)
                     {
@@ -179,7 +180,6 @@ namespace SkillConfig
                             bool useB0105 = false;
                             bool flgCounter = false;
                             int val = 0;
-                            flgMiss = true;
                             do
                             {
                                 //回避回数があるならば回避を行う
@@ -271,13 +271,13 @@ namespace SkillConfig
                                 CDebug.Logx(CDEnum.SKILL, "    反撃ダメージ  damageCounter[" + val.ToString() + "] = " + from.work.com.defDataList[effectIndex].defData[n].damageCounter[val]);
                                 CDebug.Logx(CDEnum.SKILL, "defdat.checkMiss[" + val.ToString() + "](-1：初期値／0：当たり／1：ハズレ) = " + defdat.checkMiss[val]);
 
-                                if (flgCounter)
-                                {
-                                    from.work.com.hitMembers += 1;
-                                }
                                 val++;
                             }
                             while (val < cnt);
+                            if (flgCounter)
+                            {
+                                from.work.com.hitMembers += 1;
+                            }
                             if (useB0105)
                             {
                                 FunctionDataSet.Instance.skillsControlF.SubUseCount(ef2, defdp, 1);

@@ -284,10 +284,10 @@ namespace SkillConfig
                                     CDebug.Logx(CDEnum.DATASET, "ダメージ  damageAdd[" + cnt + "] = " + atk.work.com.defDataList[effectIndex].defData[pnt].damageAdd[cnt]);
                                     CDebug.Logx(CDEnum.DATASET, "    反撃ダメージ  damageCounter[" + cnt + "] = " + atk.work.com.defDataList[effectIndex].defData[pnt].damageCounter[cnt]);
                                     CDebug.Logx(CDEnum.DATASET, "defdat.checkMiss[" + cnt + "](-1：初期値／0：当たり／1：ハズレ) = " + defdat.checkMiss[cnt]);
-                                    if (skill_flag)
-                                    {
-                                        atk.work.com.hitMembers += 1;
-                                    }
+                                }
+                                if (skill_flag)
+                                {
+                                    atk.work.com.hitMembers += 1;
                                 }
                                 //回数を消費したとき（回数消費したスキルのそれぞれの対応）
                                 if (count_flag)

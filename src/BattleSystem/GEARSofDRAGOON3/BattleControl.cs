@@ -1389,7 +1389,7 @@ namespace BattleSystem.GEARSofDRAGOON3
                             potionUse = true;
 
                             calc.playerInputSkills[i] = workUnitActiveSkill[max];
-                            calc.playerInputSkillsLevel[i] = tempSkillLevel[max]; //画面上にラベルがない
+                            calc.playerInputSkillsLevel[i] = workUnitActiveSkill[max].level; //画面上にラベルがない
                             playerInputCommandList[i] = max;
 
                             //回復対象指定
@@ -1424,7 +1424,7 @@ namespace BattleSystem.GEARSofDRAGOON3
                         if( max > -1 ){
                             CDebug.Logx(CDEnum.BTL, "攻撃" );
                             calc.playerInputSkills[i] = workUnitActiveSkill[max];
-                            calc.playerInputSkillsLevel[i] = tempSkillLevel[max];
+                            calc.playerInputSkillsLevel[i] = workUnitActiveSkill[max].level;
                             playerInputCommandList[i] = max;
 
                             //攻撃対象指定

@@ -191,6 +191,7 @@ namespace BattleSystem.GEARSofDRAGOON3{
                             FunctionDataSet.Instance.battleCalcF.GetDispVal(sk) + 
                             "】" + 
                             this.view.skillInformationDataSet.Find(a => a.id == sk.id).comment;
+                        prefab.SetSkillEffect(sk);
                         skillObjects.Add(Instance);
                     }
                 }
@@ -230,6 +231,7 @@ namespace BattleSystem.GEARSofDRAGOON3{
                                     "】" + 
                                     this.view.skillInformationDataSet.Find(a => a.id == sk.id).comment;
 
+                                prefab.SetSkillEffect(sk);
                                 skillObjects.Add(Instance);
                             }
                         }

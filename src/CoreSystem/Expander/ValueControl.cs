@@ -390,12 +390,12 @@ namespace CoreSystem.Expander
 		}
 		public void SetMin()
 		{
-			m_value1 = m_max1;
+			m_value1 = m_min1;
 			drawValue();
 		}
 		public void SetMax()
 		{
-			m_value1 = m_min1;
+			m_value1 = m_max1;
 			drawValue();
 		}
 		public void SetActive(bool fl)
@@ -494,7 +494,7 @@ namespace CoreSystem.Expander
 				.SetEase(Ease.Linear);
 		}
 		public void StartValue2(float t) {
-			DoValue2 = DOTween.To(() => value2, x => value2 = x, max1, t)
+			DoValue2 = DOTween.To(() => value2, x => value2 = x, max2, t)
 				.SetEase(Ease.Linear);
 		}
 		public void StopValue2()
@@ -552,9 +552,7 @@ namespace CoreSystem.Expander
 		}
 		public void SetAnimeted(double num, float tm)
 		{
-			if(countupCoroutine != null){
-				StopCoroutine(countupCoroutine);
-			}
+			StopAnimeted();
 			if(m_value1 == num) return ;
 			times = tm;
 			maxCount = num-m_value1 ;
